@@ -1,0 +1,36 @@
+using veltelix;
+using LuaInterface;
+using UnityEngine;
+
+/// <summary>
+/// Forwards NGUI input validation to a Lua function.
+/// </summary>
+public class AidInput
+{
+    private UIInput _uiInput;
+    private LuaFunction _luaFunc;
+
+    public AidInput()
+    {
+    }
+
+    public void AddCallbackValidate(UIInput uiInput = null, object luaFunc = null)
+    {
+        _uiInput = uiInput;
+        // The cast throws if luaFunc is not a LuaFunction.
+        _luaFunc = (LuaFunction)luaFunc;
+        _uiInput.onValidate += OnValidate;
+    }
+
+    char OnValidate(string text, int charIndex, char addedChar)
+    {
+        if (_luaFunc != null)
+        {
+            _luaFunc.Call(text, charIndex, addedChar);
+        }
+
+        // Every typed character is replaced by a space, whatever the Lua function does.
+        return ' ';
+    }
+
+}
