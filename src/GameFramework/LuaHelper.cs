@@ -1,0 +1,31 @@
+using System;
+using LuaInterface;
+
+namespace GameFramework
+{
+    /// <summary>
+    /// What scripts and managers look up by name: types, and the managers registered in
+    /// AppFacade.
+    /// </summary>
+    public static class LuaHelper
+    {
+        /// <summary>
+        /// Finds a type by its full name in any loaded assembly; null when there is none.
+        /// </summary>
+        public static Type GetType(string name)
+        {
+            foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t = a.GetType(name);
+                if (t != null)
+                    return t;
+            }
+            return null;
+        }
+
+        static T Get<T>() where T : class
+        {
+            return AppFacade.Instance.GetManager<T>(typeof(T).Name);
+        }
+    }
+}

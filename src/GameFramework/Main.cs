@@ -1,0 +1,57 @@
+using LuaInterface;
+using UnityEngine;
+using veltelix;
+
+namespace GameFramework
+{
+    /// <summary>
+    /// The start, on the GameObject named "GameManager" where the SDK's answers arrive: creates
+    /// the Lua state and the managers, binds the wraps, runs the Lua entry script and steps the
+    /// game every frame.
+    /// </summary>
+    public class Main : MonoBehaviour
+    {
+        LuaScriptMgr luaMgr;
+
+        void Awake()
+        {
+            luaMgr = new LuaScriptMgr();
+            luaMgr.Loader = LoadLua;
+            AppFacade.Instance.AddManager("LuaScriptMgr", luaMgr);
+        }
+
+        /// <summary>
+        /// Managers are components of this object, registered under their class name.
+        /// </summary>
+        T AddManager<T>() where T : Component
+        {
+            T manager = gameObject.AddComponent<T>();
+            AppFacade.Instance.AddManager(typeof(T).Name, manager);
+            return manager;
+        }
+
+        static byte[] LoadLua(string name)
+        {
+            TextAsset ta = Resources.Load<TextAsset>("lua/" + name);
+            return ta ? ta.bytes : null;
+        }
+
+        void Start()
+        {
+            LuaBinder.Bind(luaMgr.L);
+            luaMgr.DoFile("GameManager");
+            ApplicationFacade.GetInstance().Init();
+        }
+
+        void Update()
+        {
+            ApplicationFacade.GetInstance().Step();
+        }
+
+        void OnApplicationQuit()
+        {
+            ApplicationFacade.GetInstance().Clear();
+            luaMgr.Destroy();
+        }
+    }
+}

@@ -1,0 +1,8 @@
+// Namespaces that files import with nothing used from them.
+namespace PureMVC.Patterns
+{
+}
+
+namespace LuaFramework
+{
+}
