@@ -1,6 +1,6 @@
 using veltelix;
 using ICSharpCode.SharpZipLib.BZip2;
-using ICSharpCode.SharpZipLib.LZW;
+using ICSharpCode.SharpZipLib.Lzw;
 using System;
 using System.IO;
 using System.Text;
@@ -176,7 +176,7 @@ namespace veltelix
 
 
         /// <summary>
-        /// 解压缩LZW   不过不好用
+        /// 解压缩LZW
         /// bytes==>string
         /// </summary>
         /// <returns></returns>
@@ -186,10 +186,10 @@ namespace veltelix
             {
                 using (MemoryStream mr = new MemoryStream())
                 {
+                    lzi.CopyTo(mr);
+                    return (code ?? Encoding.UTF8).GetString(mr.ToArray());
                 }
             }
-
-            return null;
 
         }
 

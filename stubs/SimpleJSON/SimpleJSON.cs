@@ -14,7 +14,7 @@ namespace SimpleJSON
 	/// <summary>
 	/// Base of all nodes. A plain JSONNode stands for a missing or empty value: it is what the
 	/// indexers return for a key or position that is not there. It reads as "" / 0 / false, has no
-	/// children, ignores writes and prints as null.
+	/// children, ignores writes, prints as null and compares equal to null.
 	/// </summary>
 	public class JSONNode
 	{
@@ -184,11 +184,12 @@ namespace SimpleJSON
 			return (object)aNode != null ? aNode : new JSONData((string)null);
 		}
 
-		// ---- Equality: nodes are equal only when they are the same object. ----
+		// ---- Equality: nodes are equal only when they are the same object, except that a
+		// missing node (a plain JSONNode) also equals null, as the library's lazy node does. ----
 
 		public override bool Equals(object obj)
 		{
-			return ReferenceEquals(this, obj);
+			return this == obj;
 		}
 
 		public override int GetHashCode()
@@ -198,12 +199,16 @@ namespace SimpleJSON
 
 		public static bool operator ==(JSONNode a, object b)
 		{
+			if (b == null && (object)a != null && a.GetType() == typeof(JSONNode))
+			{
+				return true;
+			}
 			return ReferenceEquals(a, b);
 		}
 
 		public static bool operator !=(JSONNode a, object b)
 		{
-			return !ReferenceEquals(a, b);
+			return !(a == b);
 		}
 
 		// ---- Text form ----

@@ -165,6 +165,8 @@ namespace UnityEngine
 
 		public static string UnEscapeURL(string s, Encoding e)
 		{
+			if (s == null)
+				return null;
 			List<byte> bytes = new List<byte>();
 			for (int i = 0; i < s.Length; i++)
 			{
