@@ -60,6 +60,12 @@ public sealed class GameHost : IDisposable
         return GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").DoString(chunk);
     }
 
+    /// <summary>Calls a global Lua function with C# values and returns its results.</summary>
+    public object[] LuaCall(string function, params object[] args)
+    {
+        return GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction(function).Call(args);
+    }
+
     public void Dispose()
     {
         PlayerLoop.Quit();

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Security.Principal;
+using System.Threading;
+using Timer = veltelix.Timer;
+using veltelix;
+using Xunit;
+
+/// <summary>The helpers, timers, logging, settings and access control jobs.</summary>
+public class UtilityTest
+{
+    [Fact]
+    public void StringUtilDecompressesBZip2AndLzw()
+    {
+        Assert.Equal("h\u00e9 text", StringUtil.DeCompressTextBzip2(StringUtil.CompressedTextBzip2("h\u00e9 text")));
+        // "abab" as written by Unix compress: the last code is the dictionary entry "ab".
+        byte[] lzw = { 0x1f, 0x9d, 0x90, 0x61, 0xc4, 0x04, 0x04 };
+        Assert.Equal("abab", StringUtil.DeCompressTextLZW(new MemoryStream(lzw)));
+        Assert.Equal("25:01:01", DateUtil.GetTime(90061));
+        Assert.True(BitUtil.getLogicStatus(BitUtil.setLogicStatus(0, 64, true), 64));
+    }
+
+    [Fact]
+    public void TimerRepeatsUntilCancelledAndPoolsReuseClearedObjects()
+    {
+        using (GameHost game = new GameHost(""))
+        {
+            int n = 0;
+            Action count = () => n++;
+            Timer.invoke(count, 0.05f, 0);
+            game.Frames(30);
+            Assert.InRange(n, 5, 10);
+            Timer.cancelInvoke(count);
+            int before = n;
+            Timer.invoke(count, 0.05f, 1);
+            Timer.invoke(count, 0.05f, 1);
+            game.Frames(30);
+            Assert.Equal(before + 1, n);
+            Assert.Equal(new[] { 15, GameDefine.netMaxFactor, GameDefine.netMinFactor },
+                new[] { Timer.addFactor(10, true), Timer.addFactor(18, true), Timer.addFactor(3, false) });
+        }
+
+        int worker = 0;
+        ManualResetEvent done = new ManualResetEvent(false);
+        Threader.runFunc(() => { worker = Thread.CurrentThread.ManagedThreadId; done.Set(); });
+        Assert.True(done.WaitOne(5000));
+        Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, worker);
+
+        ObjectPool.Clear(typeof(ViewData));
+        ViewData vd = new ViewData();
+        vd.init("shop", openParam: 1);
+        ObjectPool.ReturnInstance(vd);
+        ObjectPool.ReturnInstance(vd);
+        Assert.Same(vd, ObjectPool.GetInstance<ViewData>());
+        Assert.Null(vd.openParam);
+        Assert.NotSame(vd, ObjectPool.GetInstance<ViewData>());
+    }
+
+    [Fact]
+    public void LoggerPrintsOnlyLevelsAtOrBelowItsLevel()
+    {
+        StringWriter output = new StringWriter();
+        TextWriter stdout = Console.Out, stderr = Console.Error;
+        Console.SetOut(output);
+        Console.SetError(output);
+        try
+        {
+            using (GameHost game = new GameHost(@"
+                local L = veltelix.Logger
+                L.level = 1
+                L.Info('hidden-info') L.Debug('hidden-debug') L.Error('shown-error') L.Fatal('shown-fatal')
+                veltelix.GameDefine.ShowLog = true
+                L.initLog()
+                L.log('shown-log') L.test('shown-test')
+                gap = L.setTimeGap('boot')
+                L.timesShow()
+            "))
+            {
+                Assert.Equal(new object[] { Logger.LogLevel.Debug, true }, game.Lua("return veltelix.Logger.level, gap >= 0"));
+            }
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+            Console.SetError(stderr);
+        }
+        string log = output.ToString();
+        Assert.DoesNotContain("hidden", log);
+        foreach (string shown in new[] { "shown-error", "shown-fatal", "shown-log", "shown-test", "boot:" })
+            Assert.Contains(shown, log);
+    }
+
+    [Fact]
+    public void SettingsAndViewDataFromLua()
+    {
+        using (GameHost game = new GameHost(@"
+            veltelix.GameDefine.ServerPort = 9100.7
+            GameFramework.Const.SocketPort = veltelix.GameDefine.ServerPort
+            readOnly = pcall(function() GameFramework.Const.WebUrl = 'x' end)
+            local v = veltelix.ViewData.New()
+            v:init('shop', false, true, nil, true, false, 5)
+            v.pushBack = true
+            local c = v:copyTo(veltelix.ViewData.New())
+            v:ClearCB()
+            view = {c.name, c.hasScene, c.openParam, c.pushBack, v.openParam == nil, v.name}
+        "))
+        {
+            try
+            {
+                Assert.Equal(new object[] { 9100, 9100 }, new object[] { GameDefine.ServerPort, GameFramework.Const.SocketPort });
+                Assert.Equal(new object[] { false, ".unity3d" }, game.Lua("return readOnly, GameFramework.Const.ABSuffix"));
+                Assert.Equal(new object[] { "shop", false, 5.0, true, true, "shop" }, game.Lua("return table.unpack(view)"));
+            }
+            finally
+            {
+                GameDefine.ServerPort = GameFramework.Const.SocketPort = 9000;
+            }
+        }
+    }
+
+    [Fact]
+    public void DirectorySecurityRulesAndSddlFromLua()
+    {
+        using (GameHost game = new GameHost(@"
+            local d = System.Security.AccessControl.DirectorySecurity.New()
+            d:SetSecurityDescriptorSddlForm('O:WDG:WDD:(A;;FA;;;WD)')
+            function addRule(sid)
+                local rule = d:AccessRuleFactory(sid, 1, false, 0, 0, 0)
+                d:AddAccessRule(rule)
+                local added = d:GetSecurityDescriptorSddlForm(2)
+                d:RemoveAccessRuleSpecific(rule)
+                return added, d:GetSecurityDescriptorSddlForm(15)
+            end
+        "))
+        {
+            Assert.Equal(new object[] { "D:(A;;FA;;;WD)(A;;CC;;;BA)", "O:WDG:WDD:(A;;FA;;;WD)" },
+                game.LuaCall("addRule", new SecurityIdentifier("S-1-5-32-544")));
+        }
+    }
+}
