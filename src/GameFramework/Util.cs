@@ -1,4 +1,5 @@
 using LuaInterface;
+using UnityEngine;
 
 namespace GameFramework
 {
@@ -17,6 +18,41 @@ namespace GameFramework
                 return null;
             }
             return f.Call(args);
+        }
+
+        /// <summary>
+        /// Puts the object under parent when one is given, renames it when a name is given, and
+        /// resets its local position, rotation and scale.
+        /// </summary>
+        public static void ResetObject(GameObject go, string name = null, Transform parent = null)
+        {
+            if (parent != null)
+                go.transform.parent = parent;
+            if (name != null)
+                go.name = name;
+            go.transform.localPosition = Vector3.zero;
+            go.transform.localEulerAngles = Vector3.zero;
+            go.transform.localScale = Vector3.one;
+        }
+
+        /// <summary>Scales each child of the object to size.</summary>
+        public static void ResizeChildren(GameObject go, float size)
+        {
+            foreach (Transform child in go.transform)
+                child.localScale = Vector3.one * size;
+        }
+
+        /// <summary>
+        /// Destroys the children of the object, taking them out of it at once, so they are gone
+        /// from its layout before the end of the frame.
+        /// </summary>
+        public static void DestroyChildren(GameObject go)
+        {
+            foreach (Transform child in go.transform)
+            {
+                child.parent = null;
+                GameObject.Destroy(child.gameObject);
+            }
         }
     }
 }

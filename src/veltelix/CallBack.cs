@@ -1,0 +1,4 @@
+namespace veltelix
+{
+    public delegate void CallBack();
+}

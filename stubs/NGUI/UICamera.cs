@@ -1,0 +1,42 @@
+// Stand-in for NGUI (a UI renderer, not rebuilt here): the touch state of NGUI's event camera, the
+// drag-and-drop root, the position tweens and NGUI's clock, with only the members the project
+// calls. The touch state is set by whoever sends the touch messages.
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	public static int currentTouchID = -100;
+	public static GameObject hoveredObject;
+}
+
+public class UIDragDropRoot : MonoBehaviour
+{
+	public static Transform root;
+
+	void OnEnable()
+	{
+		root = transform;
+	}
+
+	void OnDisable()
+	{
+		if (root == transform)
+			root = null;
+	}
+}
+
+public class TweenPosition : MonoBehaviour
+{
+}
+
+public class SpringPosition : MonoBehaviour
+{
+}
+
+public static class RealTime
+{
+	public static float time
+	{
+		get { return Time.realtimeSinceStartup; }
+	}
+}
