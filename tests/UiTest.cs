@@ -49,9 +49,10 @@ public class UiTest
             images.depth = 5;
             images.fontSize = 2;
             images.pivot = UIWidget.Pivot.Left;
+            images.padding = new Vector2(1, 0);
             Assert.Equal(new[] { 5, 6 }, new[] { one.depth, two.depth });
-            Assert.Equal(new Vector3(20, 0, 0), one.transform.localPosition);
-            Assert.Equal(new Vector3(50, 0, 0), two.transform.localPosition);
+            Assert.Equal(new Vector3(21, 0, 0), one.transform.localPosition);
+            Assert.Equal(new Vector3(53, 0, 0), two.transform.localPosition);
 
             images.uiAtlas = Atlas(8);
             Assert.Equal(1, row.childCount);
@@ -175,6 +176,128 @@ public class UiTest
             panel.clipOffset = new Vector2(0, -150);
             panel.clipOffset = new Vector2(0, -1000);
             Assert.Equal("0:0 1:1 2:2 3:3 0:4 0:8 1:9 2:6 3:7", game.Lua("return table.concat(shown, ' ')")[0]);
+        }
+    }
+
+    class Receiver : MonoBehaviour
+    {
+        public string got;
+
+        void Hit(string param)
+        {
+            got = param;
+        }
+    }
+
+    [Fact]
+    public void ScaleButtonParticlesAndFpsWorkFromLua()
+    {
+        using (GameHost game = new GameHost(""))
+        {
+            ScaleButton button = Add<ScaleButton>("Button");
+            GameObject icon = new GameObject("Icon");
+            Receiver receiver = Add<Receiver>("Receiver");
+            AidParticleScaler scaler = Add<AidParticleScaler>("Fx");
+            ParticleSystem burst = Add<ParticleSystem>("Burst", scaler.gameObject);
+            burst.startDelay = 0.5f;
+            burst.duration = 1f;
+            burst.startLifetime = 2f;
+            burst.startSize = 3f;
+            Add<ParticleSystem>("Smoke", scaler.gameObject).duration = 3f;
+            ShowFPS fps = Add<ShowFPS>("FPS");
+            object[] r = CallLua(game, @"function(btn, icon, receiver, fx, fxObject)
+                clicks = 0
+                btn.target = icon
+                btn.scale = 2
+                btn.callBack = function() clicks = clicks + 1 end
+                btn.clickTarget = receiver
+                btn.clickMethod = 'Hit'
+                btn.clickParam = 'p1'
+                fx.particleScale = 2
+                return AidPlayDuration.GetParticleTime(fxObject)
+            end", button, icon, receiver.gameObject, scaler, scaler.gameObject);
+            Assert.Equal(3.5, r[0]);
+            int clickedBack = 0;
+            button.clickCallBack = new EventDelegate(() => clickedBack++);
+
+            button.SendMessage("OnPress", true);
+            Assert.Equal(new Vector3(2, 2, 2), icon.transform.localScale);
+            button.SendMessage("OnPress", false);
+            button.SendMessage("OnClick");
+            Assert.Equal(Vector3.one, icon.transform.localScale);
+            Assert.Equal(new object[] { 1.0, false }, CallLua(game, "function(btn) return clicks, btn.isScale end", button));
+            Assert.Equal(1, clickedBack);
+            Assert.Equal("p1", receiver.got);
+
+            game.Frames(60);
+            Assert.Equal(6f, burst.startSize);
+            Assert.Equal(new Vector3(2, 2, 2), scaler.transform.localScale);
+            Assert.Equal("60.00", CallLua(game, "function(fps) return fps:getAvgFps() end", fps)[0]);
+        }
+    }
+
+    [Fact]
+    public void AnimationUtilDrivesTheChildAnimationsAndCallBackObjectCallsByName()
+    {
+        using (GameHost game = new GameHost(""))
+        {
+            UIWidget widget = Add<UIWidget>("Effect");
+            widget.drawCall = Add<UIDrawCall>("DrawCall");
+            widget.drawCall.renderQueue = 3005;
+            Animation[] anims = new Animation[2];
+            for (int i = 0; i < 2; i++)
+            {
+                anims[i] = Add<Animation>("Part" + i, widget.gameObject);
+                anims[i].AddClip(new AnimationClip(), "show");
+                anims[i].AddClip(new AnimationClip(), "hide");
+                anims[i].gameObject.AddComponent<Renderer>().sharedMaterial = new Material();
+            }
+            AnimationUtil util = widget.gameObject.AddComponent<AnimationUtil>();
+            util.play();
+            util.wrapMode(WrapMode.Loop);
+            anims[1]["show"].time = 0.4f;
+            util.resetName = "show";
+            util.reset();
+            Assert.True(util.playing && anims[0].isPlaying && anims[1].IsPlaying("show"));
+            Assert.Equal(3005, anims[1].GetComponent<Renderer>().sharedMaterial.renderQueue);
+            Assert.Equal(WrapMode.Loop, anims[0].wrapMode);
+            Assert.Equal(0f, anims[1]["show"].time);
+            util.stop();
+            Assert.False(anims[0].isPlaying || anims[1].isPlaying);
+            util.playQueued("hide");
+            Assert.True(anims[0].IsPlaying("hide") && anims[1].IsPlaying("hide"));
+
+            ScaleButton button = Add<ScaleButton>("Button");
+            Assert.True(new CallBackObject(button, "scaleButton").Execute());
+            Assert.True(button.isScale);
+        }
+    }
+
+    [Fact]
+    public void PanelCreateHelperWritesThePanelClassAndRookieHelperThePath()
+    {
+        using (GameHost game = new GameHost(""))
+        {
+            GameObject ui = new GameObject("UI");
+            ui.transform.parent = new GameObject("Root").transform;
+            GameObject panel = new GameObject("MyPanel");
+            panel.transform.parent = ui.transform;
+            Add<UILabel>("title", panel);
+            UISprite bg = Add<UISprite>("bg", panel);
+            UITexture icon = Add<UITexture>("icon", bg.gameObject);
+            Add<UILabel>("_hint", panel);
+            Add<UISprite>("mask", panel);
+            RookieHelper rookie = icon.gameObject.AddComponent<RookieHelper>();
+            PanelCreateHelper helper = panel.AddComponent<PanelCreateHelper>();
+            game.Frames(1);
+            Assert.Equal("Root/UI/MyPanel/bg/icon", rookie.dir);
+            string code = helper.allCode;
+            Assert.Contains("public class MyPanel : ComPanel", code);
+            Assert.Contains("public UILabel title;\npublic UISprite bg;\npublic UITexture icon;\nbool isInit", code);
+            Assert.Contains("icon = transform.FindChild(\"bg/icon\").GetComponent<UITexture>();", code);
+            Assert.Contains("mask = transform.FindChild(\"mask\").GetComponent<UISprite>();", code);
+            Assert.Contains("icon.mainTexture = \"\";\n\n}", code);
+            Assert.DoesNotContain("_hint", code);
         }
     }
 }
