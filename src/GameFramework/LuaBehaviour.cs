@@ -7,7 +7,8 @@ namespace GameFramework
     /// <summary>
     /// A component scripted in Lua. At Awake, Start and OnDestroy it runs awakeFunc, startFunc and
     /// destroyFunc (given sourceLuaObj first when set) or, without one, the function of that name
-    /// in the Lua module luaEventAccepterName, each with the GameObject.
+    /// in the Lua module luaEventAccepterName, each with the GameObject; at OnEnable, enableFunc
+    /// when set.
     /// </summary>
     public class LuaBehaviour : View
     {
@@ -16,6 +17,7 @@ namespace GameFramework
         public LuaFunction awakeFunc;
         public LuaFunction startFunc;
         public LuaFunction destroyFunc;
+        public LuaFunction enableFunc;
         public LuaTable sourceLuaObj;
 
         AssetBundle bundle;
@@ -29,6 +31,12 @@ namespace GameFramework
         void Start()
         {
             CallEvent(startFunc, "Start");
+        }
+
+        void OnEnable()
+        {
+            if (enableFunc != null)
+                CallEvent(enableFunc, "OnEnable");
         }
 
         void OnDestroy()
@@ -99,8 +107,11 @@ namespace GameFramework
         public void ClearClick()
         {
             foreach (GameObject go in clicked)
-                if (go)
-                    UIEventListener.Get(go).onClick = null;
+            {
+                UIEventListener listener = go ? go.GetComponent<UIEventListener>() : null;
+                if (listener)
+                    listener.onClick = null;
+            }
             clicked.Clear();
         }
 

@@ -1,5 +1,7 @@
 using System;
+using GameFramework.Manager;
 using LuaInterface;
+using UnityEngine;
 
 namespace GameFramework
 {
@@ -26,6 +28,43 @@ namespace GameFramework
         static T Get<T>() where T : class
         {
             return AppFacade.Instance.GetManager<T>(typeof(T).Name);
+        }
+
+        public static PanelManager GetPanelManager() { return Get<PanelManager>(); }
+        public static LuaCallManager GetLuaCallManager() { return Get<LuaCallManager>(); }
+
+        /// <summary>
+        /// A System.Action that calls the Lua function.
+        /// </summary>
+        public static Action Action(LuaFunction func)
+        {
+            return delegate { func.Call(); };
+        }
+
+        /// <summary>
+        /// An NGUI listener delegate that calls the Lua function with the GameObject.
+        /// </summary>
+        public static UIEventListener.VoidDelegate VoidDelegate(LuaFunction func)
+        {
+            return delegate(GameObject go) { func.Call(go); };
+        }
+
+        /// <summary>
+        /// Calls func with the bytes as a Lua string, embedded zero bytes included.
+        /// </summary>
+        public static void OnCallLuaFunc(LuaStringBuffer data, LuaFunction func)
+        {
+            if (func != null)
+                func.Call(data);
+        }
+
+        /// <summary>
+        /// Calls func with the JSON text as it is.
+        /// </summary>
+        public static void OnJsonCallFunc(string data, LuaFunction func)
+        {
+            if (func != null)
+                func.Call(data);
         }
     }
 }

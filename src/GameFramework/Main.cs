@@ -1,3 +1,4 @@
+using GameFramework.Manager;
 using LuaInterface;
 using UnityEngine;
 using veltelix;
@@ -18,6 +19,8 @@ namespace GameFramework
             luaMgr = new LuaScriptMgr();
             luaMgr.Loader = LoadLua;
             AppFacade.Instance.AddManager("LuaScriptMgr", luaMgr);
+            AddManager<PanelManager>();
+            AddManager<LuaCallManager>();
         }
 
         /// <summary>

@@ -105,6 +105,7 @@ return api
 	static readonly LuaCSFunction searcherFunction = Searcher;
 
 	internal readonly Lua lua;
+	internal bool closed;
 	readonly int errRef, apiRef, cacheRef, tracebackRef;
 	readonly List<object> objects = new List<object>();
 	readonly Dictionary<object, int> ids = new Dictionary<object, int>(new SameObject());
@@ -183,6 +184,8 @@ return api
 	/// <summary>Finds a global function by a dotted name such as "GameManager.login".</summary>
 	public LuaInterface.LuaFunction GetLuaFunction(string name)
 	{
+		if (closed)
+			return null;
 		int top = lua.GetTop();
 		lua.PushGlobalTable();
 		foreach (string part in name.Split('.'))
@@ -210,6 +213,7 @@ return api
 	{
 		if (Instance == this)
 			Instance = null;
+		closed = true;
 		lua.Close();
 	}
 

@@ -117,10 +117,13 @@ namespace LuaInterface
 		}
 
 		/// <summary>
-		/// Calls the function protected; a Lua error comes back as a LuaException.
+		/// Calls the function protected; a Lua error, or a call after the state was closed (such
+		/// as from an OnDestroy at quit), comes back as a LuaException.
 		/// </summary>
 		public object[] Call(params object[] args)
 		{
+			if (mgr.closed)
+				throw new LuaException("the Lua state is closed");
 			Lua lua = mgr.lua;
 			int top = BeginPCall();
 			if (args != null)

@@ -168,15 +168,16 @@ namespace pureMVC
 
 	/// <summary>
 	/// The single facade: notifications reach the mediators interested in their name and run the
-	/// command registered for it.
+	/// command registered for it. As in pureMVC, whose model, view and controller are singletons,
+	/// every facade object (getInstance's and a subclass's) shares the same registrations.
 	/// </summary>
 	public class Facade : IFacade
 	{
 		static IFacade instance;
 
-		readonly Dictionary<string, Type> commands = new Dictionary<string, Type>();
-		readonly Dictionary<string, IMediator> mediators = new Dictionary<string, IMediator>();
-		readonly Dictionary<string, IProxy> proxies = new Dictionary<string, IProxy>();
+		static readonly Dictionary<string, Type> commands = new Dictionary<string, Type>();
+		static readonly Dictionary<string, IMediator> mediators = new Dictionary<string, IMediator>();
+		static readonly Dictionary<string, IProxy> proxies = new Dictionary<string, IProxy>();
 
 		protected Facade()
 		{

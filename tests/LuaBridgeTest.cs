@@ -1,0 +1,70 @@
+using GameFramework;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+public class LuaBridgeTest
+{
+    const string Script = @"
+        GameManager = {}
+        local n = SimpleJSON.JSONData.New(5)
+        local s = SimpleJSON.JSONData.New('five')
+        numeric, text = n.AsInt, s.Value
+        s.Value = 'six'
+        changed = s.Value
+        local buf = GameFramework.ByteBuffer.New()
+        buf:WriteInt(7)
+        readBack = GameFramework.ByteBuffer.New(buf:ToBytes()):ReadInt()
+        local level = veltelix.Logger.level
+        veltelix.Logger.level = 1
+        levelSet = tostring(veltelix.Logger.level)
+        veltelix.Logger.level = level
+        levelBack = (veltelix.Logger.level == level)
+        classType = tostring(pureMVC.Notification.GetClassType())
+        noteText = tostring(pureMVC.Notification.New('Hello', 'body'))
+        _, errNew = pcall(SimpleJSON.JSONData.New, {})
+        _, errArg = pcall(function() buf:WriteInt('x') end)
+        _, errDot = pcall(function() buf.WriteInt(7) end)
+
+        function GameManager.same(a, b) return a == b, tostring(a) end
+    ";
+
+    [Fact]
+    public void ScriptsReachCSharpThroughTheWraps()
+    {
+        using (GameHost game = new GameHost(Script))
+        {
+            object[] r = game.Lua("return numeric, text, changed, readBack, levelSet, levelBack, classType, noteText");
+            Assert.Equal(new object[] { 5.0, "five", "six", 7.0, "Error", true, "pureMVC.Notification", "Notification Name: Hello\nBody:body\nType:null" }, r);
+            Assert.Equal("invalid arguments to method: SimpleJSON.JSONData.New", game.Lua("return errNew")[0]);
+            Assert.EndsWith(": bad argument #2 (number expected, got string)", (string)game.Lua("return errArg")[0]);
+            Assert.EndsWith(": no overload for method takes '1' arguments, expected 2", (string)game.Lua("return errDot")[0]);
+
+            // C# calls Lua by name; Unity's == reaches Lua through __eq: destroyed objects equal.
+            LuaBehaviour a = new GameObject("a").AddComponent<LuaBehaviour>();
+            LuaBehaviour b = new GameObject("b").AddComponent<LuaBehaviour>();
+            Assert.Equal(new object[] { false, "a (GameFramework.LuaBehaviour)" }, Util.CallMethod("GameManager", "same", a, b));
+            Object.Destroy(a.gameObject);
+            Object.Destroy(b.gameObject);
+            game.Frames(1);
+            Assert.Equal(true, Util.CallMethod("GameManager", "same", a, b)[0]);
+            Assert.Null(Util.CallMethod("GameManager", "missing"));
+        }
+    }
+
+    [Fact]
+    public void LuaFunctionsBecomeDelegates()
+    {
+        using (GameHost game = new GameHost("got = {}"))
+        {
+            LuaFunction record = (LuaFunction)game.Lua("return function(...) got[#got + 1] = select('#', ...) .. ':' .. tostring((...)) end")[0];
+            LuaHelper.Action(record)();
+            GameObject go = new GameObject("button");
+            UIEventListener.Get(go).onClick = LuaHelper.VoidDelegate(record);
+            go.SendMessage("OnClick");
+            LuaHelper.OnCallLuaFunc(new LuaStringBuffer(new byte[] { 65, 0, 66 }), (LuaFunction)game.Lua("return function(s) got[#got + 1] = #s end")[0]);
+            LuaHelper.OnJsonCallFunc("{\"a\":1}", record);
+            Assert.Equal(new object[] { "0:nil", "1:button (UnityEngine.GameObject)", 3.0, "1:{\"a\":1}" }, game.Lua("return table.unpack(got)"));
+        }
+    }
+}
