@@ -186,9 +186,11 @@ namespace UnityEngine
 			if (active == value)
 				return;
 			active = value;
-			if (value)
-				foreach (Component c in GetComponentsInChildren<Component>(true))
-					c.Awaken();
+			foreach (Behaviour b in GetComponentsInChildren<Behaviour>(true))
+				if (!value && b.awoken && b.enabled)
+					PlayerLoop.Call(b, "OnDisable");
+				else if (value && b.gameObject.activeInHierarchy)
+					b.Awaken();
 		}
 
 		public T AddComponent<T>() where T : Component
@@ -396,7 +398,14 @@ namespace UnityEngine
 			if (m == null)
 				return false;
 			ParameterInfo[] ps = m.GetParameters();
-			m.Invoke(this, ps.Length == 0 ? new object[0] : new object[] { value });
+			try
+			{
+				m.Invoke(this, ps.Length == 0 ? new object[0] : new object[] { value });
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogException(e.InnerException);
+			}
 			return true;
 		}
 
@@ -404,7 +413,8 @@ namespace UnityEngine
 		{
 			if (destroyed)
 				return;
-			PlayerLoop.Call(this, "OnDestroy");
+			if (!(this is Behaviour) || ((Behaviour)this).awoken)
+				PlayerLoop.Call(this, "OnDestroy");
 			owner.components.Remove(this);
 			base.DestroyNow();
 		}
@@ -434,12 +444,14 @@ namespace UnityEngine
 
 		internal bool awoken, started;
 
+		/// <summary>Awake the first time, then OnEnable each time the object becomes active.</summary>
 		internal override void Awaken()
 		{
-			if (awoken)
-				return;
-			awoken = true;
-			PlayerLoop.Call(this, "Awake");
+			if (!awoken)
+			{
+				awoken = true;
+				PlayerLoop.Call(this, "Awake");
+			}
 			if (_enabled && !destroyed)
 				PlayerLoop.Call(this, "OnEnable");
 		}
