@@ -152,7 +152,7 @@ public class veltelix_SDKManagerWrap
 		veltelix.SDKManager obj = (veltelix.SDKManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "veltelix.SDKManager");
 		// Slot 2 must hold a PayParams object that was pushed from C#. The cast fails when the
 		// slot holds some other managed type.
-		Ftx.MangoSdk.PayParams arg0 = (Ftx.MangoSdk.PayParams)LuaScriptMgr.GetNetObject(L, 2, typeof(Ftx.MangoSdk.PayParams));
+		Valnerel.MangoSdk.PayParams arg0 = (Valnerel.MangoSdk.PayParams)LuaScriptMgr.GetNetObject(L, 2, typeof(Valnerel.MangoSdk.PayParams));
 		obj.DoPay(arg0);
 		return 0;
 	}

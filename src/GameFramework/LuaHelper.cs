@@ -1,5 +1,6 @@
 using System;
 using LuaInterface;
+using veltelix;
 
 namespace GameFramework
 {
@@ -22,6 +23,8 @@ namespace GameFramework
             }
             return null;
         }
+
+        public static SDKManager GetSDKManager() { return Get<SDKManager>(); }
 
         static T Get<T>() where T : class
         {

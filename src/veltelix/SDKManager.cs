@@ -1,5 +1,5 @@
 using System;
-using Ftx.MangoSdk;
+using Valnerel.MangoSdk;
 using GameFramework;
 using UnityEngine;
 using LuaInterface;
