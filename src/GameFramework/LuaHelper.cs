@@ -2,6 +2,7 @@ using System;
 using GameFramework.Manager;
 using LuaInterface;
 using UnityEngine;
+using veltelix;
 
 namespace GameFramework
 {
@@ -24,6 +25,8 @@ namespace GameFramework
             }
             return null;
         }
+
+        public static SDKManager GetSDKManager() { return Get<SDKManager>(); }
 
         static T Get<T>() where T : class
         {

@@ -21,6 +21,7 @@ namespace GameFramework
             AppFacade.Instance.AddManager("LuaScriptMgr", luaMgr);
             AddManager<PanelManager>();
             AddManager<LuaCallManager>();
+            AddManager<SDKManager>();
         }
 
         /// <summary>
