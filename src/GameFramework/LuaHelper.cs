@@ -23,6 +23,11 @@ namespace GameFramework
             return null;
         }
 
+        public static veltelix.NetManager GetNetManager()
+        {
+            return Get<veltelix.NetManager>();
+        }
+
         static T Get<T>() where T : class
         {
             return AppFacade.Instance.GetManager<T>(typeof(T).Name);

@@ -18,6 +18,7 @@ namespace GameFramework
             luaMgr = new LuaScriptMgr();
             luaMgr.Loader = LoadLua;
             AppFacade.Instance.AddManager("LuaScriptMgr", luaMgr);
+            AddManager<NetManager>();
         }
 
         /// <summary>

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using ProtoBuf;
+using ProtoBuf.Meta;
 
 namespace veltelix {
     public class SerializerPB {
@@ -11,11 +14,18 @@ namespace veltelix {
         }
         public static object BytesToMsg(Type t, byte[] bs) {
             object res = null;
+            using (MemoryStream ms = new MemoryStream(bs)) {
+                res = RuntimeTypeModel.Default.Deserialize(ms, null, t);
+            }
             return res;
         }
 
         public static byte[] MsgToBytes(object t) {
             byte[] res = null;
+            using (MemoryStream ms = new MemoryStream()) {
+                Serializer.NonGeneric.Serialize(ms, t);
+                res = ms.ToArray();
+            }
             return res;
         }
     }

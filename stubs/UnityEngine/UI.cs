@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine's UI module (UnityEngine.UI): a file names the namespace and
+// uses nothing from it, so one component type is enough.
+namespace UnityEngine.UI
+{
+	public class Text : Behaviour
+	{
+		public string text;
+	}
+}
