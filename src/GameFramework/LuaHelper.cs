@@ -27,6 +27,7 @@ namespace GameFramework
         }
 
         public static SDKManager GetSDKManager() { return Get<SDKManager>(); }
+        public static NetManager GetNetManager() { return Get<NetManager>(); }
 
         static T Get<T>() where T : class
         {

@@ -22,6 +22,7 @@ namespace GameFramework
             AddManager<PanelManager>();
             AddManager<LuaCallManager>();
             AddManager<SDKManager>();
+            AddManager<NetManager>();
         }
 
         /// <summary>
