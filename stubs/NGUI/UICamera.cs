@@ -5,6 +5,20 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
+	public delegate bool GetKeyStateFunc(KeyCode key);
+	public delegate float GetAxisFunc(string name);
+	public delegate void OnScreenResize();
+	public delegate void OnCustomInput();
+	public delegate void VoidDelegate(GameObject go);
+	public delegate void BoolDelegate(GameObject go, bool state);
+	public delegate void FloatDelegate(GameObject go, float delta);
+	public delegate void VectorDelegate(GameObject go, Vector2 delta);
+	public delegate void ObjectDelegate(GameObject go, GameObject obj);
+	public delegate void KeyCodeDelegate(GameObject go, KeyCode key);
+	public delegate void MoveDelegate(Vector2 delta);
+	public delegate int GetTouchCountCallback();
+	public delegate Vector2 GetTouchCallback(int index);
+
 	public static int currentTouchID = -100;
 	public static GameObject hoveredObject;
 }

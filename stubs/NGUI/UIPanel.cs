@@ -6,6 +6,7 @@ using UnityEngine;
 public class UIPanel : MonoBehaviour
 {
 	public delegate void OnClippingMoved(UIPanel panel);
+	public delegate void OnGeometryUpdated();
 
 	public int depth;
 	public int sortingOrder;

@@ -5,6 +5,10 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
+	public delegate void OnDimensionsChanged();
+	public delegate void OnPostFillCallback(UIWidget widget, int bufferOffset);
+	public delegate bool HitCheck(Vector3 worldPos);
+
 	public enum Pivot
 	{
 		TopLeft,
@@ -73,5 +77,7 @@ public class UIAtlas : MonoBehaviour
 
 public class UIDrawCall : MonoBehaviour
 {
+	public delegate void OnRenderCallback(Material mat);
+
 	public int renderQueue { get; set; }
 }

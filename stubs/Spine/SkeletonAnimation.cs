@@ -21,8 +21,13 @@ namespace Spine.Unity
 		}
 	}
 
+	public delegate void UpdateBonesDelegate(SkeletonRenderer animated);
+
 	public class SkeletonRenderer : MonoBehaviour
 	{
+		public delegate void SkeletonRendererDelegate(SkeletonRenderer renderer);
+		public delegate void InstructionDelegate(SkeletonRenderer renderer);
+
 		public SkeletonDataAsset skeletonDataAsset;
 		protected Skeleton skeleton;
 

@@ -24,7 +24,7 @@ namespace UnityEngine
 		ReachableViaLocalAreaNetwork,
 	}
 
-	public static class Application
+	public static partial class Application
 	{
 		static string _dataPath = Path.GetFullPath(".");
 
