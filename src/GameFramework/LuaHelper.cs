@@ -23,6 +23,10 @@ namespace GameFramework
             return null;
         }
 
+        public static veltelix.AssetManager GetAssetManager() { return Get<veltelix.AssetManager>(); }
+        public static veltelix.LoadManager GetLoadManager() { return Get<veltelix.LoadManager>(); }
+        public static veltelix.VersionManager GetVersionManager() { return Get<veltelix.VersionManager>(); }
+
         static T Get<T>() where T : class
         {
             return AppFacade.Instance.GetManager<T>(typeof(T).Name);

@@ -18,6 +18,9 @@ namespace GameFramework
             luaMgr = new LuaScriptMgr();
             luaMgr.Loader = LoadLua;
             AppFacade.Instance.AddManager("LuaScriptMgr", luaMgr);
+            AddManager<AssetManager>();
+            AddManager<LoadManager>();
+            AddManager<VersionManager>();
         }
 
         /// <summary>
@@ -30,10 +33,12 @@ namespace GameFramework
             return manager;
         }
 
+        /// <summary>
+        /// Scripts for require and DoFile: the downloaded update first, else Resources/lua.
+        /// </summary>
         static byte[] LoadLua(string name)
         {
-            TextAsset ta = Resources.Load<TextAsset>("lua/" + name);
-            return ta ? ta.bytes : null;
+            return AssetManager.GetInstance().loadLuaBytes(name);
         }
 
         void Start()

@@ -195,7 +195,7 @@ namespace veltelix {
             decomSum = ans.Count;
             progr = 0;
 
-            WebLoader.initWebRequest();
+            WebLoader.initWebRequest(8);
 
             string cachePath = AssetConst.localCacheURI;
             Action<string, AssetNode, byte[]> cbb = (subPath, an, bs) => {

@@ -214,7 +214,8 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Loads &lt;dataPath&gt;/Resources/&lt;path&gt;.*: a GameObject request gives a blank prefab
-	/// named after the file; anything else is read as a TextAsset.
+	/// named after the file; a Texture a texture of PNG data, an AudioClip a clip of WAV data;
+	/// anything else is read as a TextAsset.
 	/// </summary>
 	public static class Resources
 	{
@@ -234,15 +235,48 @@ namespace UnityEngine
 			string file = FindFile(path);
 			if (file == null)
 				return null;
+			bool prefab = type == typeof(GameObject) || (type == typeof(Object) && file.EndsWith(".prefab"));
+			return FromBytes(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file), type, prefab);
+		}
+
+		/// <summary>
+		/// The asset of the requested type that the bytes make, or null. A plain Object request
+		/// takes what the bytes are: PNG a texture, WAV a clip, otherwise text.
+		/// </summary>
+		internal static Object FromBytes(string name, byte[] data, Type type, bool prefab)
+		{
 			Object asset;
-			if (type == typeof(GameObject) || (type == typeof(Object) && file.EndsWith(".prefab")))
-				asset = new GameObject(Path.GetFileNameWithoutExtension(file), true);
+			if (prefab)
+				asset = new GameObject(name, true);
+			else if (type.IsAssignableFrom(typeof(Texture2D)) && Texture2D.IsPng(data))
+			{
+				Texture2D t = new Texture2D(2, 2);
+				t.LoadImage(data);
+				asset = t;
+			}
+			else if (type.IsAssignableFrom(typeof(AudioClip)) && AudioClip.IsWav(data))
+				asset = AudioClip.FromWav(name, data);
 			else if (type.IsAssignableFrom(typeof(TextAsset)))
-				asset = new TextAsset(File.ReadAllBytes(file));
+				asset = new TextAsset(data);
 			else
 				return null;
-			asset.name = Path.GetFileNameWithoutExtension(file);
+			asset.name = name;
 			return asset;
+		}
+
+		/// <summary>The assets of the type among the files directly in the folder path.</summary>
+		public static Object[] LoadAll(string path, Type type)
+		{
+			List<Object> found = new List<Object>();
+			string dir = Application.dataPath + "/Resources/" + path;
+			if (Directory.Exists(dir))
+				foreach (string file in Directory.GetFiles(dir))
+				{
+					Object o = Load(path + "/" + Path.GetFileNameWithoutExtension(file), type);
+					if (o != null)
+						found.Add(o);
+				}
+			return found.ToArray();
 		}
 
 		public static Object Load(string path)

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: WWW does real file:// and http:// transfers off the main thread;
 // WWWForm builds a form body; AssetBundle stands in for Unity's bundle format, which cannot be
-// had: a bundle's bytes are its main TextAsset, and loading a GameObject from it gives a blank
-// placeholder object.
+// had: a bundle's bytes are its main asset (text, or a blank GameObject for a prefab file, a
+// texture for PNG, a clip for WAV), and loading a GameObject from it gives a blank placeholder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -165,6 +165,8 @@ namespace UnityEngine
 
 		public static string UnEscapeURL(string s, Encoding e)
 		{
+			if (s == null)
+				return null;
 			List<byte> bytes = new List<byte>();
 			for (int i = 0; i < s.Length; i++)
 			{
@@ -237,16 +239,24 @@ namespace UnityEngine
 			return File.Exists(path) ? new AssetBundle(File.ReadAllBytes(path), path) : null;
 		}
 
+		/// <summary>
+		/// What the bytes are: a prefab file (YAML text) gives a blank GameObject, PNG a texture,
+		/// WAV a clip, anything else a TextAsset; named after the bundle.
+		/// </summary>
 		public Object mainAsset
 		{
-			get { return new TextAsset(data) { name = name }; }
+			get { return Resources.FromBytes(name, data, typeof(Object), IsPrefab); }
 		}
 
+		bool IsPrefab
+		{
+			get { return data.Length >= 5 && Encoding.ASCII.GetString(data, 0, 5) == "%YAML"; }
+		}
+
+		/// <summary>A GameObject request gives a blank placeholder; other types as mainAsset.</summary>
 		public Object LoadAsset(string assetName, Type type)
 		{
-			if (type == typeof(GameObject))
-				return new GameObject(assetName, true);
-			return new TextAsset(data) { name = assetName };
+			return Resources.FromBytes(assetName, data, type, type == typeof(GameObject) || (type == typeof(Object) && IsPrefab));
 		}
 
 		public Object LoadAsset(string assetName)

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+/// <summary>
+/// A small HTTP server on 127.0.0.1 and a free port, serving the files of a folder with byte
+/// ranges. It records each request's path and Range header; requests for paths under /slow/ wait
+/// until Release is called.
+/// </summary>
+public sealed class LoopbackServer : IDisposable
+{
+    readonly HttpListener listener = new HttpListener();
+    readonly ManualResetEvent gate = new ManualResetEvent(false);
+    readonly List<string> requests = new List<string>();
+    public readonly string Root;
+    public readonly string Url;
+
+    public LoopbackServer()
+    {
+        Root = Path.Combine(Path.GetTempPath(), "srv-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Root);
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Url = "http://127.0.0.1:" + port + "/";
+        listener.Prefixes.Add(Url);
+        listener.Start();
+        new Thread(Serve) { IsBackground = true }.Start();
+    }
+
+    /// <summary>Writes a file to serve, at a path relative to the root.</summary>
+    public byte[] Put(string path, byte[] data)
+    {
+        string file = Path.Combine(Root, path);
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllBytes(file, data);
+        return data;
+    }
+
+    /// <summary>"path" or "path bytes=N-" for each request so far.</summary>
+    public string[] Requests
+    {
+        get { lock (requests) return requests.ToArray(); }
+    }
+
+    public void Release()
+    {
+        gate.Set();
+    }
+
+    void Serve()
+    {
+        while (true)
+        {
+            HttpListenerContext c;
+            try
+            {
+                c = listener.GetContext();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            ThreadPool.QueueUserWorkItem(_ => Answer(c));
+        }
+    }
+
+    void Answer(HttpListenerContext c)
+    {
+        string path = Uri.UnescapeDataString(c.Request.Url.AbsolutePath);
+        string range = c.Request.Headers["Range"];
+        lock (requests)
+            requests.Add(path + (range == null ? "" : " " + range));
+        if (path.StartsWith("/slow/"))
+            gate.WaitOne();
+        string file = Path.Combine(Root, path.TrimStart('/'));
+        try
+        {
+            if (!File.Exists(file))
+            {
+                c.Response.StatusCode = 404;
+                return;
+            }
+            byte[] data = File.ReadAllBytes(file);
+            int from = range == null ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
+            if (from >= data.Length)
+            {
+                c.Response.StatusCode = 416;
+                return;
+            }
+            if (range != null)
+            {
+                c.Response.StatusCode = 206;
+                c.Response.AddHeader("Content-Range", "bytes " + from + "-" + (data.Length - 1) + "/" + data.Length);
+            }
+            c.Response.ContentLength64 = data.Length - from;
+            c.Response.OutputStream.Write(data, from, data.Length - from);
+        }
+        catch (Exception)
+        {
+        }
+        finally
+        {
+            try
+            {
+                c.Response.Close();
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+
+    public void Dispose()
+    {
+        gate.Set();
+        listener.Close();
+        try
+        {
+            Directory.Delete(Root, true);
+        }
+        catch (IOException)
+        {
+        }
+    }
+}
