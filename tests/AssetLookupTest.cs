@@ -1,0 +1,99 @@
+using System.IO;
+using UnityEngine;
+using veltelix;
+using Xunit;
+
+public class AssetLookupTest
+{
+    [Fact]
+    public void GameAssetsComeFromTheUpdateThenTheBundlesThenResources()
+    {
+        using (GameHost game = new GameHost(@"
+            local am = veltelix.AssetManager.GetInstance()
+            function get(kind, path) return am:getGameAsset(kind, path, nil) end
+            function getAsync(kind, path)
+                got = nil
+                am:getGameAssetAsync(kind, path, function(o) got = o end)
+            end
+            mainPrefab = am:getMainFromAssets('Bag')
+            kept = am:registerDontDestroyObject('keep', mainPrefab)
+            keptTwice = am:registerDontDestroyObject('keep', mainPrefab)
+            am:destroyDontDestroyObject('keep')
+            am:setModuleCache('Bag', 5)
+            cached = am:getModuleCache('Bag')
+            cachedAgain = am:getModuleCache('Bag')
+            am:UnloadUnusedAssets()
+            am:gc()
+        ", false))
+        {
+            game.Write("Resources/Configs/a.txt", "shipped");
+            game.Write("Resources/UI/x.prefab", "");
+            game.Write("Resources/UI/bagmain.prefab", "");
+            game.Write("StreamingAssets/UI/y.unity3d", "%YAML stream");
+            game.Start();
+            new GameObject("BagMain");
+            string cache = AssetConst.localCacheURI;
+
+            Assert.Equal("bagmain", ((GameObject)game.Lua("return mainPrefab")[0]).name);
+            Assert.Equal("BagMain", ((GameObject)game.Lua("return veltelix.AssetManager.GetInstance():getMainScene('Bag')")[0]).name);
+            Assert.Equal(new object[] { true, false, 5.0, null }, game.Lua("return kept, keptTwice, cached, cachedAgain"));
+            game.Frames(1);
+            Assert.True((Object)game.Lua("return mainPrefab")[0] == null);
+
+            Assert.Equal("shipped", ((TextAsset)game.Lua("return get(6, 'Configs/a')")[0]).text);
+            File.WriteAllText(Directory.CreateDirectory(cache + "Configs").FullName + "/a.unity3d", "updated");
+            VersionManager.GetInstance().updateAsset.Add("Configs/a");
+            Assert.Equal("updated", ((TextAsset)game.Lua("return get(6, 'Configs/a')")[0]).text);
+
+            Assert.Equal("x", ((GameObject)game.Lua("return get(1, 'UI/x')")[0]).name);
+            File.WriteAllText(Directory.CreateDirectory(cache + "UI").FullName + "/z.unity3d", "%YAML cached");
+            Assert.Equal("z", ((GameObject)game.Lua("return get(1, 'UI/z')")[0]).name);
+
+            File.WriteAllBytes(Directory.CreateDirectory(cache + "Textures").FullName + "/t", Png(4, 3));
+            VersionManager.GetInstance().updateAsset.Add("Textures/t");
+            Texture t = (Texture)game.Lua("return get(2, 'Textures/t')")[0];
+            Assert.Equal(new[] { 4, 3 }, new[] { t.width, t.height });
+            Assert.Null(game.Lua("return get(1, 'UI/none')")[0]);
+
+            game.Lua("getAsync(1, 'UI/y')");
+            Assert.Null(game.Lua("return got")[0]);
+            Assert.True(game.RunUntil(() => game.Lua("return got")[0] != null));
+            Assert.Equal("y", ((GameObject)game.Lua("return got")[0]).name);
+            // Every kind is loaded as a GameObject here; one that no bundle takes is answered at once.
+            game.Lua("getAsync(6, 'Configs/a')");
+            Assert.Equal("a", ((GameObject)game.Lua("return got")[0]).name);
+        }
+    }
+
+    [Fact]
+    public void ConfigsAndLangsAreReadFromTheUpdateFirstThenResources()
+    {
+        using (GameHost game = new GameHost(@"
+            local am = veltelix.AssetManager.GetInstance()
+            function read()
+                local items = am:loadConfig('item', 'id', 126, 10)
+                local slim = am:loadConfigSlim('item')
+                return items:getFieldValue('name', '2'), slim:Count(), am:loadConfigStr('item'), am:loadLang('cn'), am:loadConfigStr('none')
+            end
+        ", false))
+        {
+            game.Write("Resources/Configs/item.txt", "id~name\n1~sword\n2~shield\n");
+            game.Write("Resources/Langs/cn.txt", "hello");
+            game.Start();
+            Assert.Equal(new object[] { "shield", 2.0, "id~name\n1~sword\n2~shield\n", "hello", null }, game.Lua("return read()"));
+
+            VersionManager.GetInstance().configUpdateMap["Configs/item"] = "id~name\n2~bow";
+            VersionManager.GetInstance().langUpdateMap["Langs/cn"] = "";
+            Assert.Equal(new object[] { "bow", 1.0, "id~name\n2~bow", "", null }, game.Lua("return read()"));
+        }
+    }
+
+    static byte[] Png(int width, int height)
+    {
+        byte[] b = new byte[24];
+        new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' }.CopyTo(b, 0);
+        b[19] = (byte)width;
+        b[23] = (byte)height;
+        return b;
+    }
+}
