@@ -57,6 +57,8 @@ namespace GameFramework
         {
             ApplicationFacade.GetInstance().Clear();
             luaMgr.Destroy();
+            // Components destroyed after this (a LuaBehaviour's OnDestroy) find no Lua state.
+            AppFacade.Instance.AddManager("LuaScriptMgr", null);
         }
     }
 }

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using UnityEngine;
+using veltelix;
+using Xunit;
+
+public class ModuleTest
+{
+    const string Lua = @"
+        BagControler = {}
+        function BagControler.Start(go) started = go end
+        am = veltelix.AssetManager.GetInstance()
+        function load()
+            am:loadModule('Bag', function(go, map, param)
+                loads = (loads or 0) + 1
+                root, bundles, main = go, map, map and am:getMainFromBundles(map, 'Bag')
+            end, veltelix.ViewData.New())
+        end
+        function add(bag, shop)
+            am:AddPermanentMoudle('Bag')
+            am:AddModule('Bag', bag)
+            am:AddModule('Shop', shop)
+        end
+    ";
+
+    static GameHost Start()
+    {
+        GameHost game = new GameHost(Lua, false);
+        game.Write("StreamingAssets/UI/bagmain.unity3d", "%YAML bag");
+        game.Write("StreamingAssets/UI/bagatlas.unity3d", "atlas");
+        game.Write("StreamingAssets/UI/bagicons.unity3d", "icons");
+        game.Write("Resources/moduleDepend.txt", "Shop:UI/shopatlas\nBag:UI/bagatlas,UI/bagicons\n");
+        game.Start();
+        return game;
+    }
+
+    static BaseModule Module(string name)
+    {
+        BaseModule m = new GameObject(name).AddComponent<BaseModule>();
+        m.mainAsset = m.gameObject;
+        return m;
+    }
+
+    [Fact]
+    public void ModulesLoadTheirBundlesAndPermanentOnesAreOnlyHidden()
+    {
+        using (GameHost game = Start())
+        {
+            GameObject scene = new GameObject("bagmain");
+            game.Lua("load()");
+            Assert.True(game.RunUntil(() => game.Lua("return loads")[0] != null));
+            var bundles = (IDictionary<string, AssetBundle>)game.Lua("return bundles")[0];
+            Assert.Equal(new[] { "bagatlas", "bagicons", "bagmain" }, new SortedSet<string>(bundles.Keys));
+            Assert.Same(scene, game.Lua("return root")[0]);
+            Assert.Equal("bagmain", ((GameObject)game.Lua("return main")[0]).name);
+            game.Frames(1);
+            Assert.Same(scene, game.Lua("return started")[0]);
+            // Loaded before: the same bundles at once, without a root.
+            game.Lua("load()");
+            Assert.Equal(new object[] { 2.0, null, bundles }, game.Lua("return loads, root, bundles"));
+
+            BaseModule bag = Module("bag"), shop = Module("shop");
+            GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction("add").Call(bag, shop);
+            game.Lua("am:AddModule('Shop', nil) am:DestroyModule('Bag') am:DestroyModule('Shop')");
+            game.Frames(1);
+            Assert.False(bag.gameObject.activeSelf);
+            Assert.True(shop == null);
+            Assert.Equal(new object[] { bag, bag, null }, game.Lua("return am:getModule('Bag'), am:getOftenModule('Bag'), am:getModule('Shop')"));
+            Assert.True(bundles["bagmain"] != null);
+
+            game.Lua("am:DestroyModule('Bag', true)");
+            game.Frames(1);
+            Assert.True(bag == null);
+            Assert.True(bundles["bagmain"] == null);
+            Assert.Null(game.Lua("return am:getModule('Bag')")[0]);
+        }
+    }
+
+    [Fact]
+    public void ChangeSceneForgetsModulesWhileDestroyAllAndClearDestroyThem()
+    {
+        using (GameHost game = Start())
+        {
+            LuaInterface.LuaFunction add = GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction("add");
+            BaseModule bag = Module("bag"), shop = Module("shop");
+            add.Call(bag, shop);
+            game.Lua("am:changeScene()");
+            game.Frames(1);
+            Assert.True(bag != null && shop != null);
+            Assert.Equal(new object[] { null, null }, game.Lua("return am:getModule('Bag'), am:getOftenModule('Bag')"));
+
+            add.Call(bag, shop);
+            game.Lua("am:DestroyAllModule()");
+            game.Frames(1);
+            Assert.True(bag == null && shop == null);
+            Assert.Null(game.Lua("return am:getOftenModule('Bag')")[0]);
+
+            GameObject kept = new GameObject("kept");
+            game.Lua("load()");
+            Assert.True(game.RunUntil(() => game.Lua("return loads")[0] != null));
+            var bundles = (IDictionary<string, AssetBundle>)game.Lua("return bundles")[0];
+            AssetManager.GetInstance().registerDontDestroyObject("kept", kept);
+            game.Lua("am:Clear()");
+            game.Frames(1);
+            Assert.True(kept == null && bundles.Count == 0);
+        }
+    }
+}
