@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using veltelix;
+using Xunit;
+
+public class LoaderTest
+{
+    [Fact]
+    public void EachNodeIsReportedExactlyOnceWhetherItLoadsOrFails()
+    {
+        using (LoopbackServer server = new LoopbackServer())
+        using (GameHost game = new GameHost(""))
+        {
+            server.Put("big", new byte[40000]);
+            string file = game.Write("here.txt", "here");
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            string deadUrl = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/big";
+            closed.Stop();
+            string cache = Path.Combine(game.DataPath, "cache") + "/";
+
+            Dictionary<string, int> calls = new Dictionary<string, int>();
+            Dictionary<string, bool> succeeded = new Dictionary<string, bool>();
+            LoadedWWW cb = an =>
+            {
+                calls[an.name] = calls.ContainsKey(an.name) ? calls[an.name] + 1 : 1;
+                succeeded[an.name] = an.isSucceed;
+            };
+            Loader.LoadWWW(new AssetNode().init("file", "file://" + file, null, cb, null));
+            Loader.LoadWWW(new AssetNode().init("missing", "file://" + file + ".none", null, cb, null));
+            Loader.LoadWWW(new AssetNode().init("404", server.Url + "none", null, cb, null));
+            Loader.LoadWWW(new AssetNode().init("download", server.Url + "big", "m&40000", cb, cache + "big"));
+            Loader.LoadWWW(new AssetNode().init("refused", deadUrl, "m&40000", cb, cache + "dead"));
+            Assert.True(game.RunUntil(() => calls.Count == 5));
+            game.Frames(60);
+
+            Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new List<int>(calls.Values));
+            Assert.Equal(new[] { true, false, false, true, false },
+                new[] { succeeded["file"], succeeded["missing"], succeeded["404"], succeeded["download"], succeeded["refused"] });
+            Assert.Equal(40000, new FileInfo(cache + "big").Length);
+            // Only the unfinished download stays recorded, for a later resume.
+            Assert.Null(VersionManager.GetInstance().GetUndoneDownFileKey("download"));
+            Assert.Equal("m&40000", VersionManager.GetInstance().GetUndoneDownFileKey("refused"));
+        }
+    }
+
+    [Fact]
+    public void ABatchStartsOnlyWhenTheWholeBatchBeforeItHasEnded()
+    {
+        using (LoopbackServer server = new LoopbackServer())
+        using (GameHost game = new GameHost(""))
+        {
+            List<AssetNode> list = new List<AssetNode>();
+            foreach (string path in new[] { "a", "slow/b", "c", "d" })
+            {
+                server.Put(path, new byte[10]);
+                list.Add(VersionManager.getAssetNode(server.Url + path, path));
+            }
+            List<string> done = new List<string>();
+            LoadManager.GetInstance().LoadWWWs(list, (ans, p) => done.Add("all"), 2, null, (an, last) => done.Add(an.name));
+
+            Assert.True(game.RunUntil(() => done.Count == 1));
+            game.Frames(10);
+            Assert.Equal(new[] { "a" }, done);
+            Assert.Equal(AssetNodeState.None, list[2].state);
+            server.Release();
+            Assert.True(game.RunUntil(() => done.Contains("all")));
+            Assert.Equal(new[] { "a", "slow/b" }, done.GetRange(0, 2));
+            Assert.Equal(5, done.Count);
+        }
+    }
+}
