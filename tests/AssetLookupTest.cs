@@ -41,6 +41,7 @@ public class AssetLookupTest
             Assert.True((Object)game.Lua("return mainPrefab")[0] == null);
 
             Assert.Equal("shipped", ((TextAsset)game.Lua("return get(6, 'Configs/a')")[0]).text);
+            Assert.Single(AssetManager.GetInstance().loadAllFromResources<TextAsset>("Configs"));
             File.WriteAllText(Directory.CreateDirectory(cache + "Configs").FullName + "/a.unity3d", "updated");
             VersionManager.GetInstance().updateAsset.Add("Configs/a");
             Assert.Equal("updated", ((TextAsset)game.Lua("return get(6, 'Configs/a')")[0]).text);
