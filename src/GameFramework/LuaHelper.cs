@@ -28,6 +28,9 @@ namespace GameFramework
 
         public static SDKManager GetSDKManager() { return Get<SDKManager>(); }
         public static NetManager GetNetManager() { return Get<NetManager>(); }
+        public static AssetManager GetAssetManager() { return Get<AssetManager>(); }
+        public static LoadManager GetLoadManager() { return Get<LoadManager>(); }
+        public static VersionManager GetVersionManager() { return Get<VersionManager>(); }
 
         static T Get<T>() where T : class
         {

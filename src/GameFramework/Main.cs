@@ -19,10 +19,13 @@ namespace GameFramework
             luaMgr = new LuaScriptMgr();
             luaMgr.Loader = LoadLua;
             AppFacade.Instance.AddManager("LuaScriptMgr", luaMgr);
+            AddManager<AssetManager>();
+            AddManager<LoadManager>();
+            AddManager<VersionManager>();
+            AddManager<NetManager>();
+            AddManager<SDKManager>();
             AddManager<PanelManager>();
             AddManager<LuaCallManager>();
-            AddManager<SDKManager>();
-            AddManager<NetManager>();
         }
 
         /// <summary>
@@ -35,10 +38,12 @@ namespace GameFramework
             return manager;
         }
 
+        /// <summary>
+        /// Scripts for require and DoFile: the downloaded update first, else Resources/lua.
+        /// </summary>
         static byte[] LoadLua(string name)
         {
-            TextAsset ta = Resources.Load<TextAsset>("lua/" + name);
-            return ta ? ta.bytes : null;
+            return AssetManager.GetInstance().loadLuaBytes(name);
         }
 
         void Start()
@@ -57,6 +62,8 @@ namespace GameFramework
         {
             ApplicationFacade.GetInstance().Clear();
             luaMgr.Destroy();
+            // Components destroyed after this (a LuaBehaviour's OnDestroy) find no Lua state.
+            AppFacade.Instance.AddManager("LuaScriptMgr", null);
         }
     }
 }

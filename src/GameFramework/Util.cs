@@ -1,5 +1,7 @@
+using System.IO;
 using LuaInterface;
 using UnityEngine;
+using veltelix;
 
 namespace GameFramework
 {
@@ -37,11 +39,38 @@ namespace GameFramework
         }
 
         /// <summary>
+        /// The prefab from the bundle added to GameAssetBundlesUtil under abName, or without one
+        /// from Resources; null when there is none.
+        /// </summary>
+        public static GameObject LoadPrefab(string name, string abName)
+        {
+            AssetBundle ab = string.IsNullOrEmpty(abName) ? null : GameAssetBundlesUtil.Instance.GetAssetBundle(abName);
+            if (ab)
+            {
+                return ab.LoadAsset(Path.GetFileName(name), typeof(GameObject)) as GameObject;
+            }
+            return Resources.Load(name, typeof(GameObject)) as GameObject;
+        }
+
+        /// <summary>
+        /// Like LoadPrefab, for a clip. tp, the kind of clip, changes nothing here.
+        /// </summary>
+        public static AudioClip LoadAudioClip(string path, string abName, int tp)
+        {
+            AssetBundle ab = string.IsNullOrEmpty(abName) ? null : GameAssetBundlesUtil.Instance.GetAssetBundle(abName);
+            if (ab)
+            {
+                return ab.LoadAsset(Path.GetFileName(path), typeof(AudioClip)) as AudioClip;
+            }
+            return Resources.Load(path, typeof(AudioClip)) as AudioClip;
+        }
+
+        /// <summary>
         /// A string kept by cacheString; null when missing or expired.
         /// </summary>
         public static string getCacheString(string key)
         {
-            return veltelix.Cookie.get(key, null, false, NowMs());
+            return Cookie.get(key, null, false, NowMs());
         }
 
         /// <summary>
@@ -49,17 +78,17 @@ namespace GameFramework
         /// </summary>
         public static void cacheString(string key, string value, long expireMs)
         {
-            veltelix.Cookie.set(key, value, NowMs() + expireMs);
+            Cookie.set(key, value, NowMs() + expireMs);
         }
 
         public static void deleteString(string key)
         {
-            veltelix.Cookie.deleteString(key);
+            Cookie.deleteString(key);
         }
 
         public static void clearCache()
         {
-            veltelix.Cookie.clearCache();
+            Cookie.clearCache();
         }
 
         static long NowMs()
