@@ -6,6 +6,9 @@ namespace UnityEngine
 {
 	public sealed class AudioClip : Object
 	{
+		public delegate void PCMReaderCallback(float[] data);
+		public delegate void PCMSetPositionCallback(int position);
+
 		public float length { get; private set; }
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
