@@ -67,4 +67,39 @@ public class LuaBridgeTest
             Assert.Equal(new object[] { "0:nil", "1:button (UnityEngine.GameObject)", 3.0, "1:{\"a\":1}" }, game.Lua("return table.unpack(got)"));
         }
     }
+
+    [Fact]
+    public void DelegateFactoryMakesDelegatesOfLuaFunctions()
+    {
+        using (GameHost game = new GameHost(@"
+            fired, hits = 0, {}
+            local function tick() fired = fired + 1 end
+            tickAction = DelegateFactory.Action(tick)
+            sameAction = DelegateFactory.Action(tick) == tickAction
+            veltelix.Timer.invoke(tickAction, 0.1, 0)
+            local counter = {name = 'counter'}
+            function counter:hit() hits[#hits + 1] = self.name end
+            veltelix.Timer.invoke(DelegateFactory.Action(counter.hit, counter), 0.1, 1)
+            isB = DelegateFactory.Predicate_string(function(s) return s == 'b' end)
+            byLength = DelegateFactory.Comparison_string(function(a, b) return #a - #b end)
+            DelegateFactory.Clear()
+            clearedDiffers = DelegateFactory.Action(tick) ~= tickAction
+        "))
+        {
+            Assert.Equal(new object[] { true, true }, game.Lua("return sameAction, clearedDiffers"));
+            game.Frames(20);
+            Assert.Equal("counter", game.Lua("return table.concat(hits)")[0]);
+            game.Lua("veltelix.Timer.cancelInvoke(tickAction)");
+            double fired = (double)game.Lua("return fired")[0];
+            game.Frames(20);
+            Assert.True(fired > 0 && (double)game.Lua("return fired")[0] == fired);
+
+            System.Predicate<string> isB = (System.Predicate<string>)game.Lua("return isB")[0];
+            Assert.True(isB("b"));
+            Assert.False(isB("a"));
+            System.Collections.Generic.List<string> words = new System.Collections.Generic.List<string> { "ccc", "a", "bb" };
+            words.Sort((System.Comparison<string>)game.Lua("return byLength")[0]);
+            Assert.Equal(new[] { "a", "bb", "ccc" }, words);
+        }
+    }
 }
