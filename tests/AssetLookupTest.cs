@@ -60,9 +60,9 @@ public class AssetLookupTest
             Assert.Null(game.Lua("return got")[0]);
             Assert.True(game.RunUntil(() => game.Lua("return got")[0] != null));
             Assert.Equal("y", ((GameObject)game.Lua("return got")[0]).name);
-            // Every kind is loaded as a GameObject here; one that no bundle takes is answered at once.
+            // Each kind is loaded as its own type; one that no bundle takes is answered at once.
             game.Lua("getAsync(6, 'Configs/a')");
-            Assert.Equal("a", ((GameObject)game.Lua("return got")[0]).name);
+            Assert.Equal("shipped", ((TextAsset)game.Lua("return got")[0]).text);
         }
     }
 

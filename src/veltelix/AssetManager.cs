@@ -272,7 +272,7 @@ namespace veltelix
             }
             else if (type == AssetGetType.Texture)
             {
-                getAssetAsync<GameObject>(AssetType.texture, path, delegate(GameObject rs)
+                getAssetAsync<Texture>(AssetType.texture, path, delegate(Texture rs)
                 {
                     if (func != null)
                     {
@@ -282,7 +282,7 @@ namespace veltelix
             }
             else if (type == AssetGetType.Texture2D)
             {
-                getAssetAsync<GameObject>(AssetType.texture, path, delegate(GameObject rs)
+                getAssetAsync<Texture>(AssetType.texture, path, delegate(Texture rs)
                 {
                     if (func != null)
                     {
@@ -292,7 +292,7 @@ namespace veltelix
             }
             else if (type == AssetGetType.UITexture)
             {
-                getAssetAsync<GameObject>(AssetType.texture, path, delegate(GameObject rs)
+                getAssetAsync<Texture>(AssetType.texture, path, delegate(Texture rs)
                 {
                     if (func != null)
                     {
@@ -302,7 +302,7 @@ namespace veltelix
             }
             else if (type == AssetGetType.Audio)
             {
-                getAssetAsync<GameObject>(AssetType.sound, path, delegate(GameObject rs)
+                getAssetAsync<AudioClip>(AssetType.sound, path, delegate(AudioClip rs)
                 {
                     if (func != null)
                     {
@@ -312,7 +312,7 @@ namespace veltelix
             }
             else if (type == AssetGetType.Text)
             {
-                getAssetAsync<GameObject>(AssetType.config, path, delegate(GameObject rs)
+                getAssetAsync<TextAsset>(AssetType.config, path, delegate(TextAsset rs)
                 {
                     if (func != null)
                     {

@@ -235,7 +235,7 @@ namespace UnityEngine
 			string file = FindFile(path);
 			if (file == null)
 				return null;
-			bool prefab = type == typeof(GameObject) || (type == typeof(Object) && file.EndsWith(".prefab"));
+			bool prefab = type.IsAssignableFrom(typeof(GameObject)) && file.EndsWith(".prefab");
 			return FromBytes(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file), type, prefab);
 		}
 
