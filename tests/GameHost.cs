@@ -27,6 +27,13 @@ public sealed class GameHost : IDisposable
         return path;
     }
 
+    public string Write(string relativePath, byte[] content)
+    {
+        string path = Write(relativePath, "");
+        File.WriteAllBytes(path, content);
+        return path;
+    }
+
     public void Start()
     {
         PlayerLoop.Reset(DataPath);

@@ -223,6 +223,7 @@ public class UiTest
             button.SendMessage("OnPress", true);
             Assert.Equal(new Vector3(2, 2, 2), icon.transform.localScale);
             button.SendMessage("OnPress", false);
+            game.Write("Resources/Sounds/click.wav", SoundTest.Wav(0.1f));
             button.SendMessage("OnClick");
             Assert.Equal(Vector3.one, icon.transform.localScale);
             Assert.Equal(new object[] { 1.0, false }, CallLua(game, "function(btn) return clicks, btn.isScale end", button));
@@ -230,6 +231,7 @@ public class UiTest
             Assert.Equal("p1", receiver.got);
 
             game.Frames(60);
+            Assert.Equal("click", GameObject.Find("_click_sound").GetComponent<AudioSource>().clip.name);
             Assert.Equal(6f, burst.startSize);
             Assert.Equal(new Vector3(2, 2, 2), scaler.transform.localScale);
             Assert.Equal("60.00", CallLua(game, "function(fps) return fps:getAvgFps() end", fps)[0]);

@@ -27,6 +27,7 @@ namespace GameFramework
         }
 
         public static SDKManager GetSDKManager() { return Get<SDKManager>(); }
+        public static SoundManager GetSoundManager() { return Get<SoundManager>(); }
         public static NetManager GetNetManager() { return Get<NetManager>(); }
         public static AssetManager GetAssetManager() { return Get<AssetManager>(); }
         public static LoadManager GetLoadManager() { return Get<LoadManager>(); }

@@ -24,6 +24,7 @@ namespace GameFramework
             AddManager<VersionManager>();
             AddManager<NetManager>();
             AddManager<SDKManager>();
+            AddManager<SoundManager>();
             AddManager<PanelManager>();
             AddManager<LuaCallManager>();
         }

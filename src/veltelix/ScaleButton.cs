@@ -4,8 +4,9 @@ namespace veltelix
 {
     /// <summary>
     /// A button that NGUI tells of presses and clicks: a press scales target by scale and the
-    /// release restores it; a click runs callBack, clickCallBack and clickTarget's clickMethod
-    /// with clickParam. Without a target the button scales itself.
+    /// release restores it; a click plays the click sound (when sound is set) and runs callBack,
+    /// clickCallBack and clickTarget's clickMethod with clickParam. Without a target the button
+    /// scales itself.
     /// </summary>
     public class ScaleButton : MonoBehaviour
     {
@@ -48,6 +49,8 @@ namespace veltelix
 
         void OnClick()
         {
+            if (sound)
+                SoundManager.GetInstance().playClickEffect(GameDefine.ClickEffect);
             if (callBack != null)
                 callBack();
             if (clickCallBack != null)

@@ -145,9 +145,11 @@ namespace veltelix
             }
 
             string realName = "Sounds/" + name;
-            // Loading is asynchronous, so ac is filled in only inside the callback; startplay
-            // reads ac later and must run only after this point. A null clip leaves the old music
-            // playing.
+            // Sets the volume to 1 before the load, which may call back at once; the fade in
+            // startplay then sets it back to 0 when the new clip begins.
+            SetMusicMute(mute);
+            // ac is filled in only inside the callback; startplay reads it and must run only
+            // after this point. A null clip leaves the old music playing.
             AssetManager.GetInstance().getMusicAssetAsync<AudioClip>(AssetType.sound, realName, delegate(AudioClip acp)
             {
                 ac = acp;
@@ -156,9 +158,6 @@ namespace veltelix
 				}
                 StopMusic(startplay);
             }, abName, tp);
-            // This runs right away, before the async load finishes, and sets the volume to 1; the
-            // fade in startplay later sets it back to 0 when the new clip begins.
-            SetMusicMute(mute);
 
 
 

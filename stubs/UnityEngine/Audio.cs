@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: audio clips. Sound is not decoded; a clip made from a WAV file
-// takes its length from the header.
+// Stand-in for the Unity engine: audio clips, sources and listeners, movies and the device
+// identifier. Sound is not decoded or played; a clip made from a WAV file takes its length from
+// the header, a source only holds its state, a movie is only logged.
 using System;
 
 namespace UnityEngine
@@ -10,11 +11,6 @@ namespace UnityEngine
 		public delegate void PCMSetPositionCallback(int position);
 
 		public float length { get; private set; }
-
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-		{
-			return new AudioClip { name = name, length = (float)lengthSamples / frequency };
-		}
 
 		/// <summary>A clip of RIFF/WAVE data, or null for other data.</summary>
 		internal static AudioClip FromWav(string name, byte[] data)
@@ -30,6 +26,72 @@ namespace UnityEngine
 		{
 			return data != null && data.Length >= 44 && data[0] == 'R' && data[1] == 'I' && data[2] == 'F' && data[3] == 'F'
 				&& data[8] == 'W' && data[9] == 'A' && data[10] == 'V' && data[11] == 'E';
+		}
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip { get; set; }
+		public float volume { get; set; }
+		public bool mute { get; set; }
+		public bool loop { get; set; }
+		public bool isPlaying { get; private set; }
+
+		public AudioSource()
+		{
+			volume = 1f;
+		}
+
+		public void Play()
+		{
+			isPlaying = clip != null;
+		}
+
+		public void Stop()
+		{
+			isPlaying = false;
+		}
+
+		public void Pause()
+		{
+			isPlaying = false;
+		}
+	}
+
+	public class AudioListener : Behaviour
+	{
+	}
+
+	public enum FullScreenMovieControlMode
+	{
+		Full,
+		Minimal,
+		CancelOnInput,
+		Hidden,
+	}
+
+	public enum FullScreenMovieScalingMode
+	{
+		None,
+		AspectFit,
+		AspectFill,
+		Fill,
+	}
+
+	public static class Handheld
+	{
+		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode)
+		{
+			Debug.Log("PlayFullScreenMovie " + path + " " + controlMode + " " + scalingMode);
+			return true;
+		}
+	}
+
+	public static class SystemInfo
+	{
+		public static string deviceUniqueIdentifier
+		{
+			get { return Environment.MachineName; }
 		}
 	}
 }
