@@ -55,16 +55,24 @@ public class LuaBridgeTest
     [Fact]
     public void LuaFunctionsBecomeDelegates()
     {
-        using (GameHost game = new GameHost("got = {}"))
+        using (GameHost game = new GameHost(@"
+            got = {}
+            local helper = GameFramework.LuaHelper
+            local function record(...) got[#got + 1] = select('#', ...) .. ':' .. tostring((...)) end
+            veltelix.Timer.invoke(helper.Action(record), 0.1, 1)
+            clicked = helper.VoidDelegate(record)
+            helper.OnCallLuaFunc('A\0B', function(s) got[#got + 1] = #s end)
+            helper.OnJsonCallFunc('{""a"":1}', record)
+            managers = tostring(helper.GetNetManager()) .. ',' .. tostring(helper.GetSoundManager())
+            timerType = tostring(helper.GetType('veltelix.Timer'))
+        "))
         {
-            LuaFunction record = (LuaFunction)game.Lua("return function(...) got[#got + 1] = select('#', ...) .. ':' .. tostring((...)) end")[0];
-            LuaHelper.Action(record)();
+            game.Frames(10);
             GameObject go = new GameObject("button");
-            UIEventListener.Get(go).onClick = LuaHelper.VoidDelegate(record);
+            UIEventListener.Get(go).onClick = (UIEventListener.VoidDelegate)game.Lua("return clicked")[0];
             go.SendMessage("OnClick");
-            LuaHelper.OnCallLuaFunc(new LuaStringBuffer(new byte[] { 65, 0, 66 }), (LuaFunction)game.Lua("return function(s) got[#got + 1] = #s end")[0]);
-            LuaHelper.OnJsonCallFunc("{\"a\":1}", record);
-            Assert.Equal(new object[] { "0:nil", "1:button (UnityEngine.GameObject)", 3.0, "1:{\"a\":1}" }, game.Lua("return table.unpack(got)"));
+            Assert.Equal(new object[] { 3.0, "1:{\"a\":1}", "0:nil", "1:button (UnityEngine.GameObject)" }, game.Lua("return table.unpack(got)"));
+            Assert.Equal(new object[] { "GameManager (veltelix.NetManager),GameManager (veltelix.SoundManager)", "veltelix.Timer" }, game.Lua("return managers, timerType"));
         }
     }
 
