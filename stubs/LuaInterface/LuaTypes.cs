@@ -213,16 +213,16 @@ public static class Debugger
 {
 	public static void Log(string message)
 	{
-		Console.WriteLine(message);
+		UnityEngine.Debug.Log(message);
 	}
 
 	public static void LogWarning(string message)
 	{
-		Console.WriteLine("Warning: " + message);
+		UnityEngine.Debug.LogWarning(message);
 	}
 
 	public static void LogError(string message)
 	{
-		Console.Error.WriteLine("Error: " + message);
+		UnityEngine.Debug.LogError(message);
 	}
 }
