@@ -85,6 +85,16 @@ function api.class(name, key, chain, methods, get, set)
 	setmetatable(t, {__index = index(chain), __newindex = newindex(chain, true), __tostring = c.meta.__tostring, __eq = c.meta.__eq})
 end
 
+-- A global by dotted name, looked up as scripts would (through metatables); nil when a part is missing.
+function api.find(name)
+	local t = _G
+	for part in name:gmatch('[^%.]+') do
+		if type(t) ~= 'table' then return nil end
+		t = t[part]
+	end
+	return t
+end
+
 function api.meta(name, chain)
 	return {__name = name, __index = index(chain), __newindex = newindex(chain, false), __gc = gc,
 		__eq = find(chain, 'meta', '__eq') or defeq, __tostring = find(chain, 'meta', '__tostring') or deftostring}
@@ -187,17 +197,7 @@ return api
 		if (closed)
 			return null;
 		int top = lua.GetTop();
-		lua.PushGlobalTable();
-		foreach (string part in name.Split('.'))
-		{
-			if (lua.Type(-1) != LuaType.Table)
-			{
-				lua.SetTop(top);
-				return null;
-			}
-			lua.PushString(part);
-			lua.RawGet(-2);
-		}
+		CallApi("find", l => l.PushString(name));
 		LuaInterface.LuaFunction f = lua.Type(-1) == LuaType.Function ? new LuaInterface.LuaFunction(this, lua, -1) : null;
 		lua.SetTop(top);
 		return f;
