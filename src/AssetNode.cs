@@ -34,8 +34,8 @@ public class AssetNode : IClear, IDisposable
 
     public string url { get; private set; }
     /// <summary>
-    /// The key of the file in the version lists, e.g. "Configs/item.unity3d"; null for loads by
-    /// URL only.
+    /// The sub-path or bundle name the caller gave, e.g. "Configs/item.unity3d"; null for loads
+    /// by URL only.
     /// </summary>
     public string name { get; private set; }
     public string version { get; private set; }

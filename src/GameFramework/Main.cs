@@ -32,11 +32,9 @@ namespace GameFramework
         /// <summary>
         /// Managers are components of this object, registered under their class name.
         /// </summary>
-        T AddManager<T>() where T : Component
+        void AddManager<T>() where T : Component
         {
-            T manager = gameObject.AddComponent<T>();
-            AppFacade.Instance.AddManager(typeof(T).Name, manager);
-            return manager;
+            AppFacade.Instance.AddManager(typeof(T).Name, gameObject.AddComponent<T>());
         }
 
         /// <summary>

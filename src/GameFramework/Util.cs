@@ -44,12 +44,7 @@ namespace GameFramework
         /// </summary>
         public static GameObject LoadPrefab(string name, string abName)
         {
-            AssetBundle ab = string.IsNullOrEmpty(abName) ? null : GameAssetBundlesUtil.Instance.GetAssetBundle(abName);
-            if (ab)
-            {
-                return ab.LoadAsset(Path.GetFileName(name), typeof(GameObject)) as GameObject;
-            }
-            return Resources.Load(name, typeof(GameObject)) as GameObject;
+            return Load(name, abName, typeof(GameObject)) as GameObject;
         }
 
         /// <summary>
@@ -57,12 +52,17 @@ namespace GameFramework
         /// </summary>
         public static AudioClip LoadAudioClip(string path, string abName, int tp)
         {
+            return Load(path, abName, typeof(AudioClip)) as AudioClip;
+        }
+
+        static Object Load(string path, string abName, System.Type type)
+        {
             AssetBundle ab = string.IsNullOrEmpty(abName) ? null : GameAssetBundlesUtil.Instance.GetAssetBundle(abName);
             if (ab)
             {
-                return ab.LoadAsset(Path.GetFileName(path), typeof(AudioClip)) as AudioClip;
+                return ab.LoadAsset(Path.GetFileName(path), type);
             }
-            return Resources.Load(path, typeof(AudioClip)) as AudioClip;
+            return Resources.Load(path, type);
         }
 
         /// <summary>
@@ -124,8 +124,9 @@ namespace GameFramework
         /// </summary>
         public static void DestroyChildren(GameObject go)
         {
-            foreach (Transform child in go.transform)
+            for (int i = go.transform.childCount - 1; i >= 0; i--)
             {
+                Transform child = go.transform.GetChild(i);
                 child.parent = null;
                 GameObject.Destroy(child.gameObject);
             }

@@ -19,7 +19,7 @@ namespace veltelix
             WWW www = new WWW(url);
             yield return www;
             if (www.error != null) Logger.Error("Access.WWWRequst:url=" + url + ",error=" + www.error);
-            callback(www.text);
+            callback(www.error == null ? www.text : null);
         }
 
         /// <summary>

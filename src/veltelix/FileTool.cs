@@ -6,8 +6,9 @@ using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 namespace veltelix
 {
     /// <summary>
-    /// File and folder helpers. Failures are logged and reported as false or null. The compressed
-    /// forms are zlib streams, the same format both ways. Safe to call from worker threads.
+    /// File and folder helpers. Writes, copy, move and DeleteDirectory log a failure and return
+    /// false; reads of a missing file give null; other failures throw. The compressed forms are
+    /// zlib streams, the same format both ways. Safe to call from worker threads.
     /// </summary>
     public class FileTool
     {

@@ -830,4 +830,29 @@ namespace veltelix {
         #endregion
     }
 
+    public class SerializerPB {
+        public SerializerPB() {
+        }
+
+        public static T BytesToMsg<T>(byte[] bs) {
+
+            return (T)BytesToMsg(typeof(T), bs);
+        }
+        public static object BytesToMsg(Type t, byte[] bs) {
+            object res = null;
+            using (MemoryStream ms = new MemoryStream(bs)) {
+                res = ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(ms, null, t);
+            }
+            return res;
+        }
+
+        public static byte[] MsgToBytes(object t) {
+            byte[] res = null;
+            using (MemoryStream ms = new MemoryStream()) {
+                ProtoBuf.Serializer.NonGeneric.Serialize(ms, t);
+                res = ms.ToArray();
+            }
+            return res;
+        }
+    }
 }
