@@ -51,11 +51,6 @@ public class NetworkTest
         return game.Lua("return " + expr)[0];
     }
 
-    static void Set(string name, object value)
-    {
-        AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").CallLuaFunction("set", name, value);
-    }
-
     /// <summary>Runs frames of dt simulated seconds until the Lua condition holds.</summary>
     static bool Until(GameHost game, string cond, float dt = 1f / 60f)
     {
@@ -140,7 +135,7 @@ public class NetworkTest
             // Without a listener a push only reaches Network.OnCallback; an id no request waits for
             // is a push too.
             game.Lua("net:RemoveListener(307, listen) set('msgType', nil)");
-            Set("msgType", typeof(Hello));
+            game.LuaCall("set", "msgType", typeof(Hello));
             game.Lua("net:AddListener(2003, function(sd) msg = sd:getData(msgType) end)");
             server.Push(307, new byte[] { 5, 6 }, 0, 999);
             server.Push(2003, SerializerPB.MsgToBytes(new Hello { Name = "hi" }));
@@ -325,8 +320,8 @@ public class NetworkTest
         using (GameHost game = Boot(port, "url = 'http://127.0.0.1:" + port + "/' got = {}"))
         {
             Access access = new GameObject("Access").AddComponent<Access>();
-            Set("access", access);
-            Set("form", new Dictionary<string, object> { { "a", 1 } });
+            game.LuaCall("set", "access", access);
+            game.LuaCall("set", "form", new Dictionary<string, object> { { "a", 1 } });
             game.Lua(@"
                 net:SendWWW(url .. 'get', function(w) got.get = w end, nil, nil, nil, nil, nil)
                 net:SendWWW(url .. 'post', function(w) got.post = w end, form, 'file', {104, 105}, 'f.txt', 'text/plain')

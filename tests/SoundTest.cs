@@ -80,10 +80,10 @@ public class SoundTest
 
                 game.Lua("sm.musicEable = false");
                 Assert.False(music.isPlaying);
-                Assert.Equal(0, PlayerPrefs.GetInt(GameDefine.TEAM_MUSIC, -1));
+                Assert.Equal("0", PlayerPrefs.GetString(GameDefine.TEAM_MUSIC, null));
                 game.Lua("sm.musicEable = true");
                 Assert.True(music.isPlaying);
-                Assert.Equal(1, PlayerPrefs.GetInt(GameDefine.TEAM_MUSIC, -1));
+                Assert.Equal("1", PlayerPrefs.GetString(GameDefine.TEAM_MUSIC, null));
                 game.Lua("sm:StopMusic(note('stopped'))");
                 Assert.False(music.isPlaying);
                 Assert.Equal(1.0, Got(game, "stopped"));

@@ -112,16 +112,6 @@ public class GameServer : IDisposable
 				Send(s, reqId, serviceId, state, body ?? new byte[0]);
 	}
 
-	/// <summary>How many clients are connected.</summary>
-	public int Clients
-	{
-		get
-		{
-			lock (clients)
-				return clients.Count;
-		}
-	}
-
 	static void WriteInt(byte[] b, int offset, uint v)
 	{
 		b[offset] = (byte)(v >> 24);

@@ -203,12 +203,6 @@ return api
 		return f;
 	}
 
-	public object[] CallLuaFunction(string name, params object[] args)
-	{
-		LuaInterface.LuaFunction f = GetLuaFunction(name);
-		return f == null ? null : f.Call(args);
-	}
-
 	public void Destroy()
 	{
 		if (Instance == this)

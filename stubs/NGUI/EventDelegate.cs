@@ -11,11 +11,8 @@ public class EventDelegate
 		mCallback = call;
 	}
 
-	public bool Execute()
+	public void Execute()
 	{
-		if (mCallback == null)
-			return false;
 		mCallback();
-		return true;
 	}
 }

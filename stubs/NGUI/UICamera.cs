@@ -26,17 +26,6 @@ public class UICamera : MonoBehaviour
 public class UIDragDropRoot : MonoBehaviour
 {
 	public static Transform root;
-
-	void OnEnable()
-	{
-		root = transform;
-	}
-
-	void OnDisable()
-	{
-		if (root == transform)
-			root = null;
-	}
 }
 
 public class TweenPosition : MonoBehaviour

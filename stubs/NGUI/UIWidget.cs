@@ -26,10 +26,6 @@ public class UIWidget : MonoBehaviour
 	public int width = 100;
 	public int height = 100;
 	public UIDrawCall drawCall;
-
-	public virtual void MakePixelPerfect()
-	{
-	}
 }
 
 public class UISprite : UIWidget
@@ -38,7 +34,7 @@ public class UISprite : UIWidget
 	public string spriteName;
 
 	/// <summary>Sizes the sprite to its size in the atlas.</summary>
-	public override void MakePixelPerfect()
+	public void MakePixelPerfect()
 	{
 		UISpriteData sp = atlas != null ? atlas.GetSprite(spriteName) : null;
 		if (sp != null)

@@ -16,7 +16,6 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
-		public float length { get; set; }
 	}
 
 	public class AnimationState
@@ -86,7 +85,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Plays the clip now when nothing plays, else after the playing one ends.</summary>
+		/// <summary>Plays the clip now when nothing plays; behind a playing one it never starts.</summary>
 		public AnimationState PlayQueued(string animation)
 		{
 			AnimationState s = this[animation];

@@ -19,7 +19,6 @@ namespace UnityEngine
 
 	public enum NetworkReachability
 	{
-		NotReachable,
 		ReachableViaCarrierDataNetwork,
 		ReachableViaLocalAreaNetwork,
 	}
@@ -156,25 +155,9 @@ namespace UnityEngine
 			return Prefs.TryGetValue(key, out v) ? v : defaultValue;
 		}
 
-		public static string GetString(string key)
-		{
-			return GetString(key, "");
-		}
-
 		public static void SetInt(string key, int value)
 		{
 			Prefs[key] = value.ToString();
-		}
-
-		public static int GetInt(string key, int defaultValue = 0)
-		{
-			int v;
-			return int.TryParse(GetString(key, null), out v) ? v : defaultValue;
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Prefs.ContainsKey(key);
 		}
 
 		public static void DeleteKey(string key)
@@ -213,9 +196,9 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Loads &lt;dataPath&gt;/Resources/&lt;path&gt;.*: a GameObject request gives a blank prefab
-	/// named after the file; a Texture a texture of PNG data, an AudioClip a clip of WAV data;
-	/// anything else is read as a TextAsset.
+	/// Loads &lt;dataPath&gt;/Resources/&lt;path&gt;.*: a .prefab file gives a blank prefab named
+	/// after the file; a Texture request a texture of PNG data, an AudioClip request a clip of WAV
+	/// data, a TextAsset request the file's text; anything else is null.
 	/// </summary>
 	public static class Resources
 	{
@@ -277,11 +260,6 @@ namespace UnityEngine
 						found.Add(o);
 				}
 			return found.ToArray();
-		}
-
-		public static Object Load(string path)
-		{
-			return Load(path, typeof(Object));
 		}
 
 		public static T Load<T>(string path) where T : Object
@@ -380,26 +358,6 @@ namespace UnityEngine
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
 
-		public static bool operator ==(Vector3 a, Vector3 b)
-		{
-			return a.x == b.x && a.y == b.y && a.z == b.z;
-		}
-
-		public static bool operator !=(Vector3 a, Vector3 b)
-		{
-			return !(a == b);
-		}
-
-		public override bool Equals(object o)
-		{
-			return o is Vector3 && this == (Vector3)o;
-		}
-
-		public override int GetHashCode()
-		{
-			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-		}
-
 		public override string ToString()
 		{
 			return "(" + x + ", " + y + ", " + z + ")";
@@ -423,9 +381,5 @@ namespace UnityEngine
 			get { return new Color(0f, 0f, 0f); }
 		}
 
-		public static Color white
-		{
-			get { return new Color(1f, 1f, 1f); }
-		}
 	}
 }

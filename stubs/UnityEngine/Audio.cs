@@ -64,18 +64,12 @@ namespace UnityEngine
 
 	public enum FullScreenMovieControlMode
 	{
-		Full,
-		Minimal,
-		CancelOnInput,
 		Hidden,
 	}
 
 	public enum FullScreenMovieScalingMode
 	{
-		None,
 		AspectFit,
-		AspectFill,
-		Fill,
 	}
 
 	public static class Handheld

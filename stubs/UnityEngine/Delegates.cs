@@ -4,16 +4,10 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None,
 	}
 
 	public enum LogType
 	{
-		Error,
-		Assert,
-		Warning,
-		Log,
-		Exception,
 	}
 
 	public class Camera : Behaviour

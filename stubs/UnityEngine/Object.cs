@@ -69,12 +69,6 @@ namespace UnityEngine
 			Destroy(obj);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (!IsNull(obj))
-				obj.DestroyNow();
-		}
-
 		public static void DontDestroyOnLoad(Object obj)
 		{
 		}
@@ -96,13 +90,9 @@ namespace UnityEngine
 		{
 			List<T> found = new List<T>();
 			foreach (GameObject go in PlayerLoop.Objects())
-			{
-				if (go is T)
-					found.Add(go as T);
 				foreach (Component c in go.components)
 					if (c is T)
 						found.Add(c as T);
-			}
 			return found.ToArray();
 		}
 
@@ -166,11 +156,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
-		public GameObject gameObject
-		{
-			get { return this; }
-		}
-
 		public bool activeSelf
 		{
 			get { return active; }
@@ -230,12 +215,6 @@ namespace UnityEngine
 			return ls.ToArray();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			T[] all = GetComponentsInChildren<T>();
-			return all.Length > 0 ? all[0] : default(T);
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			List<T> ls = new List<T>();
@@ -257,7 +236,7 @@ namespace UnityEngine
 			for (Transform t = transform; t != null; t = t.parent)
 			{
 				T c = t.gameObject.GetComponent<T>();
-				if (c != null && !c.Equals(null))
+				if (c != null)
 					return c;
 			}
 			return default(T);
@@ -293,11 +272,6 @@ namespace UnityEngine
 				received |= c && c.Receive(methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			SendMessage(methodName, null, options);
 		}
 
 		internal GameObject Clone(Transform parent)
@@ -358,21 +332,6 @@ namespace UnityEngine
 			return owner.GetComponent<T>();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return owner.GetComponent(type);
-		}
-
-		public T[] GetComponents<T>()
-		{
-			return owner.GetComponents<T>();
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			return owner.GetComponentInChildren<T>();
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			return owner.GetComponentsInChildren<T>(includeInactive);
@@ -394,13 +353,12 @@ namespace UnityEngine
 
 		internal bool Receive(string methodName, object value)
 		{
-			MethodInfo m = PlayerLoop.FindMethod(GetType(), methodName);
+			MethodInfo m = PlayerLoop.FindMethod(GetType(), methodName, 1) ?? PlayerLoop.FindMethod(GetType(), methodName, 0);
 			if (m == null)
 				return false;
-			ParameterInfo[] ps = m.GetParameters();
 			try
 			{
-				m.Invoke(this, ps.Length == 0 ? new object[0] : new object[] { value });
+				m.Invoke(this, m.GetParameters().Length == 0 ? new object[0] : new object[] { value });
 			}
 			catch (TargetInvocationException e)
 			{
@@ -437,11 +395,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled
-		{
-			get { return _enabled && gameObject.activeInHierarchy; }
-		}
-
 		internal bool awoken, started;
 
 		/// <summary>Awake the first time, then OnEnable each time the object becomes active.</summary>
@@ -470,15 +423,6 @@ namespace UnityEngine
 				routine.Stop();
 		}
 
-		public void StopAllCoroutines()
-		{
-			PlayerLoop.StopCoroutines(this);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 
 	public class Transform : Component, IEnumerable
@@ -514,11 +458,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetParent(Transform p)
-		{
-			parent = p;
-		}
-
 		public int childCount
 		{
 			get { return children.Count; }
@@ -531,19 +470,7 @@ namespace UnityEngine
 
 		public Transform Find(string n)
 		{
-			Transform t = this;
-			foreach (string part in n.Split('/'))
-			{
-				t = t.children.Find(c => c.name == part);
-				if (t == null)
-					return null;
-			}
-			return t;
-		}
-
-		public Transform FindChild(string n)
-		{
-			return Find(n);
+			return children.Find(c => c.name == n);
 		}
 
 		public IEnumerator GetEnumerator()

@@ -45,9 +45,7 @@ namespace UnityEngine
 				if (!mb.started && mb.awoken && Live(mb))
 				{
 					mb.started = true;
-					object r = Call(mb, "Start");
-					if (r is IEnumerator)
-						mb.StartCoroutine((IEnumerator)r);
+					Call(mb, "Start");
 				}
 			}
 			foreach (MonoBehaviour mb in Behaviours())
@@ -147,17 +145,18 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Finds a method by name on the type or its bases, public or not, as Unity's messages do.
+		/// Finds a method by name and parameter count on the type or its bases, public or not, as
+		/// Unity's messages do.
 		/// </summary>
-		internal static MethodInfo FindMethod(Type type, string name)
+		internal static MethodInfo FindMethod(Type type, string name, int parameters)
 		{
-			string key = type.FullName + ":" + name;
+			string key = type.FullName + ":" + name + ":" + parameters;
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m))
 				return m;
 			for (Type t = type; t != null && m == null; t = t.BaseType)
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (mi.Name == name && mi.GetParameters().Length <= 1)
+					if (mi.Name == name && mi.GetParameters().Length == parameters)
 					{
 						m = mi;
 						break;
@@ -166,19 +165,18 @@ namespace UnityEngine
 			return m;
 		}
 
-		internal static object Call(Component c, string name)
+		internal static void Call(Component c, string name)
 		{
-			MethodInfo m = FindMethod(c.GetType(), name);
-			if (m == null || m.GetParameters().Length != 0)
-				return null;
+			MethodInfo m = FindMethod(c.GetType(), name, 0);
+			if (m == null)
+				return;
 			try
 			{
-				return m.Invoke(c, null);
+				m.Invoke(c, null);
 			}
 			catch (TargetInvocationException e)
 			{
 				Debug.LogException(e.InnerException);
-				return null;
 			}
 		}
 
@@ -190,12 +188,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine co in coroutines)
-				if (co.owner == owner)
-					co.Stop();
-		}
 	}
 
 	public static class Time
@@ -204,7 +196,6 @@ namespace UnityEngine
 
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static int frameCount { get; private set; }
 
 		public static float realtimeSinceStartup
 		{
@@ -215,7 +206,6 @@ namespace UnityEngine
 		{
 			time = 0f;
 			deltaTime = 0f;
-			frameCount = 0;
 			clock.Restart();
 		}
 
@@ -223,7 +213,6 @@ namespace UnityEngine
 		{
 			deltaTime = dt;
 			time += dt;
-			frameCount++;
 		}
 	}
 
@@ -241,10 +230,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
 	/// <summary>
 	/// A yield value that holds its coroutine while keepWaiting is true.
 	/// </summary>
@@ -256,7 +241,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		readonly Stack<IEnumerator> routines = new Stack<IEnumerator>();
+		readonly IEnumerator routine;
 		object waitOn;
 		float waitUntil;
 		internal bool done;
@@ -264,7 +249,7 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			routines.Push(routine);
+			this.routine = routine;
 		}
 
 		internal void Stop()
@@ -276,8 +261,6 @@ namespace UnityEngine
 		{
 			if (waitOn is WaitForSeconds)
 				return Time.time < waitUntil;
-			if (waitOn is Coroutine)
-				return !((Coroutine)waitOn).done;
 			if (waitOn is CustomYieldInstruction)
 				return ((CustomYieldInstruction)waitOn).keepWaiting;
 			return false;
@@ -294,40 +277,24 @@ namespace UnityEngine
 			}
 			if (Waiting())
 				return;
-			waitOn = null;
-			while (routines.Count > 0)
+			bool more;
+			try
 			{
-				IEnumerator top = routines.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					Debug.LogException(e);
-					done = true;
-					return;
-				}
-				if (done)
-					return;
-				if (!more)
-				{
-					routines.Pop();
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator)
-				{
-					routines.Push((IEnumerator)y);
-					continue;
-				}
-				waitOn = y;
-				if (y is WaitForSeconds)
-					waitUntil = Time.time + ((WaitForSeconds)y).seconds;
+				more = routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+				more = false;
+			}
+			if (!more)
+			{
+				done = true;
 				return;
 			}
-			done = true;
+			waitOn = routine.Current;
+			if (waitOn is WaitForSeconds)
+				waitUntil = Time.time + ((WaitForSeconds)waitOn).seconds;
 		}
 	}
 }

@@ -1,9 +1,8 @@
 // Stand-in for the Unity engine's UI module (UnityEngine.UI): a file names the namespace and
-// uses nothing from it, so one component type is enough.
+// uses nothing from it, so one type is enough.
 namespace UnityEngine.UI
 {
-	public class Text : Behaviour
+	public class Text
 	{
-		public string text;
 	}
 }

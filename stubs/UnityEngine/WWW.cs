@@ -183,10 +183,6 @@ namespace UnityEngine
 			return e.GetString(bytes.ToArray());
 		}
 
-		public static string UnEscapeURL(string s)
-		{
-			return UnEscapeURL(s, Encoding.UTF8);
-		}
 	}
 
 	/// <summary>A url-encoded form body; binary fields are sent as their raw bytes.</summary>
@@ -206,11 +202,6 @@ namespace UnityEngine
 		public void AddField(string fieldName, string value, Encoding e)
 		{
 			Append(fieldName, Encoding.ASCII.GetBytes(WWW.EscapeURL(value ?? "", e)));
-		}
-
-		public void AddField(string fieldName, string value)
-		{
-			AddField(fieldName, value, Encoding.UTF8);
 		}
 
 		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
@@ -253,7 +244,10 @@ namespace UnityEngine
 			get { return data.Length >= 5 && Encoding.ASCII.GetString(data, 0, 5) == "%YAML"; }
 		}
 
-		/// <summary>A GameObject request gives a blank placeholder; other types as mainAsset.</summary>
+		/// <summary>
+		/// A GameObject request gives a blank placeholder; other types are made from the bundle's
+		/// bytes as Resources makes them.
+		/// </summary>
 		public Object LoadAsset(string assetName, Type type)
 		{
 			return Resources.FromBytes(assetName, data, type, type == typeof(GameObject) || (type == typeof(Object) && IsPrefab));

@@ -24,8 +24,6 @@ namespace pureMVC
 	public interface IMediator
 	{
 		string getMediatorName();
-		object getViewComponent();
-		void setViewComponent(object viewComponent);
 		IList<string> listNotificationInterests();
 		void handleNotification(INotification notification);
 		void onRegister();
@@ -42,7 +40,6 @@ namespace pureMVC
 	public interface IFacade
 	{
 		void sendNotification(string name, object body = null, string type = null);
-		void notifyObservers(INotification notification);
 	}
 
 	public class Notification : INotification
