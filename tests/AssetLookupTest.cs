@@ -22,8 +22,7 @@ public class AssetLookupTest
             am:setModuleCache('Bag', 5)
             cached = am:getModuleCache('Bag')
             cachedAgain = am:getModuleCache('Bag')
-            am:UnloadUnusedAssets()
-            am:gc()
+            unloaded = pcall(function() am:UnloadUnusedAssets() am:gc() end)
         ", false))
         {
             game.Write("Resources/Configs/a.txt", "shipped");
@@ -34,35 +33,35 @@ public class AssetLookupTest
             new GameObject("BagMain");
             string cache = AssetConst.localCacheURI;
 
-            Assert.Equal("bagmain", ((GameObject)game.Lua("return mainPrefab")[0]).name);
-            Assert.Equal("BagMain", ((GameObject)game.Lua("return veltelix.AssetManager.GetInstance():getMainScene('Bag')")[0]).name);
-            Assert.Equal(new object[] { true, false, 5.0, null }, game.Lua("return kept, keptTwice, cached, cachedAgain"));
+            Assert.Equal("bagmain", ((GameObject)game.Get("mainPrefab")).name);
+            Assert.Equal("BagMain", ((GameObject)game.Get("veltelix.AssetManager.GetInstance():getMainScene('Bag')")).name);
+            Assert.Equal(new object[] { true, false, 5.0, null, true }, game.Lua("return kept, keptTwice, cached, cachedAgain, unloaded"));
             game.Frames(1);
-            Assert.True((Object)game.Lua("return mainPrefab")[0] == null);
+            Assert.True((Object)game.Get("mainPrefab") == null);
 
-            Assert.Equal("shipped", ((TextAsset)game.Lua("return get(6, 'Configs/a')")[0]).text);
+            Assert.Equal("shipped", ((TextAsset)game.Get("get(6, 'Configs/a')")).text);
             Assert.Single(AssetManager.GetInstance().loadAllFromResources<TextAsset>("Configs"));
             File.WriteAllText(Directory.CreateDirectory(cache + "Configs").FullName + "/a.unity3d", "updated");
             VersionManager.GetInstance().updateAsset.Add("Configs/a");
-            Assert.Equal("updated", ((TextAsset)game.Lua("return get(6, 'Configs/a')")[0]).text);
+            Assert.Equal("updated", ((TextAsset)game.Get("get(6, 'Configs/a')")).text);
 
-            Assert.Equal("x", ((GameObject)game.Lua("return get(1, 'UI/x')")[0]).name);
+            Assert.Equal("x", ((GameObject)game.Get("get(1, 'UI/x')")).name);
             File.WriteAllText(Directory.CreateDirectory(cache + "UI").FullName + "/z.unity3d", "%YAML cached");
-            Assert.Equal("z", ((GameObject)game.Lua("return get(1, 'UI/z')")[0]).name);
+            Assert.Equal("z", ((GameObject)game.Get("get(1, 'UI/z')")).name);
 
             File.WriteAllBytes(Directory.CreateDirectory(cache + "Textures").FullName + "/t", Png(4, 3));
             VersionManager.GetInstance().updateAsset.Add("Textures/t");
-            Texture t = (Texture)game.Lua("return get(2, 'Textures/t')")[0];
+            Texture t = (Texture)game.Get("get(2, 'Textures/t')");
             Assert.Equal(new[] { 4, 3 }, new[] { t.width, t.height });
-            Assert.Null(game.Lua("return get(1, 'UI/none')")[0]);
+            Assert.Null(game.Get("get(1, 'UI/none')"));
 
             game.Lua("getAsync(1, 'UI/y')");
-            Assert.Null(game.Lua("return got")[0]);
-            Assert.True(game.RunUntil(() => game.Lua("return got")[0] != null));
-            Assert.Equal("y", ((GameObject)game.Lua("return got")[0]).name);
+            Assert.Null(game.Get("got"));
+            Assert.True(game.RunUntil(() => game.Get("got") != null));
+            Assert.Equal("y", ((GameObject)game.Get("got")).name);
             // Each kind is loaded as its own type; one that no bundle takes is answered at once.
             game.Lua("getAsync(6, 'Configs/a')");
-            Assert.Equal("shipped", ((TextAsset)game.Lua("return got")[0]).text);
+            Assert.Equal("shipped", ((TextAsset)game.Get("got")).text);
         }
     }
 

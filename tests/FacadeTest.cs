@@ -24,16 +24,6 @@ public class FacadeTest
         }
     }
 
-    public class PingCommand : ICommand
-    {
-        public static int runs;
-
-        public void execute(INotification n)
-        {
-            runs++;
-        }
-    }
-
     public class PingProxy : IProxy
     {
         public int removed;
@@ -72,11 +62,11 @@ public class FacadeTest
         {
             PingMediator mediator = new PingMediator();
             PingProxy proxy = new PingProxy();
-            PingCommand.runs = 0;
-            object[] r = Util.CallMethod("GameManager", "run", mediator, typeof(PingCommand), proxy);
+            GameHost.CountCommand.runs = 0;
+            object[] r = Util.CallMethod("GameManager", "run", mediator, typeof(GameHost.CountCommand), proxy);
             Assert.Equal(new object[] { true, true, false, false }, r);
             Assert.Equal(new[] { "Ping::", "Ping:1:", "Ping:b:t", "Ping:n:", "Ping:m:" }, mediator.got);
-            Assert.Equal(5, PingCommand.runs);
+            Assert.Equal(5, GameHost.CountCommand.runs);
             Assert.Equal(1, proxy.removed);
         }
     }

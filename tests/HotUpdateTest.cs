@@ -36,8 +36,8 @@ public class HotUpdateTest
 
     static void Update(GameHost game, LoopbackServer server, string version)
     {
-        GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction("update").Call(server.Url, version);
-        Assert.True(game.RunUntil(() => (bool)game.Lua("return loaded")[0]), (string)game.Lua("return table.concat(states, ' ') .. tostring(failed)")[0] + string.Join(" ", server.Requests));
+        game.LuaCall("update", server.Url, version);
+        Assert.True(game.RunUntil(() => (bool)game.Get("loaded")), (string)game.Get("table.concat(states, ' ') .. tostring(failed)") + string.Join(" ", server.Requests));
     }
 
     [Fact]
@@ -76,7 +76,7 @@ public class HotUpdateTest
             Assert.Equal(new object[] { "sword", "hi", "hot" }, game.Lua(@"
                 local am = veltelix.AssetManager.GetInstance()
                 return am:loadConfig('item', 'id', 126, 10):getFieldValue('name', '1'), am:loadLang('cn'), (require 'Hello')"));
-            Assert.Equal("x", ((GameObject)game.Lua("return veltelix.AssetManager.GetInstance():getGameAsset(0, 'Prefabs/x', nil)")[0]).name);
+            Assert.Equal("x", ((GameObject)game.Get("veltelix.AssetManager.GetInstance():getGameAsset(0, 'Prefabs/x', nil)")).name);
             Assert.Equal(new object[] { cache + "startMovie", "file://" + cache + "UI/bagmain.unity3d", "file://" + AssetConst.localStreamURI + "UI/bagatlas.unity3d" },
                 game.Lua("local ans = vm:GetModuleAssets('Bag') return vm:getStartMoviePath(), ans[3].url, ans[1].url"));
             VersionManager vm = VersionManager.GetInstance();
@@ -84,7 +84,7 @@ public class HotUpdateTest
             Assert.Equal(new[] { total, total }, new[] { vm.downTotalLen, vm.downCurrentLen });
             System.Threading.Thread.Sleep(100);
             Assert.True(vm.downSpeed > 0);
-            Assert.True((double)game.Lua("return progress")[0] >= 1);
+            Assert.True((double)game.Get("progress") >= 1);
 
             Update(game, server, version);
             Assert.Equal(new object[] { "2 3 5 6 7 8 2 5 6 7 8", true }, game.Lua("return table.concat(states, ' '), versioned"));
@@ -127,11 +127,10 @@ public class HotUpdateTest
         {
             game.Start();
             server.Put("Standalone/Configs/a.unity3d", Compressed("a"));
-            GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction("update")
-                .Call(server.Url, ";2;Configs/a.unity3d:m&11,Configs/gone.unity3d:m&11");
-            Assert.True(game.RunUntil(() => game.Lua("return failed")[0] != null));
+            game.LuaCall("update", server.Url, ";2;Configs/a.unity3d:m&11,Configs/gone.unity3d:m&11");
+            Assert.True(game.RunUntil(() => game.Get("failed") != null));
             game.Frames(30);
-            Assert.Equal(new object[] { "2 3", false }, game.Lua("return table.concat(states, ' '), versioned"));
+            Assert.Equal(new object[] { "2 3", false, NetManager.netErrorMsg }, game.Lua("return table.concat(states, ' '), versioned, failed"));
         }
     }
 }

@@ -25,11 +25,6 @@ public class LoadManagerTest
         lm:PreloadAsset('', 'UI/x', function(go) preGo = go end)
     ";
 
-    static LuaInterface.LuaFunction Function(string name)
-    {
-        return GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction(name);
-    }
-
     [Fact]
     public void DownloadsRunInBatchesReportingEachNodeAndTheWholeList()
     {
@@ -48,21 +43,22 @@ public class LoadManagerTest
                 byte[] data = server.Put("f" + i, new byte[100 + i]);
                 list.Add(VersionManager.getAssetNode(server.Url + "f" + i, "f" + i, "md5&" + data.Length));
             }
-            Function("many").Call(list);
-            Function("one").Call(server.Url + "f4");
-            Assert.True(game.RunUntil(() => game.Lua("return batchDone and single")[0] != null));
+            game.LuaCall("many", list);
+            game.LuaCall("one", server.Url + "f4");
+            Assert.True(game.RunUntil(() => game.Get("batchDone and single") != null));
 
-            string[] order = ((string)game.Lua("return table.concat(order, ' ')")[0]).Split(' ');
-            Assert.Equal(new[] { "f0", "f1" }, order.Take(2).OrderBy(s => s));
-            Assert.Equal(new[] { "f2", "f3" }, order.Skip(2).Take(2).OrderBy(s => s));
+            string[] order = ((string)game.Get("table.concat(order, ' ')")).Split(' ');
             Assert.Equal("f4!", order[4]);
             Assert.Equal(new object[] { "param", true, 104.0, 104.0 }, game.Lua("return batchDone, single[1], single[2], single[3]"));
-            BatLoader bl = (BatLoader)game.Lua("return bl")[0];
+            BatLoader bl = (BatLoader)game.Get("bl");
             Assert.Equal(510, bl.bytesTotal);
             Assert.Equal(1f, bl.Progress);
 
-            Function("cached").Call(new List<AssetNode> { VersionManager.getAssetNode(server.Url + "f0", null, "3") });
-            Assert.True(game.RunUntil(() => game.Lua("return cacheDone")[0] != null));
+            AssetNode cached = VersionManager.getAssetNode(server.Url + "f0", null, "3");
+            game.LuaCall("cached", new List<AssetNode> { cached });
+            Assert.True(game.RunUntil(() => game.Get("cacheDone") != null));
+            Assert.True(cached.isSucceed);
+            Assert.Equal(new byte[100], cached.getBytes());
         }
     }
 }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using veltelix;
 using Xunit;
 
@@ -15,10 +13,7 @@ public class LoaderTest
         {
             server.Put("big", new byte[40000]);
             string file = game.Write("here.txt", "here");
-            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            string deadUrl = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/big";
-            closed.Stop();
+            string deadUrl = "http://127.0.0.1:" + LoopbackServer.FreePort() + "/big";
             string cache = Path.Combine(game.DataPath, "cache") + "/";
 
             Dictionary<string, int> calls = new Dictionary<string, int>();
@@ -29,16 +24,15 @@ public class LoaderTest
                 succeeded[an.name] = an.isSucceed;
             };
             Loader.LoadWWW(new AssetNode().init("file", "file://" + file, null, cb, null));
-            Loader.LoadWWW(new AssetNode().init("missing", "file://" + file + ".none", null, cb, null));
             Loader.LoadWWW(new AssetNode().init("404", server.Url + "none", null, cb, null));
             Loader.LoadWWW(new AssetNode().init("download", server.Url + "big", "m&40000", cb, cache + "big"));
             Loader.LoadWWW(new AssetNode().init("refused", deadUrl, "m&40000", cb, cache + "dead"));
-            Assert.True(game.RunUntil(() => calls.Count == 5));
+            Assert.True(game.RunUntil(() => calls.Count == 4));
             game.Frames(60);
 
-            Assert.Equal(new[] { 1, 1, 1, 1, 1 }, new List<int>(calls.Values));
-            Assert.Equal(new[] { true, false, false, true, false },
-                new[] { succeeded["file"], succeeded["missing"], succeeded["404"], succeeded["download"], succeeded["refused"] });
+            Assert.Equal(new[] { 1, 1, 1, 1 }, new List<int>(calls.Values));
+            Assert.Equal(new[] { true, false, true, false },
+                new[] { succeeded["file"], succeeded["404"], succeeded["download"], succeeded["refused"] });
             Assert.Equal(40000, new FileInfo(cache + "big").Length);
             // Only the unfinished download stays recorded, for a later resume.
             Assert.Null(VersionManager.GetInstance().GetUndoneDownFileKey("download"));

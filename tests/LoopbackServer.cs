@@ -22,14 +22,20 @@ public sealed class LoopbackServer : IDisposable
     {
         Root = Path.Combine(Path.GetTempPath(), "srv-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Root);
+        Url = "http://127.0.0.1:" + FreePort() + "/";
+        listener.Prefixes.Add(Url);
+        listener.Start();
+        new Thread(Serve) { IsBackground = true }.Start();
+    }
+
+    /// <summary>A port on 127.0.0.1 that nothing listens on.</summary>
+    public static int FreePort()
+    {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        Url = "http://127.0.0.1:" + port + "/";
-        listener.Prefixes.Add(Url);
-        listener.Start();
-        new Thread(Serve) { IsBackground = true }.Start();
+        return port;
     }
 
     /// <summary>Writes a file to serve, at a path relative to the root.</summary>

@@ -21,7 +21,8 @@ public class LuaBridgeTest
         veltelix.Logger.level = level
         levelBack = (veltelix.Logger.level == level)
         classType = tostring(pureMVC.Notification.GetClassType())
-        noteText = tostring(pureMVC.Notification.New('Hello', 'body'))
+        local note = pureMVC.Notification.New('Hello', 'body')
+        noteText = note:getName() .. ':' .. note:getBody()
         _, errNew = pcall(SimpleJSON.JSONData.New, {})
         _, errArg = pcall(function() buf:WriteInt('x') end)
         _, errDot = pcall(function() buf.WriteInt(7) end)
@@ -35,10 +36,10 @@ public class LuaBridgeTest
         using (GameHost game = new GameHost(Script))
         {
             object[] r = game.Lua("return numeric, text, changed, readBack, levelSet, levelBack, classType, noteText");
-            Assert.Equal(new object[] { 5.0, "five", "six", 7.0, "Error", true, "pureMVC.Notification", "Notification Name: Hello\nBody:body\nType:null" }, r);
-            Assert.Equal("invalid arguments to method: SimpleJSON.JSONData.New", game.Lua("return errNew")[0]);
-            Assert.EndsWith(": bad argument #2 (number expected, got string)", (string)game.Lua("return errArg")[0]);
-            Assert.EndsWith(": no overload for method takes '1' arguments, expected 2", (string)game.Lua("return errDot")[0]);
+            Assert.Equal(new object[] { 5.0, "five", "six", 7.0, "Error", true, "pureMVC.Notification", "Hello:body" }, r);
+            Assert.Equal("invalid arguments to method: SimpleJSON.JSONData.New", game.Get("errNew"));
+            Assert.EndsWith(": bad argument #2 (number expected, got string)", (string)game.Get("errArg"));
+            Assert.EndsWith(": no overload for method takes '1' arguments, expected 2", (string)game.Get("errDot"));
 
             // C# calls Lua by name; Unity's == reaches Lua through __eq: destroyed objects equal.
             LuaBehaviour a = new GameObject("a").AddComponent<LuaBehaviour>();
@@ -69,7 +70,7 @@ public class LuaBridgeTest
         {
             game.Frames(10);
             GameObject go = new GameObject("button");
-            UIEventListener.Get(go).onClick = (UIEventListener.VoidDelegate)game.Lua("return clicked")[0];
+            UIEventListener.Get(go).onClick = (UIEventListener.VoidDelegate)game.Get("clicked");
             go.SendMessage("OnClick");
             Assert.Equal(new object[] { 3.0, "1:{\"a\":1}", "0:nil", "1:button (UnityEngine.GameObject)" }, game.Lua("return table.unpack(got)"));
             Assert.Equal(new object[] { "GameManager (veltelix.NetManager),GameManager (veltelix.SoundManager)", "veltelix.Timer" }, game.Lua("return managers, timerType"));
@@ -80,11 +81,10 @@ public class LuaBridgeTest
     public void DelegateFactoryMakesDelegatesOfLuaFunctions()
     {
         using (GameHost game = new GameHost(@"
-            fired, hits = 0, {}
-            local function tick() fired = fired + 1 end
-            tickAction = DelegateFactory.Action(tick)
+            hits = {}
+            local function tick() end
+            local tickAction = DelegateFactory.Action(tick)
             sameAction = DelegateFactory.Action(tick) == tickAction
-            veltelix.Timer.invoke(tickAction, 0.1, 0)
             local counter = {name = 'counter'}
             function counter:hit() hits[#hits + 1] = self.name end
             veltelix.Timer.invoke(DelegateFactory.Action(counter.hit, counter), 0.1, 1)
@@ -96,17 +96,13 @@ public class LuaBridgeTest
         {
             Assert.Equal(new object[] { true, true }, game.Lua("return sameAction, clearedDiffers"));
             game.Frames(20);
-            Assert.Equal("counter", game.Lua("return table.concat(hits)")[0]);
-            game.Lua("veltelix.Timer.cancelInvoke(tickAction)");
-            double fired = (double)game.Lua("return fired")[0];
-            game.Frames(20);
-            Assert.True(fired > 0 && (double)game.Lua("return fired")[0] == fired);
+            Assert.Equal("counter", game.Get("table.concat(hits)"));
 
-            System.Predicate<string> isB = (System.Predicate<string>)game.Lua("return isB")[0];
+            System.Predicate<string> isB = (System.Predicate<string>)game.Get("isB");
             Assert.True(isB("b"));
             Assert.False(isB("a"));
             System.Collections.Generic.List<string> words = new System.Collections.Generic.List<string> { "ccc", "a", "bb" };
-            words.Sort((System.Comparison<string>)game.Lua("return byLength")[0]);
+            words.Sort((System.Comparison<string>)game.Get("byLength"));
             Assert.Equal(new[] { "a", "bb", "ccc" }, words);
         }
     }

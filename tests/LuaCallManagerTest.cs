@@ -23,11 +23,11 @@ public class LuaCallManagerTest
             string path = game.Write("notice.txt", "hello");
             Util.CallMethod("GameManager", "run", LuaHelper.GetLuaCallManager(), "file://" + path);
             game.Frames(25);
-            Assert.Equal(0.0, game.Lua("return #fired")[0]);
+            Assert.Equal(0.0, game.Get("#fired"));
             game.Frames(10);
             Assert.Equal(new object[] { 1.0, "kept" }, game.Lua("return #fired, fired[1]"));
-            Assert.True(game.RunUntil(() => game.Lua("return got")[0] != null));
-            Assert.Equal("true:hello", game.Lua("return got")[0]);
+            Assert.True(game.RunUntil(() => game.Get("got") != null));
+            Assert.Equal("true:hello", game.Get("got"));
         }
     }
 }

@@ -47,19 +47,19 @@ public class ModuleTest
         {
             GameObject scene = new GameObject("bagmain");
             game.Lua("load()");
-            Assert.True(game.RunUntil(() => game.Lua("return loads")[0] != null));
-            var bundles = (IDictionary<string, AssetBundle>)game.Lua("return bundles")[0];
+            Assert.True(game.RunUntil(() => game.Get("loads") != null));
+            var bundles = (IDictionary<string, AssetBundle>)game.Get("bundles");
             Assert.Equal(new[] { "bagatlas", "bagicons", "bagmain" }, new SortedSet<string>(bundles.Keys));
-            Assert.Same(scene, game.Lua("return root")[0]);
-            Assert.Equal("bagmain", ((GameObject)game.Lua("return main")[0]).name);
+            Assert.Same(scene, game.Get("root"));
+            Assert.Equal("bagmain", ((GameObject)game.Get("main")).name);
             game.Frames(1);
-            Assert.Same(scene, game.Lua("return started")[0]);
+            Assert.Same(scene, game.Get("started"));
             // Loaded before: the same bundles at once, without a root.
             game.Lua("load()");
             Assert.Equal(new object[] { 2.0, null, bundles }, game.Lua("return loads, root, bundles"));
 
             BaseModule bag = Module("bag"), shop = Module("shop");
-            GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction("add").Call(bag, shop);
+            game.LuaCall("add", bag, shop);
             game.Lua("am:AddModule('Shop', nil) am:DestroyModule('Bag') am:DestroyModule('Shop')");
             game.Frames(1);
             Assert.False(bag.gameObject.activeSelf);
@@ -71,7 +71,7 @@ public class ModuleTest
             game.Frames(1);
             Assert.True(bag == null);
             Assert.True(bundles["bagmain"] == null);
-            Assert.Null(game.Lua("return am:getModule('Bag')")[0]);
+            Assert.Null(game.Get("am:getModule('Bag')"));
         }
     }
 
@@ -80,24 +80,23 @@ public class ModuleTest
     {
         using (GameHost game = Start())
         {
-            LuaInterface.LuaFunction add = GameFramework.AppFacade.Instance.GetManager<LuaScriptMgr>("LuaScriptMgr").GetLuaFunction("add");
             BaseModule bag = Module("bag"), shop = Module("shop");
-            add.Call(bag, shop);
+            game.LuaCall("add", bag, shop);
             game.Lua("am:changeScene()");
             game.Frames(1);
             Assert.True(bag != null && shop != null);
             Assert.Equal(new object[] { null, null }, game.Lua("return am:getModule('Bag'), am:getOftenModule('Bag')"));
 
-            add.Call(bag, shop);
+            game.LuaCall("add", bag, shop);
             game.Lua("am:DestroyAllModule()");
             game.Frames(1);
             Assert.True(bag == null && shop == null);
-            Assert.Null(game.Lua("return am:getOftenModule('Bag')")[0]);
+            Assert.Null(game.Get("am:getOftenModule('Bag')"));
 
             GameObject kept = new GameObject("kept");
             game.Lua("load()");
-            Assert.True(game.RunUntil(() => game.Lua("return loads")[0] != null));
-            var bundles = (IDictionary<string, AssetBundle>)game.Lua("return bundles")[0];
+            Assert.True(game.RunUntil(() => game.Get("loads") != null));
+            var bundles = (IDictionary<string, AssetBundle>)game.Get("bundles");
             AssetManager.GetInstance().registerDontDestroyObject("kept", kept);
             game.Lua("am:Clear()");
             game.Frames(1);

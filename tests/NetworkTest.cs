@@ -46,34 +46,6 @@ public class NetworkTest
         return new GameHost(Prelude.Replace("PORT", port.ToString()) + lua);
     }
 
-    static object Get(GameHost game, string expr)
-    {
-        return game.Lua("return " + expr)[0];
-    }
-
-    /// <summary>Runs frames of dt simulated seconds until the Lua condition holds.</summary>
-    static bool Until(GameHost game, string cond, float dt = 1f / 60f)
-    {
-        DateTime end = DateTime.Now.AddSeconds(10);
-        while (!(bool)Get(game, "(" + cond + ") and true or false"))
-        {
-            if (DateTime.Now > end)
-                return false;
-            PlayerLoop.Frame(dt);
-            Thread.Sleep(1);
-        }
-        return true;
-    }
-
-    static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
     [ProtoContract]
     public class Hello
     {
@@ -81,70 +53,66 @@ public class NetworkTest
         public string Name;
     }
 
-    public class ConnectCommand : pureMVC.ICommand
-    {
-        public static int count;
-
-        public void execute(pureMVC.INotification notification)
-        {
-            count++;
-        }
-    }
-
     [Fact]
     public void ConnectSendsListensAndReceivesPushes()
     {
-        ConnectCommand.count = 0;
-        ApplicationFacade.GetInstance().registerCommand(veltelix.Notification.CONNECT, typeof(ConnectCommand));
-        using (GameServer server = new GameServer(0))
-        using (GameHost game = Boot(server.Port, @"
-            veltelix.GameDefine.GameInited = true
-            net:connect(function(state) connState = state end)"))
+        GameHost.CountCommand.runs = 0;
+        ApplicationFacade.GetInstance().registerCommand(veltelix.Notification.CONNECT, typeof(GameHost.CountCommand));
+        try
         {
-            game.Frames(2);
-            Assert.Null(Get(game, "connState"));
-            Assert.True(Until(game, "connState == 1"));
-            Assert.Equal(1.0, Get(game, "seen('login false')"));
-            Assert.Equal(1, ConnectCommand.count);
-            Assert.True((bool)Get(game, "net:Connected(false, 1)"));
+            using (GameServer server = new GameServer(0))
+            using (GameHost game = Boot(server.Port, @"
+                veltelix.GameDefine.GameInited = true
+                net:connect(function(state) connState = state end)"))
+            {
+                game.Frames(2);
+                Assert.Null(game.Get("connState"));
+                Assert.True(game.RunUntil(() => game.Get("connState == 1") is true));
+                Assert.Equal(1.0, game.Get("seen('login false')"));
+                Assert.Equal(1, GameHost.CountCommand.runs);
+                Assert.True((bool)game.Get("net:Connected(false, 1)"));
 
-            game.Lua(@"
-                replies = {}
-                local function cb(sd, p)
-                    local body = table.concat(sd.luaReceiveData:ReadBytes(), '.')
-                    replies[#replies + 1] = table.concat({sd.serviceId, sd.state, sd.size, body == '' and '-' or body, tostring(p),
-                        tostring(sd.isOK), sd.requestModuleName or '-', sd.luaObj and sd.luaObj.tag or '-'}, ' ')
-                end
-                net:Send({tag = 't'}, 301, 'team', cb, 1, nil)
-                net:SendSlim(nil, 302, nil, cb, nil)
-                net:SendData(nil, {7, 8}, 303, 'm', cb, 'p', cb)
-                net:SendDataInt(nil, {9}, 304, nil, cb, 4, nil)
-                net:SendDataString(nil, {10}, 305, nil, cb, 's', nil)
-                net:SendDataSlim(nil, {11}, 306, nil, cb, nil)
-                heard = {}
-                listen = function(sd) heard[#heard + 1] = sd.serviceId .. ' ' .. sd.luaReceiveData:ReadBytes()[1] end
-                net:AddListener(307, listen)
-                net:SendSimple({12}, 307)");
-            Assert.True(Until(game, "#replies == 6 and #heard == 1"));
-            Assert.Equal("301 0 0 - 1 true team t|302 0 0 - nil true - -|303 0 2 7.8 p true m -|"
-                + "304 0 1 9 4 true - -|305 0 1 10 s true - -|306 0 1 11 nil true - -",
-                Get(game, "table.concat(replies, '|')"));
-            Assert.Equal("12", Get(game, "heard[1]:sub(5)"));
-            Assert.Equal("307 1", Get(game, "pushes[1]"));
+                game.Lua(@"
+                    replies = {}
+                    local function cb(sd, p)
+                        local body = table.concat(sd.luaReceiveData:ReadBytes(), '.')
+                        replies[#replies + 1] = table.concat({sd.serviceId, sd.state, sd.size, body == '' and '-' or body, tostring(p),
+                            tostring(sd.isOK), sd.requestModuleName or '-', sd.luaObj and sd.luaObj.tag or '-'}, ' ')
+                    end
+                    net:Send({tag = 't'}, 301, 'team', cb, 1, nil)
+                    net:SendSlim(nil, 302, nil, cb, nil)
+                    net:SendData(nil, {7, 8}, 303, 'm', cb, 'p', cb)
+                    net:SendDataInt(nil, {9}, 304, nil, cb, 4, nil)
+                    net:SendDataString(nil, {10}, 305, nil, cb, 's', nil)
+                    net:SendDataSlim(nil, {11}, 306, nil, cb, nil)
+                    heard = {}
+                    listen = function(sd) heard[#heard + 1] = sd.serviceId .. ' ' .. sd.luaReceiveData:ReadBytes()[1] end
+                    net:AddListener(307, listen)
+                    net:SendSimple({12}, 307)");
+                Assert.True(game.RunUntil(() => game.Get("#replies == 6 and #heard == 1") is true));
+                Assert.Equal("301 0 0 - 1 true team t|302 0 0 - nil true - -|303 0 2 7.8 p true m -|"
+                    + "304 0 1 9 4 true - -|305 0 1 10 s true - -|306 0 1 11 nil true - -",
+                    game.Get("table.concat(replies, '|')"));
+                Assert.Equal("12", game.Get("heard[1]:sub(5)"));
+                Assert.Equal("307 1", game.Get("pushes[1]"));
 
-            // Without a listener a push only reaches Network.OnCallback; an id no request waits for
-            // is a push too.
-            game.Lua("net:RemoveListener(307, listen) set('msgType', nil)");
-            game.LuaCall("set", "msgType", typeof(Hello));
-            game.Lua("net:AddListener(2003, function(sd) msg = sd:getData(msgType) end)");
-            server.Push(307, new byte[] { 5, 6 }, 0, 999);
-            server.Push(2003, SerializerPB.MsgToBytes(new Hello { Name = "hi" }));
-            Assert.True(Until(game, "msg ~= nil"));
-            Assert.Equal("307 2", Get(game, "pushes[2]"));
-            Assert.Equal(1.0, Get(game, "#heard"));
-            Assert.Equal("hi", ((Hello)Get(game, "msg")).Name);
+                // Without a listener a push only reaches Network.OnCallback; an id no request waits for
+                // is a push too.
+                game.Lua("net:RemoveListener(307, listen) set('msgType', nil)");
+                game.LuaCall("set", "msgType", typeof(Hello));
+                game.Lua("net:AddListener(2003, function(sd) msg = sd:getData(msgType) end)");
+                server.Push(307, new byte[] { 5, 6 }, 0, 999);
+                server.Push(2003, SerializerPB.MsgToBytes(new Hello { Name = "hi" }));
+                Assert.True(game.RunUntil(() => game.Get("msg ~= nil") is true));
+                Assert.Equal("307 2", game.Get("pushes[2]"));
+                Assert.Equal(1.0, game.Get("#heard"));
+                Assert.Equal("hi", ((Hello)game.Get("msg")).Name);
+            }
         }
-        ApplicationFacade.GetInstance().removeCommand(veltelix.Notification.CONNECT);
+        finally
+        {
+            ApplicationFacade.GetInstance().removeCommand(veltelix.Notification.CONNECT);
+        }
     }
 
     class Probe : SocketClient
@@ -187,7 +155,6 @@ public class NetworkTest
         Assert.Empty(p.decoded);
         p.Feed(both, 5, both.Length);
         Assert.Equal(new[] { first + " 301 0 01-02-03", second + " 102 4 " }, p.decoded);
-        p.Clear();
     }
 
     [Fact]
@@ -198,8 +165,8 @@ public class NetworkTest
             function GameManager.reconnectSucceed(state) again = state end
             net:connect(function(state) net:setheartbeat(0.5) end)"))
         {
-            Assert.True(Until(game, "#pushes >= 3", 0.25f));
-            Assert.Equal("102 0", Get(game, "pushes[3]"));
+            Assert.True(game.RunUntil(() => game.Get("#pushes >= 3") is true, dt: 0.25f));
+            Assert.Equal("102 0", game.Get("pushes[3]"));
             game.Lua("net:setheartbeat(0)");
             // An answer on its way when the heartbeat stops still arrives.
             Thread.Sleep(50);
@@ -210,14 +177,14 @@ public class NetworkTest
                 PlayerLoop.Frame(0.25f);
                 Thread.Sleep(5);
             }
-            Assert.Equal(true, Get(game, "#pushes == beats"));
+            Assert.Equal(true, game.Get("#pushes == beats"));
 
             game.Lua("net:disconnect()");
-            Assert.False((bool)Get(game, "net:Connected(false, 1)"));
-            Assert.Equal(1.0, Get(game, "seen('clearLogin')"));
-            Assert.True((bool)Get(game, "net:ReConnect(1, true)"));
-            Assert.True(Until(game, "again == 1", 0.25f));
-            Assert.True((bool)Get(game, "net:Connected(false, 1)"));
+            Assert.False((bool)game.Get("net:Connected(false, 1)"));
+            Assert.Equal(1.0, game.Get("seen('clearLogin')"));
+            Assert.True((bool)game.Get("net:ReConnect(1, true)"));
+            Assert.True(game.RunUntil(() => game.Get("again == 1") is true, dt: 0.25f));
+            Assert.True((bool)game.Get("net:Connected(false, 1)"));
         }
     }
 
@@ -245,8 +212,8 @@ public class NetworkTest
             function GameManager.reconnectSucceed() net:SendSimple({1}, 301) end
             net:connect(GameManager.reconnectSucceed)"))
         {
-            Assert.True(Until(game, "#flow == 5", 0.5f));
-            Assert.Equal("LFFFT", Get(game, "flow"));
+            Assert.True(game.RunUntil(() => game.Get("#flow == 5") is true, dt: 0.5f));
+            Assert.Equal("LFFFT", game.Get("flow"));
         }
         mute.Stop();
     }
@@ -254,15 +221,15 @@ public class NetworkTest
     [Fact]
     public void RefusedConnectionsAreReported()
     {
-        using (GameHost game = Boot(FreePort(), Flow + @"
+        using (GameHost game = Boot(LoopbackServer.FreePort(), Flow + @"
             veltelix.GameDefine.EnterGame = false
             expected = '服务器正在维护中, 请稍后重试...'
             net:connect(nil)"))
         {
-            Assert.True(Until(game, "seen('connetErrorMsg ' .. expected) == 1"));
+            Assert.True(game.RunUntil(() => game.Get("seen('connetErrorMsg ' .. expected) == 1") is true));
             game.Lua("veltelix.GameDefine.EnterGame = true net:connect(nil)");
-            Assert.True(Until(game, "#flow == 2", 0.5f));
-            Assert.Equal("LT", Get(game, "flow"));
+            Assert.True(game.RunUntil(() => game.Get("#flow == 2") is true, dt: 0.5f));
+            Assert.Equal("LT", game.Get("flow"));
         }
     }
 
@@ -276,24 +243,24 @@ public class NetworkTest
             function err(sd) errors[#errors + 1] = sd.serviceId .. ' ' .. sd.state end
             net:connect(function() connected = true end)"))
         {
-            Assert.True(Until(game, "connected"));
+            Assert.True(game.RunUntil(() => game.Get("connected") is true));
             server.replyState = 4;
             game.Lua("net:Send(nil, 301, nil, ok, nil, err)");
-            Assert.True(Until(game, "#errors == 1"));
+            Assert.True(game.RunUntil(() => game.Get("#errors == 1") is true));
             server.replyState = 7;
             game.Lua("veltelix.GameDefine.NetErrorSkip = 303 net:Send(nil, 302, nil, ok, nil, err) net:Send(nil, 303, nil, ok, nil, err)");
-            Assert.True(Until(game, "#errors == 3"));
-            Assert.Equal("301 4,302 7,303 7", Get(game, "table.concat(errors, ',')"));
-            Assert.Equal(1.0, Get(game, "seen('showExitAlert 严重数据错误,请重启游戏或联系技术人员')"));
-            Assert.Equal(1.0, Get(game, "seen('showError 4')"));
-            Assert.Equal(1.0, Get(game, "seen('showError 7')"));
+            Assert.True(game.RunUntil(() => game.Get("#errors == 3") is true));
+            Assert.Equal("301 4,302 7,303 7", game.Get("table.concat(errors, ',')"));
+            Assert.Equal(1.0, game.Get("seen('showExitAlert 严重数据错误,请重启游戏或联系技术人员')"));
+            Assert.Equal(1.0, game.Get("seen('showError 4')"));
+            Assert.Equal(1.0, game.Get("seen('showError 7')"));
         }
     }
 
     [Fact]
     public void HttpRequestsCallBackWithTheirResults()
     {
-        int port = FreePort();
+        int port = LoopbackServer.FreePort();
         HttpListener http = new HttpListener();
         http.Prefixes.Add("http://127.0.0.1:" + port + "/");
         http.Start();
@@ -327,20 +294,16 @@ public class NetworkTest
                 net:SendWWW(url .. 'post', function(w) got.post = w end, form, 'file', {104, 105}, 'f.txt', 'text/plain')
                 net:SendWWW(url .. 'missing', function(w) got.missing = w or false end, nil, nil, nil, nil, nil)
                 access:RequestURL(url .. 'access', function(text, p) got.access = text .. p end, '!')");
-            access.StartCoroutine((IEnumerator)Get(game, "veltelix.Access.WWWRequst(url .. 'co', function(t) got.co = t end)"));
-            TextWriter console = Console.Out;
-            StringWriter opened = new StringWriter();
-            Console.SetOut(opened);
-            game.Lua("net:OpenURL(url .. 'open')");
-            Console.SetOut(console);
+            access.StartCoroutine((IEnumerator)game.Get("veltelix.Access.WWWRequst(url .. 'co', function(t) got.co = t end)"));
+            string opened = GameHost.Capture(() => game.Lua("net:OpenURL(url .. 'open')"));
 
-            Assert.True(Until(game, "got.get and got.post and got.missing ~= nil and got.access and got.co"));
-            Assert.Equal("GET /get ", ((WWW)Get(game, "got.get")).text);
-            Assert.Equal("POST /post a=1&file=hi", ((WWW)Get(game, "got.post")).text);
-            Assert.Equal(false, Get(game, "got.missing"));
-            Assert.Equal("GET /access !", Get(game, "got.access"));
-            Assert.Equal("GET /co ", Get(game, "got.co"));
-            Assert.Contains("OpenURL http://127.0.0.1:" + port + "/open", opened.ToString());
+            Assert.True(game.RunUntil(() => game.Get("got.get and got.post and got.missing ~= nil and got.access and got.co ~= nil") is true));
+            Assert.Equal("GET /get ", ((WWW)game.Get("got.get")).text);
+            Assert.Equal("POST /post a=1&file=hi", ((WWW)game.Get("got.post")).text);
+            Assert.Equal(false, game.Get("got.missing"));
+            Assert.Equal("GET /access !", game.Get("got.access"));
+            Assert.Equal("GET /co ", game.Get("got.co"));
+            Assert.Contains("OpenURL http://127.0.0.1:" + port + "/open", opened);
         }
         http.Stop();
     }

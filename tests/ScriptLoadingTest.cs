@@ -21,9 +21,9 @@ public class ScriptLoadingTest
             game.Write("Resources/lua/Bag/Item.lua", "item = 1");
             game.Start();
 
-            Assert.Equal("shipped", game.Lua("return util")[0]);
-            Assert.StartsWith("requireLua \"Item\"", (string)game.Lua("return bag")[0]);
-            Assert.Null(game.Lua("return missing")[0]);
+            Assert.Equal("shipped", game.Get("util"));
+            Assert.StartsWith("requireLua \"Item\"", (string)game.Get("bag"));
+            Assert.Null(game.Get("missing"));
             object[] mod = game.Lua("return mod[1], mod[2]");
             Assert.Equal(new[] { "requireLua \"Item\"\nrequireLua \"Gone\"", "item = 1" }, (List<string>)mod[0]);
             Assert.Equal(new[] { "Bag", "Bag_Item" }, (List<string>)mod[1]);

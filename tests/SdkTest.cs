@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -29,59 +27,46 @@ public class SdkTest
         end
     ";
 
-    static bool Has(GameHost game, string chunk)
-    {
-        return game.Lua("return " + chunk + " ~= nil")[0] is true;
-    }
-
     [Fact]
     public void SdkAnswersReachLuaThroughTheManager()
     {
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
+        GameHost game = null;
+        string log = GameHost.Capture(() => game = new GameHost(Entry));
+        using (game)
         {
-            using (GameHost game = new GameHost(Entry))
-            {
-                // Init and the update query started at Awake and were answered on the first frame.
-                Assert.Contains("code:0", log.ToString());
-                Assert.Contains("没有更新", log.ToString());
+            // Init and the update query started at Awake and were answered on the first frame.
+            Assert.Contains("LoginCallback = code:0\nmessage:init succeeded", log);
+            Assert.Contains("没有更新", log);
 
-                game.Lua("sdk:DoLogin()");
-                Assert.True(game.RunUntil(() => Has(game, "got.login")));
-                Assert.Equal(new object[] { true, "mango-package", "mango-user", "" },
-                    game.Lua("return got.login.ok, got.login.packageId, got.login.userId, got.login.exInfo"));
-                Assert.True(Has(game, "got.login.token"));
-                Assert.Equal("mango-user", game.Lua("return sdk:GetUserId()")[0]);
+            game.Lua("sdk:DoLogin()");
+            Assert.True(game.RunUntil(() => game.Get("got.login") != null));
+            Assert.Equal(new object[] { true, "mango-package", "mango-user", "" },
+                game.Lua("return got.login.ok, got.login.packageId, got.login.userId, got.login.exInfo"));
+            Assert.NotNull(game.Get("got.login.token"));
+            Assert.Equal("mango-user", game.Get("sdk:GetUserId()"));
 
-                game.Lua("sdk:DoLogout()");
-                Assert.True(game.RunUntil(() => Has(game, "got.logout")));
-                Assert.Equal("", game.Lua("return sdk:GetUserId()")[0]);
+            game.Lua("sdk:DoLogout()");
+            Assert.True(game.RunUntil(() => game.Get("got.logout") != null));
+            Assert.Equal("", game.Get("sdk:GetUserId()"));
 
-                string order = (string)game.Lua("return pay()")[0];
-                Assert.Contains("\"OrderId\":\"order-1\"", order);
-                Assert.True(game.RunUntil(() => Has(game, "got.pay")));
-                Assert.Equal(false, game.Lua("return got.pay")[0]);
+            string order = (string)game.Get("pay()");
+            Assert.Contains("\"OrderId\":\"order-1\"", order);
+            Assert.True(game.RunUntil(() => game.Get("got.pay") != null));
+            Assert.Equal(false, game.Get("got.pay"));
 
-                game.Lua("sdk:DoExit() sdk:DoSubmitData() sdk:DoUpdate()");
-                Assert.True(game.RunUntil(() => Has(game, "got.exit")));
-                Assert.Equal(new object[] { 4.0, 4.0, 3.0 },
-                    game.Lua("return got.exit, Valnerel.MangoSdk.MangoSdk.GAME_EXIT, got.submit"));
+            game.Lua("sdk:DoExit() sdk:DoSubmitData() sdk:DoUpdate()");
+            Assert.True(game.RunUntil(() => game.Get("got.exit") != null));
+            Assert.Equal(new object[] { 4.0, 4.0, 3.0 },
+                game.Lua("return got.exit, Valnerel.MangoSdk.MangoSdk.GAME_EXIT, got.submit"));
 
-                string role = (string)game.Lua(@"
-                    local d = Valnerel.MangoSdk.MangoGameData.New()
-                    d.Type = Valnerel.MangoSdk.MangoGameData.ENTER_GAME
-                    d.RoleId = 'role-1'
-                    Valnerel.MangoSdk.MangoSdk.SubmitData(d)
-                    return d:ToJson()")[0];
-                Assert.Contains("\"Type\":1", role);
-                Assert.Contains("\"RoleId\":\"role-1\"", role);
-            }
-        }
-        finally
-        {
-            Console.SetOut(console);
+            string role = (string)game.Lua(@"
+                local d = Valnerel.MangoSdk.MangoGameData.New()
+                d.Type = Valnerel.MangoSdk.MangoGameData.ENTER_GAME
+                d.RoleId = 'role-1'
+                Valnerel.MangoSdk.MangoSdk.SubmitData(d)
+                return d:ToJson()")[0];
+            Assert.Contains("\"Type\":1", role);
+            Assert.Contains("\"RoleId\":\"role-1\"", role);
         }
     }
 
@@ -92,12 +77,12 @@ public class SdkTest
         {
             Valnerel.MangoSdk.MangoSdk.PayNextPaid();
             game.Lua("pay()");
-            Assert.True(game.RunUntil(() => Has(game, "got.pay")));
-            Assert.Equal(true, game.Lua("return got.pay")[0]);
+            Assert.True(game.RunUntil(() => game.Get("got.pay") != null));
+            Assert.Equal(true, game.Get("got.pay"));
 
             game.Lua("pay()");
-            Assert.True(game.RunUntil(() => Has(game, "got.pay")));
-            Assert.Equal(false, game.Lua("return got.pay")[0]);
+            Assert.True(game.RunUntil(() => game.Get("got.pay") != null));
+            Assert.Equal(false, game.Get("got.pay"));
         }
     }
 
@@ -117,7 +102,7 @@ public class SdkTest
                 + "\"isGameReleased\":0,\"channelId\":1}}");
             Assert.Equal(new object[] { false, null, "验证失败, Code码 401" },
                 game.Lua("return got.login.ok, got.login.userId, got.login.exInfo"));
-            Assert.Equal("", game.Lua("return sdk:GetUserId()")[0]);
+            Assert.Equal("", game.Get("sdk:GetUserId()"));
         }
     }
 

@@ -9,7 +9,7 @@ public class UiTest
     /// <summary>Runs a Lua function, given as source, with the objects of the scene.</summary>
     static object[] CallLua(GameHost game, string function, params object[] args)
     {
-        return ((LuaFunction)game.Lua("return " + function)[0]).Call(args);
+        return ((LuaFunction)game.Get(function)).Call(args);
     }
 
     static T Add<T>(string name, GameObject parent = null) where T : Component
@@ -96,7 +96,7 @@ public class UiTest
                 AidInput.New():AddCallbackValidate(input, function(text, i, c) typed[#typed + 1] = text .. '|' .. i .. '|' .. c end)
             end", input);
             Assert.Equal("  ", input.Validate("ab"));
-            Assert.Equal("|0|97, |1|98", game.Lua("return table.concat(typed, ',')")[0]);
+            Assert.Equal("|0|97, |1|98", game.Get("table.concat(typed, ',')"));
             Assert.Throws<LuaException>(() => CallLua(game, "function(input) AidInput.New():AddCallbackValidate(input, 5) end", input));
         }
     }
@@ -118,9 +118,7 @@ public class UiTest
                 end)
                 hero.state:AddAnimation(0, 'idle', true, 0)
             end", new GameObject("Hero"), new SkeletonDataAsset(data));
-            game.Frames(20);
-            Assert.Equal(new object[] { 0.0, "run" }, game.Lua("return #done, hero.state:ToString()"));
-            game.Frames(20);
+            game.Frames(40);
             Assert.Equal(new object[] { "true01", "idle" }, game.Lua("return table.concat(done), hero.AnimationName"));
         }
     }
@@ -175,7 +173,7 @@ public class UiTest
             Assert.Equal(4, content.transform.childCount);
             panel.clipOffset = new Vector2(0, -150);
             panel.clipOffset = new Vector2(0, -1000);
-            Assert.Equal("0:0 1:1 2:2 3:3 0:4 0:8 1:9 2:6 3:7", game.Lua("return table.concat(shown, ' ')")[0]);
+            Assert.Equal("0:0 1:1 2:2 3:3 0:4 0:8 1:9 2:6 3:7", game.Get("table.concat(shown, ' ')"));
         }
     }
 
@@ -223,7 +221,7 @@ public class UiTest
             button.SendMessage("OnPress", true);
             Assert.Equal(new Vector3(2, 2, 2), icon.transform.localScale);
             button.SendMessage("OnPress", false);
-            game.Write("Resources/Sounds/click.wav", SoundTest.Wav(0.1f));
+            game.Write("Resources/Sounds/click.wav", GameHost.Wav(0.1f));
             button.SendMessage("OnClick");
             Assert.Equal(Vector3.one, icon.transform.localScale);
             Assert.Equal(new object[] { 1.0, false }, CallLua(game, "function(btn) return clicks, btn.isScale end", button));

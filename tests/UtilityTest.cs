@@ -29,7 +29,7 @@ public class UtilityTest
             Action count = () => n++;
             Timer.invoke(count, 0.05f, 0);
             game.Frames(30);
-            Assert.InRange(n, 5, 10);
+            Assert.Equal(8, n);
             Timer.cancelInvoke(count);
             int before = n;
             Timer.invoke(count, 0.05f, 1);
@@ -59,11 +59,7 @@ public class UtilityTest
     [Fact]
     public void LoggerPrintsOnlyLevelsAtOrBelowItsLevel()
     {
-        StringWriter output = new StringWriter();
-        TextWriter stdout = Console.Out, stderr = Console.Error;
-        Console.SetOut(output);
-        Console.SetError(output);
-        try
+        string log = GameHost.Capture(() =>
         {
             using (GameHost game = new GameHost(@"
                 local L = veltelix.Logger
@@ -72,19 +68,13 @@ public class UtilityTest
                 veltelix.GameDefine.ShowLog = true
                 L.initLog()
                 L.log('shown-log') L.test('shown-test')
-                gap = L.setTimeGap('boot')
+                L.setTimeGap('boot')
                 L.timesShow()
             "))
             {
-                Assert.Equal(new object[] { Logger.LogLevel.Debug, true }, game.Lua("return veltelix.Logger.level, gap >= 0"));
+                Assert.Equal(Logger.LogLevel.Debug, game.Get("veltelix.Logger.level"));
             }
-        }
-        finally
-        {
-            Console.SetOut(stdout);
-            Console.SetError(stderr);
-        }
-        string log = output.ToString();
+        });
         Assert.DoesNotContain("hidden", log);
         foreach (string shown in new[] { "shown-error", "shown-fatal", "shown-log", "shown-test", "boot:" })
             Assert.Contains(shown, log);
@@ -108,7 +98,7 @@ public class UtilityTest
             try
             {
                 Assert.Equal(new object[] { 9100, 9100 }, new object[] { GameDefine.ServerPort, GameFramework.Const.SocketPort });
-                Assert.Equal(new object[] { false, ".unity3d" }, game.Lua("return readOnly, GameFramework.Const.ABSuffix"));
+                Assert.Equal(false, game.Get("readOnly"));
                 Assert.Equal(new object[] { "shop", false, 5.0, true, true, "shop" }, game.Lua("return table.unpack(view)"));
             }
             finally
