@@ -40,6 +40,9 @@ public class AssetLookupTest
             Assert.True((Object)game.Get("mainPrefab") == null);
 
             Assert.Equal("shipped", ((TextAsset)game.Get("get(6, 'Configs/a')")).text);
+            // Each kind is loaded as its own type; one that no bundle takes is answered at once.
+            game.Lua("getAsync(6, 'Configs/a')");
+            Assert.Equal("shipped", ((TextAsset)game.Get("got")).text);
             Assert.Single(AssetManager.GetInstance().loadAllFromResources<TextAsset>("Configs"));
             File.WriteAllText(Directory.CreateDirectory(cache + "Configs").FullName + "/a.unity3d", "updated");
             VersionManager.GetInstance().updateAsset.Add("Configs/a");
@@ -55,13 +58,15 @@ public class AssetLookupTest
             Assert.Equal(new[] { 4, 3 }, new[] { t.width, t.height });
             Assert.Null(game.Get("get(1, 'UI/none')"));
 
-            game.Lua("getAsync(1, 'UI/y')");
-            Assert.Null(game.Get("got"));
-            Assert.True(game.RunUntil(() => game.Get("got") != null));
-            Assert.Equal("y", ((GameObject)game.Get("got")).name);
-            // Each kind is loaded as its own type; one that no bundle takes is answered at once.
-            game.Lua("getAsync(6, 'Configs/a')");
-            Assert.Equal("shipped", ((TextAsset)game.Get("got")).text);
+            // Async: the update, then the streaming assets.
+            VersionManager.GetInstance().updateAsset.Add("UI/z");
+            foreach (string name in new[] { "z", "y" })
+            {
+                game.LuaCall("getAsync", 1, "UI/" + name);
+                Assert.Null(game.Get("got"));
+                Assert.True(game.RunUntil(() => game.Get("got") != null), name);
+                Assert.Equal(name, ((GameObject)game.Get("got")).name);
+            }
         }
     }
 

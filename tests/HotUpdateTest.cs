@@ -34,10 +34,17 @@ public class HotUpdateTest
         return FileTool.CompressedBytes(Encoding.UTF8.GetBytes(text));
     }
 
-    static void Update(GameHost game, LoopbackServer server, string version)
+    // Returns the most progress seen while the files came in.
+    static float Update(GameHost game, LoopbackServer server, string version)
     {
+        float most = 0;
         game.LuaCall("update", server.Url, version);
-        Assert.True(game.RunUntil(() => (bool)game.Get("loaded")), (string)game.Get("table.concat(states, ' ') .. tostring(failed)") + string.Join(" ", server.Requests));
+        Assert.True(game.RunUntil(() =>
+        {
+            if (GameDefine.GameLoadState == 3) most = System.Math.Max(most, VersionManager.GetInstance().Progress);
+            return (bool)game.Get("loaded");
+        }), (string)game.Get("table.concat(states, ' ') .. tostring(failed)") + string.Join(" ", server.Requests));
+        return most;
     }
 
     [Fact]
@@ -64,7 +71,7 @@ public class HotUpdateTest
                 version += "," + files[i] + ":m" + i + "&" + served[i].Length;
             }
 
-            Update(game, server, version);
+            Assert.InRange(Update(game, server, version), 0, 1);
             Assert.Equal(new object[] { "2 3 5 6 7 8", null }, game.Lua("return table.concat(states, ' '), failed"));
             Assert.Equal(files.Select(f => "/Standalone/" + f).OrderBy(f => f), server.Requests.OrderBy(f => f));
             string cache = AssetConst.localCacheURI;
@@ -84,7 +91,7 @@ public class HotUpdateTest
             Assert.Equal(new[] { total, total }, new[] { vm.downTotalLen, vm.downCurrentLen });
             System.Threading.Thread.Sleep(100);
             Assert.True(vm.downSpeed > 0);
-            Assert.True((double)game.Get("progress") >= 1);
+            Assert.Equal(1.0, game.Get("progress"));
 
             Update(game, server, version);
             Assert.Equal(new object[] { "2 3 5 6 7 8 2 5 6 7 8", true }, game.Lua("return table.concat(states, ' '), versioned"));

@@ -27,8 +27,7 @@ public class ModuleTest
         GameHost game = new GameHost(Lua, false);
         game.Write("StreamingAssets/UI/bagmain.unity3d", "%YAML bag");
         game.Write("StreamingAssets/UI/bagatlas.unity3d", "atlas");
-        game.Write("StreamingAssets/UI/bagicons.unity3d", "icons");
-        game.Write("Resources/moduleDepend.txt", "Shop:UI/shopatlas\nBag:UI/bagatlas,UI/bagicons\n");
+        game.Write("Resources/moduleDepend.txt", "Shop:UI/shopatlas\nBag:UI/bagatlas\n");
         game.Start();
         return game;
     }
@@ -49,7 +48,7 @@ public class ModuleTest
             game.Lua("load()");
             Assert.True(game.RunUntil(() => game.Get("loads") != null));
             var bundles = (IDictionary<string, AssetBundle>)game.Get("bundles");
-            Assert.Equal(new[] { "bagatlas", "bagicons", "bagmain" }, new SortedSet<string>(bundles.Keys));
+            Assert.Equal(new[] { "bagatlas", "bagmain" }, new SortedSet<string>(bundles.Keys));
             Assert.Same(scene, game.Get("root"));
             Assert.Equal("bagmain", ((GameObject)game.Get("main")).name);
             game.Frames(1);

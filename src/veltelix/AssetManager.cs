@@ -383,12 +383,13 @@ namespace veltelix
         }
 
 		/// <summary>
-		/// When VersionManager accepts the request it owns cb and this returns at once. Otherwise
+		/// The downloaded update is tried first, then the streaming assets. When VersionManager
+		/// accepts the request it owns cb and this returns at once. Otherwise
 		/// Resources is tried and cb runs synchronously, with null on a miss.
 		/// </summary>
 		public void getAssetAsync<T>(AssetType type, string path, Action<T> cb) where T : UnityEngine.Object{
 			T asset = null;
-			if(VersionManager.GetInstance().getStreamAssetAsycn(path, type, cb)){
+			if(VersionManager.GetInstance().GetUpdateAssetsAsycn(path, type, cb) || VersionManager.GetInstance().getStreamAssetAsycn(path, type, cb)){
 				return;
 			}
 			if (asset == null)
@@ -406,8 +407,8 @@ namespace veltelix
         /// </summary>
         public void getMusicAssetAsync<T>(AssetType type, string path, Action<T> cb, string abName,int tp) where T : UnityEngine.Object
         {
-            // Same flow as getAssetAsync, but the fallback is Util.LoadAudioClip with abName and
-            // tp instead of Resources.
+            // Same flow as getAssetAsync without the update lookup, and the fallback is
+            // Util.LoadAudioClip with abName and tp instead of Resources.
             T asset = null;
             if (VersionManager.GetInstance().getStreamAssetAsycn(path, type, cb))
             {

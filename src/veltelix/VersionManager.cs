@@ -205,7 +205,7 @@ namespace veltelix {
                     udpateLocalVersioin(subPath);
                     ObjectPool.ReturnInstance(an);
                     addCount();
-                    progr = (_decompressCount + 1) * 1.0f / decomSum;
+                    progr = _decompressCount * 1.0f / decomSum;
                     bs = null;
                 } catch (Exception e) {
                     string s = "compressAssetHandler,uri=" + cachePath + subPath + ",Len=" + (bs != null ? bs.Length : -1) + ",err=" + e;
@@ -236,7 +236,7 @@ namespace veltelix {
                         udpateLocalVersioin(subPath);
                         ObjectPool.ReturnInstance(an);
                         addCount();
-                        progr = (_decompressCount + 1) * 1.0f / decomSum;
+                        progr = _decompressCount * 1.0f / decomSum;
                     }
                 } else {
                     an.Dispose();
@@ -276,7 +276,7 @@ namespace veltelix {
                 }
                 bs = null;
                 addCount();
-                progr = (_decompressCount + 1) * 1.0f / decomSum;
+                progr = _decompressCount * 1.0f / decomSum;
             };
             Threader.runFunc(run);
         }
@@ -712,7 +712,7 @@ namespace veltelix {
             AssetNode modulePrefab = getAssetNode(prefix + fileName);
             AssetNode[] ans = null;
             List<string> dependList = ModuleDepend.getModuleDepend(moduleName);
-            if (dependList != null && dependList.Count > 1) {
+            if (dependList != null && dependList.Count > 0) {
                 ans = new AssetNode[dependList.Count + 1];
                 for (int i = 0; i < dependList.Count; i++) {
                     string file = dependList[i] + ".unity3d";
