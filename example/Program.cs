@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Plays the host's part: makes the scene (a GameObject named "GameManager" with the start
 /// component) on the data folder given as the first argument and runs frames at 60 per second,
-/// for as many frames as the optional second argument says, or until stopped.
+/// for as many frames as the optional second argument says, or until stopped, then quits and exits.
 /// </summary>
 public static class Program
 {
@@ -25,6 +25,8 @@ public static class Program
             Thread.Sleep(16);
         }
         PlayerLoop.Quit();
+        // As Unity does when the game quits, the process ends even while worker threads still run.
+        Environment.Exit(0);
         return 0;
     }
 }

@@ -39,14 +39,14 @@ public class AssetLookupTest
             game.Frames(1);
             Assert.True((Object)game.Get("mainPrefab") == null);
 
-            Assert.Equal("shipped", ((TextAsset)game.Get("get(6, 'Configs/a')")).text);
+            Assert.Equal("shipped", game.Get("get(6, 'Configs/a').text"));
             // Each kind is loaded as its own type; one that no bundle takes is answered at once.
             game.Lua("getAsync(6, 'Configs/a')");
-            Assert.Equal("shipped", ((TextAsset)game.Get("got")).text);
+            Assert.Equal("shipped", game.Get("got.text"));
             Assert.Single(AssetManager.GetInstance().loadAllFromResources<TextAsset>("Configs"));
             File.WriteAllText(Directory.CreateDirectory(cache + "Configs").FullName + "/a.unity3d", "updated");
             VersionManager.GetInstance().updateAsset.Add("Configs/a");
-            Assert.Equal("updated", ((TextAsset)game.Get("get(6, 'Configs/a')")).text);
+            Assert.Equal("updated", game.Get("get(6, 'Configs/a').text"));
 
             Assert.Equal("x", ((GameObject)game.Get("get(1, 'UI/x')")).name);
             File.WriteAllText(Directory.CreateDirectory(cache + "UI").FullName + "/z.unity3d", "%YAML cached");

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -286,20 +285,18 @@ public class NetworkTest
 
         using (GameHost game = Boot(port, "url = 'http://127.0.0.1:" + port + "/' got = {}"))
         {
-            Access access = new GameObject("Access").AddComponent<Access>();
-            game.LuaCall("set", "access", access);
             game.LuaCall("set", "form", new Dictionary<string, object> { { "a", 1 } });
             game.Lua(@"
-                net:SendWWW(url .. 'get', function(w) got.get = w end, nil, nil, nil, nil, nil)
-                net:SendWWW(url .. 'post', function(w) got.post = w end, form, 'file', {104, 105}, 'f.txt', 'text/plain')
+                net:SendWWW(url .. 'get', function(w) got.get = w.text end, nil, nil, nil, nil, nil)
+                net:SendWWW(url .. 'post', function(w) got.post = w.text end, form, 'file', {104, 105}, 'f.txt', 'text/plain')
                 net:SendWWW(url .. 'missing', function(w) got.missing = w or false end, nil, nil, nil, nil, nil)
-                access:RequestURL(url .. 'access', function(text, p) got.access = text .. p end, '!')");
-            access.StartCoroutine((IEnumerator)game.Get("veltelix.Access.WWWRequst(url .. 'co', function(t) got.co = t end)"));
+                local access = UnityEngine.GameObject.Find('GameManager'):GetComponent(veltelix.Access.GetClassType())
+                access:RequestURL(url .. 'access', function(text, p) got.access = text .. p end, '!')
+                access:StartCoroutine(veltelix.Access.WWWRequst(url .. 'co', function(t) got.co = t end))");
             string opened = GameHost.Capture(() => game.Lua("net:OpenURL(url .. 'open')"));
 
             Assert.True(game.RunUntil(() => game.Get("got.get and got.post and got.missing ~= nil and got.access and got.co ~= nil") is true));
-            Assert.Equal("GET /get ", ((WWW)game.Get("got.get")).text);
-            Assert.Equal("POST /post a=1&file=hi", ((WWW)game.Get("got.post")).text);
+            Assert.Equal(new object[] { "GET /get ", "POST /post a=1&file=hi" }, game.Lua("return got.get, got.post"));
             Assert.Equal(false, game.Get("got.missing"));
             Assert.Equal("GET /access !", game.Get("got.access"));
             Assert.Equal("GET /co ", game.Get("got.co"));

@@ -11,7 +11,12 @@ public class PanelTest
         local function add(e) events[#events + 1] = e end
         local function name(go) return tostring(go):match('^%S+') end
         function Panel:awake(go) add('awake:' .. name(go)) end
-        function Panel:start(go) add('start') end
+        function Panel:start(go)
+            add('start')
+            local lb = go:GetComponent(GameFramework.LuaBehaviour.GetClassType())
+            lb:AddClick(go, function(g) add('panel:' .. name(g)) end)
+            lb:AddClick(Panel, lb:GetGameObject('Button'), Panel.onButton)
+        end
         function Panel:enable(go) add('enable') end
         function Panel:destroy(go) add('destroy:' .. tostring(self == Panel)) end
         function Panel:onButton(go) add('button:' .. tostring(self == Panel) .. ':' .. name(go)) end
@@ -20,10 +25,6 @@ public class PanelTest
             panels:GetPanel('Panels/Login', function(go)
                 panels:BindPanelScript(Panel, go, Panel.awake, Panel.start, Panel.enable, Panel.destroy)
             end)
-        end
-        function GameManager.clicks(lb, panel)
-            lb:AddClick(panel, function(go) add('panel:' .. name(go)) end)
-            lb:AddClick(Panel, lb:GetGameObject('Button'), Panel.onButton)
         end
         function GameManager.events() return table.concat(events, ',') end
     ";
@@ -38,10 +39,9 @@ public class PanelTest
             Assert.Equal("awake:Login,enable", Util.CallMethod("GameManager", "events")[0]);
             GameObject panel = Object.FindObjectOfType<UIRoot>().transform.GetChild(0).gameObject;
             Assert.Equal("Login", panel.name);
+            new GameObject("Button").transform.parent = panel.transform;
             game.Frames(1);
 
-            new GameObject("Button").transform.parent = panel.transform;
-            Util.CallMethod("GameManager", "clicks", panel.GetComponent<LuaBehaviour>(), panel);
             panel.SendMessage("OnClick");
             panel.transform.GetChild(0).gameObject.SendMessage("OnClick");
             Object.Destroy(panel);

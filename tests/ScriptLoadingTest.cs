@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using veltelix;
 using Xunit;
 
@@ -14,6 +13,11 @@ public class ScriptLoadingTest
             missing = am:loadLua('Nothing')
             mod = am:loadLuaModule('Bag')
             bytes = am:loadLuaBytes('util.lua')
+            function all(list)
+                local t = {}
+                for i = 0, list.Count - 1 do t[#t + 1] = list:get_Item(i) end
+                return table.concat(t, '|')
+            end
         ", false))
         {
             game.Write("Resources/lua/util.lua", "return 'shipped'");
@@ -24,9 +28,7 @@ public class ScriptLoadingTest
             Assert.Equal("shipped", game.Get("util"));
             Assert.StartsWith("requireLua \"Item\"", (string)game.Get("bag"));
             Assert.Null(game.Get("missing"));
-            object[] mod = game.Lua("return mod[1], mod[2]");
-            Assert.Equal(new[] { "requireLua \"Item\"\nrequireLua \"Gone\"", "item = 1" }, (List<string>)mod[0]);
-            Assert.Equal(new[] { "Bag", "Bag_Item" }, (List<string>)mod[1]);
+            Assert.Equal(new object[] { "requireLua \"Item\"\nrequireLua \"Gone\"|item = 1", "Bag|Bag_Item" }, game.Lua("return all(mod[1]), all(mod[2])"));
             Assert.Equal(new object[] { 16.0, (double)'r' }, game.Lua("return #bytes, bytes[1]"));
 
             // A downloaded script replaces the shipped one for require; an empty one does not.

@@ -27,6 +27,8 @@ namespace GameFramework
             AddManager<SoundManager>();
             AddManager<PanelManager>();
             AddManager<LuaCallManager>();
+            // Scripts find it here: GameObject.Find('GameManager'):GetComponent(Access.GetClassType()).
+            gameObject.AddComponent<Access>();
         }
 
         /// <summary>
