@@ -384,8 +384,8 @@ namespace veltelix
 
 		/// <summary>
 		/// The downloaded update is tried first, then the streaming assets. When VersionManager
-		/// accepts the request it owns cb and this returns at once. Otherwise
-		/// Resources is tried and cb runs synchronously, with null on a miss.
+		/// accepts the request it owns cb and this returns at once. Otherwise Resources is tried
+		/// and cb runs synchronously, with null on a miss.
 		/// </summary>
 		public void getAssetAsync<T>(AssetType type, string path, Action<T> cb) where T : UnityEngine.Object{
 			T asset = null;
