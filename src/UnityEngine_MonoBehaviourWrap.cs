@@ -5,20 +5,30 @@ using UnityEngine;
 
 /// <summary>
 /// Lua binding for UnityEngine.MonoBehaviour, the base that the component wraps name, so every
-/// component can start a coroutine that a wrap hands out.
+/// component can start a coroutine that a wrap hands out, and a script can name it to GetComponent.
 /// </summary>
 public class UnityEngine_MonoBehaviourWrap
 {
+    private static Type classType = typeof(MonoBehaviour);
+
     public static void Register(IntPtr L)
     {
         LuaMethod[] regs = new LuaMethod[]
         {
             new LuaMethod("StartCoroutine", StartCoroutine),
+            new LuaMethod("GetClassType", GetClassType),
         };
 
         LuaField[] fields = new LuaField[0];
 
         LuaScriptMgr.RegisterLib(L, "UnityEngine.MonoBehaviour", typeof(MonoBehaviour), regs, fields, typeof(Behaviour));
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    static int GetClassType(IntPtr L)
+    {
+        LuaScriptMgr.Push(L, classType);
+        return 1;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]

@@ -15,10 +15,13 @@ public class ModuleTest
                 root, bundles, main = go, map, map and am:getMainFromBundles(map, 'Bag')
             end, veltelix.ViewData.New())
         end
-        function add(bag, shop)
+        function module(name)
+            return UnityEngine.GameObject.Find(name):GetComponent(UnityEngine.MonoBehaviour.GetClassType())
+        end
+        function add()
             am:AddPermanentMoudle('Bag')
-            am:AddModule('Bag', bag)
-            am:AddModule('Shop', shop)
+            am:AddModule('Bag', module('bag'))
+            am:AddModule('Shop', module('shop'))
         end
     ";
 
@@ -58,7 +61,7 @@ public class ModuleTest
             Assert.Equal(new object[] { 2.0, null, bundles }, game.Lua("return loads, root, bundles"));
 
             BaseModule bag = Module("bag"), shop = Module("shop");
-            game.LuaCall("add", bag, shop);
+            game.Lua("add()");
             game.Lua("am:AddModule('Shop', nil) am:DestroyModule('Bag') am:DestroyModule('Shop')");
             game.Frames(1);
             Assert.False(bag.gameObject.activeSelf);
@@ -80,13 +83,13 @@ public class ModuleTest
         using (GameHost game = Start())
         {
             BaseModule bag = Module("bag"), shop = Module("shop");
-            game.LuaCall("add", bag, shop);
+            game.Lua("add()");
             game.Lua("am:changeScene()");
             game.Frames(1);
             Assert.True(bag != null && shop != null);
             Assert.Equal(new object[] { null, null }, game.Lua("return am:getModule('Bag'), am:getOftenModule('Bag')"));
 
-            game.LuaCall("add", bag, shop);
+            game.Lua("add()");
             game.Lua("am:DestroyAllModule()");
             game.Frames(1);
             Assert.True(bag == null && shop == null);
