@@ -45,8 +45,11 @@ public class AidImages : MonoBehaviour
 			{
 				_fontSize = value;
 				// Scales the existing sprites in place rather than rebuilding them.
-				GameFramework.Util.ResizeChildren(imagesGO, _fontSize);
-                uiTable.Reposition();  
+				if (uiTable)
+				{
+					GameFramework.Util.ResizeChildren(imagesGO, _fontSize);
+					uiTable.Reposition();
+				}
 			}
 		}
 	}
@@ -123,8 +126,11 @@ public class AidImages : MonoBehaviour
             if (value != _padding)
             {
                 _padding = value;
-                uiTable.padding = _padding;
-                uiTable.Reposition();
+                if (uiTable)
+                {
+                    uiTable.padding = _padding;
+                    uiTable.Reposition();
+                }
             }
         }
     }
@@ -141,7 +147,10 @@ public class AidImages : MonoBehaviour
             {
                 _depth = value;
                 // Reapplies depth to the existing sprites without rebuilding them.
-                AidSortingLayer.SortUIWidgetDepth(imagesGO, _depth);
+                if (imagesGO)
+                {
+                    AidSortingLayer.SortUIWidgetDepth(imagesGO, _depth);
+                }
             }
         }
     }
@@ -166,6 +175,7 @@ public class AidImages : MonoBehaviour
             }
             uiTable.pivot = _pivot;
             uiTable.cellAlignment = _cellAlignment;
+            uiTable.padding = _padding;
             uiTable.Reposition();
         }
 	}

@@ -26,11 +26,12 @@ public class AidInput
     {
         if (_luaFunc != null)
         {
-            _luaFunc.Call(text, charIndex, addedChar);
+            // The Lua function returns the character code to insert; anything else, or 0, drops it.
+            object[] r = _luaFunc.Call(text, charIndex, addedChar);
+            return r.Length > 0 && r[0] is double ? (char)(double)r[0] : '\0';
         }
 
-        // Every typed character is replaced by a space, whatever the Lua function does.
-        return ' ';
+        return addedChar;
     }
 
 }

@@ -20,8 +20,9 @@ public class AidSpine
     {
         _skeletonAnimation = skeletonAnimation;
         _luaFunc = (LuaFunction)luaFunc;
-        // Throws if skeletonAnimation is null even though it has a default; each call adds another
-        // handler without removing earlier ones.
+        // Throws if skeletonAnimation is null even though it has a default. A repeated call for the
+        // same skeleton replaces the handler rather than adding a second one.
+        skeletonAnimation.state.Complete -= OnComplete;
         skeletonAnimation.state.Complete += OnComplete;
     }
 

@@ -16,7 +16,10 @@ public class PanelCreateHelper : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // goList must be filled before generating: it holds this object and every descendant,
-        // parent before children, and field order in the output follows it.
+        // parent before children, and field order in the output follows it. Both are serialized, so
+        // they are emptied first for a Start that runs again on entering play mode.
+        goList.Clear();
+        allCode = string.Empty;
         showAllTransform(transform);
 
         dir = string.Empty;
@@ -39,9 +42,9 @@ public class PanelCreateHelper : MonoBehaviour {
 
         foreach (GameObject item in goList)
         {
-            // Names starting with "_" are skipped in every pass; names starting with "mask" get no
-            // field or SetInfo line but still get a lookup line.
-            if (item.name.IndexOf("_") == 0)
+            // Names starting with "_" and the panel itself are skipped in every pass; names starting
+            // with "mask" get no field or SetInfo line but still get a lookup line.
+            if (item.name.IndexOf("_") == 0 || item == gameObject)
             {
                 continue;
             }
@@ -80,7 +83,7 @@ public class PanelCreateHelper : MonoBehaviour {
 
         foreach (GameObject item in goList)
         {
-            if (item.name.IndexOf("_") == 0)
+            if (item.name.IndexOf("_") == 0 || item == gameObject)
             {
                 continue;
             }
@@ -122,7 +125,7 @@ public class PanelCreateHelper : MonoBehaviour {
 
         foreach (GameObject item in goList)
         {
-            if (item.name.IndexOf("_") == 0)
+            if (item.name.IndexOf("_") == 0 || item == gameObject)
             {
                 continue;
             }
@@ -143,7 +146,7 @@ public class PanelCreateHelper : MonoBehaviour {
                 }
                 if (item.GetComponent<UITexture>() != null)
                 {
-                    allCode += item.name + ".mainTexture = \"\";\n";
+                    allCode += item.name + ".mainTexture = null;\n";
                 }
             }
         }

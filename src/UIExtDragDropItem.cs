@@ -105,7 +105,7 @@ public class UIExtDragDropItem : MonoBehaviour
 	{
 		if (canTrigger) {
 			if (other.transform.parent.name == "SpecialGrid") {
-				mGrid = NGUITools.FindInParents<UIExtGrid>(mTrans.parent);
+				mGrid = NGUITools.FindInParents<UIExtGrid>(mParent);
 				if (mGrid != null) {
 					mGrid.dragName = this.gameObject.name;
 					mGrid.replaceName = other.name;
@@ -116,8 +116,9 @@ public class UIExtDragDropItem : MonoBehaviour
 
 	void OnTriggerExit2D (Collider2D other)
 	{
-		// Clears the target on exit even when canTrigger is false.
-		mGrid = NGUITools.FindInParents<UIExtGrid>(mTrans.parent);
+		// Clears the target on exit even when canTrigger is false. The grid is looked up from the
+		// parent the item had before its drag, as it may be under the drag root now.
+		mGrid = NGUITools.FindInParents<UIExtGrid>(mParent);
 		if (mGrid != null) {
 			mGrid.dragName = null;
 			mGrid.replaceName = null;

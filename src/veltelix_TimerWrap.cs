@@ -60,8 +60,8 @@ public class veltelix_TimerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		System.Action arg0 = null;
-		// Slot 1 may be a Lua function or an Action object. A Lua function gets a new wrapping
-		// delegate each time this runs.
+		// Slot 1 may be a Lua function or an Action object. A Lua function gets DelegateFactory's
+		// delegate, the same one each time, so cancelInvoke finds it.
 		LuaTypes funcType = LuaDLL.lua_type(L, 1);
 
 		if (funcType != LuaTypes.LUA_TFUNCTION)
@@ -71,7 +71,7 @@ public class veltelix_TimerWrap
 		else
 		{
 			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 1);
-			arg0 = delegate() { func.Call();  };
+			arg0 = (System.Action)DelegateFactory.Action(func);
 		}
 
 		float arg1 = (float)LuaScriptMgr.GetNumber(L, 2);
@@ -86,7 +86,7 @@ public class veltelix_TimerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		System.Action arg0 = null;
-		// A Lua function here is wrapped in a new delegate, just as it is in invoke.
+		// A Lua function here gets the same delegate from DelegateFactory as it did in invoke.
 		LuaTypes funcType = LuaDLL.lua_type(L, 1);
 
 		if (funcType != LuaTypes.LUA_TFUNCTION)
@@ -96,7 +96,7 @@ public class veltelix_TimerWrap
 		else
 		{
 			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 1);
-			arg0 = delegate() { func.Call();  };
+			arg0 = (System.Action)DelegateFactory.Action(func);
 		}
 
 		veltelix.Timer.cancelInvoke(arg0);

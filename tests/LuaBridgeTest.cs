@@ -106,4 +106,22 @@ public class LuaBridgeTest
             Assert.Equal(new[] { "a", "bb", "ccc" }, words);
         }
     }
+
+    [Fact]
+    public void CancelInvokeStopsALuaFunctionThatInvokeScheduled()
+    {
+        using (GameHost game = new GameHost(@"
+            fired = 0
+            function tick() fired = fired + 1 end
+            veltelix.Timer.invoke(tick, 0.05, 0)
+        "))
+        {
+            game.Frames(10);
+            object before = game.Get("fired");
+            Assert.NotEqual(0.0, before);
+            game.Lua("veltelix.Timer.cancelInvoke(tick)");
+            game.Frames(10);
+            Assert.Equal(before, game.Get("fired"));
+        }
+    }
 }

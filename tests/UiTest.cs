@@ -58,6 +58,18 @@ public class UiTest
             Assert.Equal(1, row.childCount);
             Assert.Equal(images.uiAtlas, row.GetChild(0).GetComponent<UISprite>().atlas);
             Assert.Equal(new Vector3(2, 2, 2), row.GetChild(0).localScale);
+
+            // Padding, size and depth set before Start are kept for the sprites made later.
+            AidImages early = Add<AidImages>("Early");
+            early.padding = new Vector2(2, 0);
+            early.fontSize = 2;
+            early.depth = 3;
+            early.uiAtlas = Atlas(20, 10);
+            early.text = "12";
+            game.Frames(1);
+            Transform first = early.imagesGO.transform.GetChild(0);
+            Assert.Equal(new Vector3(-12, 0, 0), first.localPosition);
+            Assert.Equal(3, first.GetComponent<UISprite>().depth);
         }
     }
 
@@ -93,10 +105,10 @@ public class UiTest
             UIInput input = Add<UIInput>("Input");
             CallLua(game, @"function(input)
                 typed = {}
-                AidInput.New():AddCallbackValidate(input, function(text, i, c) typed[#typed + 1] = text .. '|' .. i .. '|' .. c end)
+                AidInput.New():AddCallbackValidate(input, function(text, i, c) typed[#typed + 1] = text .. '|' .. i .. '|' .. c return c - 32 end)
             end", input);
-            Assert.Equal("  ", input.Validate("ab"));
-            Assert.Equal("|0|97, |1|98", game.Get("table.concat(typed, ',')"));
+            Assert.Equal("AB", input.Validate("ab"));
+            Assert.Equal("|0|97,A|1|98", game.Get("table.concat(typed, ',')"));
             Assert.Throws<LuaException>(() => CallLua(game, "function(input) AidInput.New():AddCallbackValidate(input, 5) end", input));
         }
     }
@@ -141,6 +153,26 @@ public class UiTest
             Drag(game, items[0], items[2].GetComponent<Collider2D>());
             Drag(game, items[1], null);
             Assert.Equal(new float[] { 200, 100, 0 }, System.Array.ConvertAll(items, it => it.transform.localPosition.x));
+
+            // Under a drag root the item still finds its grid: a target it leaves is dropped.
+            UIDragDropRoot.root = new GameObject("DragRoot").transform;
+            try
+            {
+                Drag(game, items[2], items[1].GetComponent<Collider2D>());
+                Assert.Equal(new float[] { 200, 0, 100 }, System.Array.ConvertAll(items, it => it.transform.localPosition.x));
+                items[1].SendMessage("OnPress", true);
+                items[1].SendMessage("OnDragStart");
+                items[1].SendMessage("OnDrag", new Vector2(150, 0));
+                items[1].SendMessage("OnTriggerEnter2D", items[0].GetComponent<Collider2D>());
+                items[1].SendMessage("OnTriggerExit2D", items[0].GetComponent<Collider2D>());
+                items[1].SendMessage("OnDragEnd");
+                game.Frames(1);
+                Assert.Equal(new float[] { 200, 0, 100 }, System.Array.ConvertAll(items, it => it.transform.localPosition.x));
+            }
+            finally
+            {
+                UIDragDropRoot.root = null;
+            }
         }
     }
 
@@ -296,7 +328,7 @@ public class UiTest
             Assert.Contains("public UILabel title;\npublic UISprite bg;\npublic UITexture icon;\nbool isInit", code);
             Assert.Contains("icon = transform.FindChild(\"bg/icon\").GetComponent<UITexture>();", code);
             Assert.Contains("mask = transform.FindChild(\"mask\").GetComponent<UISprite>();", code);
-            Assert.Contains("icon.mainTexture = \"\";\n\n}", code);
+            Assert.Contains("icon.mainTexture = null;\n\n}", code);
             Assert.DoesNotContain("_hint", code);
         }
     }

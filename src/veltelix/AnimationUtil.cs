@@ -122,10 +122,11 @@ public class AnimationUtil : MonoBehaviour
 
     public void play()
     {
-        playing = true;
-
-        // Render queues are synced before clips start, so the first frame draws in order.
+        // Render queues are synced before clips start, so the first frame draws in order; with
+        // runOnlyOnce this stops the clips first, so playing is set after it.
         Update2();
+
+        playing = true;
 
         foreach (Animation item in ps)
         {
