@@ -35,7 +35,7 @@ public class SdkTest
         using (game)
         {
             // Init and the update query started at Awake and were answered on the first frame.
-            Assert.Contains("LoginCallback = code:0\nmessage:init succeeded", log);
+            Assert.Contains("InitCallback = code:0\nmessage:init succeeded", log);
             Assert.Contains("没有更新", log);
 
             game.Lua("sdk:DoLogin()");

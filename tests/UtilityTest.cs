@@ -41,10 +41,14 @@ public class UtilityTest
         }
 
         int worker = 0;
+        bool background = false;
         ManualResetEvent done = new ManualResetEvent(false);
-        Threader.runFunc(() => { worker = Thread.CurrentThread.ManagedThreadId; done.Set(); });
+        // An action that throws leaves the worker for the next; the worker lets the process exit.
+        Threader.runFunc(() => { throw new InvalidOperationException("queued action failed"); });
+        Threader.runFunc(() => { worker = Thread.CurrentThread.ManagedThreadId; background = Thread.CurrentThread.IsBackground; done.Set(); });
         Assert.True(done.WaitOne(5000));
         Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, worker);
+        Assert.True(background);
 
         ObjectPool.Clear(typeof(ViewData));
         ViewData vd = new ViewData();

@@ -221,8 +221,7 @@ namespace veltelix
 
         private void PrintLog(string method, string log)
         {
-            // Every message is logged under the LoginCallback label whatever method is passed.
-            Debugger.Log("LoginCallback = " + log);
+            Debugger.Log(method + " = " + log);
         }
 
         private string CreateTestOrderId()
@@ -240,8 +239,8 @@ namespace veltelix
         {
             try
             {
-                // Blocks the calling thread until the check returns; a thrown error is only
-                // logged, so Lua then gets no loginCallback at all.
+                // Blocks the calling thread until the check returns; a thrown error is logged and
+                // reaches Lua as a failed login.
                 string result = Assets.CheckLoginTest.getCheckLoginResult(appId, packageId, token, userId, exInfo, isGameReleased);
 
                 Debugger.Log("Check login response:" + result);
@@ -266,6 +265,7 @@ namespace veltelix
             catch (Exception ex)
             {
                 Debugger.Log("Check login exception:" + ex.Message);
+                Util.CallMethod("Access", "loginCallback", false, null, null, null, "验证失败, " + ex.Message);
             }
         }
 

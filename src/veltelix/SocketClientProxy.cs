@@ -42,8 +42,12 @@ namespace veltelix
 					if (responeList.Count <= 0) return;
 					// Works on a copy and clears first, so sessions added while callbacks run are
 					// handled on the next Step.
-					IList<SessionData> copyList = new List<SessionData>(responeList);
-					responeList.Clear();
+					IList<SessionData> copyList;
+					lock (responeList)
+					{
+						copyList = new List<SessionData>(responeList);
+						responeList.Clear();
+					}
 					for (int i = 0; i < copyList.Count; i++)
 					{
 						SessionData sd = copyList[i];
@@ -84,7 +88,8 @@ namespace veltelix
 							// pushes alike.
 							if (listeners.ContainsKey(sd.serviceId))
 							{
-									List<LuaFunction> lfs = listeners[sd.serviceId];
+									// A copy, so a listener that removes itself does not skip the next.
+									List<LuaFunction> lfs = new List<LuaFunction>(listeners[sd.serviceId]);
 									for (int i = 0; i < lfs.Count; i++)
 									{
 											try
@@ -158,10 +163,15 @@ namespace veltelix
 			
 			public void Send(LuaTable luaObj, byte[] data, uint serviceId, string modulName, LuaFunction callBack, object cbParam, LuaFunction errorcallBack)
 			{
-					uint reqId = base.Send(data, (int)serviceId);
-					SessionData sd = CreateSession(luaObj, reqId, serviceId, modulName, callBack, cbParam, errorcallBack);
-					// Dictionary.Add throws if a session with this reqId is still pending.
-					requestList.Add(sd.reqId, sd);
+					// Held until the session is stored, so the receive thread cannot take the reply
+					// for a push.
+					lock (requestList)
+					{
+						uint reqId = base.Send(data, (int)serviceId);
+						SessionData sd = CreateSession(luaObj, reqId, serviceId, modulName, callBack, cbParam, errorcallBack);
+						// Dictionary.Add throws if a session with this reqId is still pending.
+						requestList.Add(sd.reqId, sd);
+					}
 			}		
 			
 			protected override void DecodePacket(byte[] dataArr, uint reqId, uint serviceId)
@@ -170,21 +180,24 @@ namespace veltelix
 					SessionData sd;
 					// An unknown reqId counts as a push and gets a new id from getReqIdSeed
 					// instead of the received one.
-					if (!requestList.ContainsKey(reqId))
+					lock (requestList)
 					{
-							//主动推送消息，自己构建对象
-							reqId = getReqIdSeed();
-							sd = this.CreateSession(null, reqId, serviceId, null, null, null, null);
-					}else
-					{
-							//请求响应消息，从请求对象列表中获取之前存储好的请求对象
-							sd = requestList[reqId];
-							requestList.Remove(reqId);
+						if (!requestList.ContainsKey(reqId))
+						{
+								//主动推送消息，自己构建对象
+								reqId = getReqIdSeed();
+								sd = this.CreateSession(null, reqId, serviceId, null, null, null, null);
+						}else
+						{
+								//请求响应消息，从请求对象列表中获取之前存储好的请求对象
+								sd = requestList[reqId];
+								requestList.Remove(reqId);
+						}
 					}
 					// The client's current state is stamped on the session; anything other than
 					// NORMAL sends it to the error callbacks.
 					sd.initMsg(dataArr, (uint)dataArr.Length, (int)state);
-					responeList.Add(sd);
+					lock (responeList) responeList.Add(sd);
 			}				
 		
 			/** 
@@ -199,8 +212,8 @@ namespace veltelix
 			
 			public override void Clear()
 			{
-						this.requestList.Clear();
-						this.responeList.Clear();
+						lock (requestList) this.requestList.Clear();
+						lock (responeList) this.responeList.Clear();
 						foreach(List<LuaFunction> lfs in listeners.Values)
 						{
 								lfs.Clear();

@@ -32,6 +32,9 @@ namespace veltelix
 				
 				public int receiveDelay = 200;
 				
+				/** Held by the receive thread while it polls, and while the socket is closed */
+				private readonly object receiveLock = new object();
+				
 				public SocketTcp()
 				{
 						this.Init();
@@ -91,6 +94,8 @@ namespace veltelix
 							this.socket.BeginConnect (host, port, new AsyncCallback (OnConnect), requestState);
 						}catch(Exception e)
 						{
+								currentError = e;
+								connectErroFlg = true;
 								Logger.Error(e);
 						}
 				}
@@ -113,19 +118,23 @@ namespace veltelix
 						if (autoReceive){
 								Thread receiveThread = new Thread(Receiveing);
 								receiveThread.IsBackground = true;
-								receiveThread.Start();
+								receiveThread.Start(this.socket);
 								Logger.Info("SocketTcp.StartReceive()--------OK");
 						}
 				}
 				
-				private void Receiveing()
+				private void Receiveing(object own)
 				{
-						// Ends only when CheckReceive returns -1 (not connected or disposed),
-						// sleeping receiveDelay ms (200 by default) between polls.
+						// Ends when CheckReceive returns -1 (not connected or disposed) or once Close,
+						// Reset or Clear has replaced the socket it was started for, sleeping
+						// receiveDelay ms (200 by default) between polls.
 						while(true){
-								if (CheckReceive() == -1)
+								lock (receiveLock)
 								{
-										break;
+										if (own != this.socket || CheckReceive() == -1)
+										{
+												break;
+										}
 								}
 				     		Thread.Sleep(receiveDelay);
 						}
@@ -174,7 +183,7 @@ namespace veltelix
 								// Checks socket.Connected only, without polling.
 								if (Connected(false))
 								{
-										this.socket.BeginSend (data, 0, data.Length, SocketFlags.None, new AsyncCallback (SendCallback), socket);
+										this.socket.BeginSend (data, 0, data.Length, SocketFlags.None, new AsyncCallback (SendCallback), new object[] { socket, data });
 								}else
 								{
 										this.OnDisConnect();
@@ -200,19 +209,20 @@ namespace veltelix
 				/// </summary>
 				protected virtual void SendCallback (IAsyncResult AR)
 				{
+						object[] sendState = (object[])AR.AsyncState;
 						try{  
-								Socket remote = (Socket)AR.AsyncState;
+								Socket remote = (Socket)sendState[0];
 								int sent = remote.EndSend (AR);
 						}catch(ObjectDisposedException e)
 						{
 								//记录发送错误的数据，以后要重发
-								sendErrorData = sendData;
+								sendErrorData = (byte[])sendState[1];
 								Logger.Error(e);
 								this.OnDisConnect();
 						}catch(System.Net.Sockets.SocketException e)
 						{
 								//记录发送错误的数据，以后要重发
-								sendErrorData = sendData;
+								sendErrorData = (byte[])sendState[1];
 								Logger.Error(e);
 								this.OnDisConnect();
 						}				
@@ -295,10 +305,13 @@ namespace veltelix
 				public virtual void Reset()
 				{
 						Logger.Info("SocketTcp.Reset()" + this.host + ":" + this.port);
-						if (this.socket != null)
+						lock (receiveLock)
 						{
-								this.socket.Close();
-								this.socket = null;
+								if (this.socket != null)
+								{
+										this.socket.Close();
+										this.socket = null;
+								}
 						}
 						this.Init();
 						// Reconnects synchronously to the address stored by the last connect.
@@ -307,10 +320,13 @@ namespace veltelix
 				
 				public virtual void Close()
 				{
-					  if (this.socket != null)
+						lock (receiveLock)
 						{
-								this.socket.Close ();
-								this.socket = null;
+								if (this.socket != null)
+								{
+										this.socket.Close ();
+										this.socket = null;
+								}
 						}
 						this.Init();
 				}
@@ -339,10 +355,13 @@ namespace veltelix
 						this.sendErrorData = null;
 						// Unlike Close, the socket is left null with no Init, so Step does nothing
 						// until Init is called.
-						if (this.socket != null)
+						lock (receiveLock)
 						{
-								this.socket.Close();
-								this.socket = null;
+								if (this.socket != null)
+								{
+										this.socket.Close();
+										this.socket = null;
+								}
 						}
 				}
 		}

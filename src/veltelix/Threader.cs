@@ -22,7 +22,7 @@ namespace veltelix
         public Threader()
         {
             thread = new Thread(run);
-            thread.IsBackground = false;
+            thread.IsBackground = true;
             thread.Start();
         }
 
@@ -74,8 +74,15 @@ namespace veltelix
                     for (int i = 0, m =temp.Count; i <m ; i++)
                     {
                         Action action= temp[i];
-                        // An exception from an action is not caught here and ends the worker loop.
-                        action();
+                        // An exception from an action is logged, and the rest still run.
+                        try
+                        {
+                            action();
+                        }
+                        catch (Exception e)
+                        {
+                            Logger.Error(e);
+                        }
                     }
 
                     // 10 ms after a batch, 200 ms when idle, so a new action can wait about 200 ms
