@@ -50,7 +50,9 @@ public class AssetLookupTest
 
             Assert.Equal("x", ((GameObject)game.Get("get(1, 'UI/x')")).name);
             File.WriteAllText(Directory.CreateDirectory(cache + "UI").FullName + "/z.unity3d", "%YAML cached");
+            VersionManager.GetInstance().updateAsset.Add("UI/z");
             Assert.Equal("z", ((GameObject)game.Get("get(1, 'UI/z')")).name);
+            Assert.Equal("y", ((GameObject)game.Get("get(1, 'UI/y')")).name);
 
             File.WriteAllBytes(Directory.CreateDirectory(cache + "Textures").FullName + "/t", Png(4, 3));
             VersionManager.GetInstance().updateAsset.Add("Textures/t");
@@ -59,7 +61,6 @@ public class AssetLookupTest
             Assert.Null(game.Get("get(1, 'UI/none')"));
 
             // Async: the update, then the streaming assets.
-            VersionManager.GetInstance().updateAsset.Add("UI/z");
             foreach (string name in new[] { "z", "y" })
             {
                 game.LuaCall("getAsync", 1, "UI/" + name);

@@ -127,6 +127,22 @@ public class HotUpdateTest
     }
 
     [Fact]
+    public void AFileThatCannotBeUnpackedIsLeftForTheNextRun()
+    {
+        using (LoopbackServer server = new LoopbackServer())
+        using (GameHost game = new GameHost(Lua, false))
+        {
+            game.Write("StreamingAssets/comFileList", "");
+            game.Start();
+            server.Put("Standalone/Configs/a.unity3d", Compressed("a"));
+            server.Put("Standalone/Configs/bad.unity3d", Encoding.UTF8.GetBytes("plain"));
+            Update(game, server, ";2;Configs/a.unity3d:m&11,Configs/bad.unity3d:m&5");
+            string saved = File.ReadAllText(VersionManager.GetInstance().localVersionPath);
+            Assert.Equal(new[] { true, false }, new[] { saved.Contains("Configs/a.unity3d"), saved.Contains("bad") });
+        }
+    }
+
+    [Fact]
     public void AFailedDownloadStopsTheUpdateWithANetworkMessage()
     {
         using (LoopbackServer server = new LoopbackServer())

@@ -23,6 +23,7 @@ public class LoadManagerTest
         lm:LoadAssetAsync('', 'UI/x', function(go) asyncGo = go end)
         lm:LoadAssetAsync('bundle', 'UI/x', function(go) noGo = go end)
         lm:PreloadAsset('', 'UI/x', function(go) preGo = go end)
+        lm:PreloadAsset('', 'UI/none', function(go) preNone = tostring(go) end)
     ";
 
     [Fact]
@@ -36,6 +37,7 @@ public class LoadManagerTest
             game.Frames(2);
             object[] got = game.Lua("return asyncGo, noGo, preGo");
             Assert.Equal(new[] { "x", null, "x" }, got.Select(o => o == null ? null : ((GameObject)o).name));
+            Assert.Equal("nil", game.Get("preNone"));
 
             List<AssetNode> list = new List<AssetNode>();
             for (int i = 0; i < 5; i++)
@@ -51,7 +53,7 @@ public class LoadManagerTest
             Assert.Equal("f4!", order[4]);
             Assert.Equal(new object[] { "param", true, 104.0, 104.0 }, game.Lua("return batchDone, single[1], single[2], single[3]"));
             BatLoader bl = (BatLoader)game.Get("bl");
-            Assert.Equal(510, bl.bytesTotal);
+            Assert.Equal(new[] { 510L, 510L }, new[] { bl.bytesTotal, bl.bytesDownloaded });
             Assert.Equal(1f, bl.Progress);
 
             AssetNode cached = VersionManager.getAssetNode(server.Url + "f0", null, "3");

@@ -8,7 +8,8 @@ using System.Threading;
 /// <summary>
 /// A small HTTP server on 127.0.0.1 and a free port, serving the files of a folder with byte
 /// ranges. It records each request's path and Range header; requests for paths under /slow/ wait
-/// until Release is called.
+/// until Release is called, under /whole/ get the whole file whatever the Range, and under /cut/
+/// get half of it before the connection drops.
 /// </summary>
 public sealed class LoopbackServer : IDisposable
 {
@@ -92,19 +93,21 @@ public sealed class LoopbackServer : IDisposable
                 return;
             }
             byte[] data = File.ReadAllBytes(file);
-            int from = range == null ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
+            int from = range == null || path.StartsWith("/whole/") ? 0 : int.Parse(range.Substring("bytes=".Length).TrimEnd('-'));
             if (from >= data.Length)
             {
                 c.Response.StatusCode = 416;
                 return;
             }
-            if (range != null)
+            if (from > 0)
             {
                 c.Response.StatusCode = 206;
                 c.Response.AddHeader("Content-Range", "bytes " + from + "-" + (data.Length - 1) + "/" + data.Length);
             }
             c.Response.ContentLength64 = data.Length - from;
-            c.Response.OutputStream.Write(data, from, data.Length - from);
+            c.Response.OutputStream.Write(data, from, path.StartsWith("/cut/") ? (data.Length - from) / 2 : data.Length - from);
+            if (path.StartsWith("/cut/"))
+                c.Response.Abort();
         }
         catch (Exception)
         {

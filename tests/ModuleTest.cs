@@ -74,6 +74,10 @@ public class ModuleTest
             Assert.True(bag == null);
             Assert.True(bundles["bagmain"] == null);
             Assert.Null(game.Get("am:getModule('Bag')"));
+            // Registered again, the new one is what a close hides.
+            bag = Module("bag");
+            game.Lua("am:AddModule('Bag', module('bag')) am:DestroyModule('Bag')");
+            Assert.False(bag.gameObject.activeSelf);
         }
     }
 

@@ -450,12 +450,12 @@ namespace veltelix
         {
             if (!GameDefine.Use_Version)
             {
-                cb.Call(null, null, param);
+                if (cb != null) cb.Call(null, null, param);
                 return;
             }
             if (modulesAsset.ContainsKey(name))
             {
-                cb.Call(null, modulesAsset[name], param);
+                if (cb != null) cb.Call(null, modulesAsset[name], param);
                 return;
             }
             var ans = VersionManager.GetInstance().GetModuleAssets(name);
@@ -589,6 +589,7 @@ namespace veltelix
                 {
                     var bm = ms[name];
                     ms.Remove(name);
+                    oftenModule.Remove(name);
                     Object.Destroy(bm.mainAsset);
                 }
                 if (modulesAsset.ContainsKey(name))

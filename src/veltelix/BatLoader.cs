@@ -83,6 +83,8 @@ namespace veltelix
 		public void Start()
 		{
 			loading = true;
+			// An empty list has nothing to wait for.
+			isDone = ans.Count == 0;
 			loadBat();
 		}
 
@@ -122,7 +124,7 @@ namespace veltelix
 
 		private bool Complete(AssetNode a)
 		{
-            // Finished bytes are kept here because bytesDownloaded skips nodes in doneAns.
+            // Finished bytes are kept here because bytesDownloaded skips finished nodes.
             _bytesDownloaded += a.bytesTotal;
             if (onCompleteOne != null)
             {
@@ -206,7 +208,7 @@ namespace veltelix
                 {
                     foreach (var an in ans)
                     {
-                        if (doneAns.Contains(an)) continue;
+                        if (an.state == AssetNodeState.Done || an.state == AssetNodeState.Error) continue;
                         bytes += an.bytesDownloaded;
                     }
                 }

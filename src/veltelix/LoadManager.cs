@@ -73,7 +73,7 @@ namespace veltelix
         /// </summary>
         public IEnumerator LoadAsync(IList<AssetNode> ans,LoadedWS lw, int maxLine = 5, object param = null,bool loadCache = false,Action<AssetNode,bool> onComplete = null)
         {
-            yield return load(ans, lw, maxLine, param, false, onComplete);
+            yield return load(ans, lw, maxLine, param, loadCache, onComplete);
         }
 
         public BatLoader LoadWWWs(IList<AssetNode> ans, LoadedWS lw, int maxLine = 5, object param = null, Action<AssetNode, bool> onComplete = null)
@@ -172,8 +172,8 @@ namespace veltelix
         }
 
         /// <summary>
-        /// Instantiates an inactive copy and destroys it a frame later, then calls loadCB with the
-        /// prefab.
+        /// Instantiates an inactive copy of a found prefab and destroys it a frame later, then calls
+        /// loadCB with the prefab, or null when none was found.
         /// </summary>
         public IEnumerator IEPreloadAsset(string assetBundleName, string assetName, Action<GameObject> loadCB)
         {
@@ -183,10 +183,13 @@ namespace veltelix
                 _prefab = Resources.Load(assetName, typeof(GameObject)) as GameObject;
                 yield return _prefab;
                 //预载入
-                GameObject obj = GameObject.Instantiate(_prefab) as GameObject;
-                obj.SetActive(false);
-                yield return obj;
-                GameObject.DestroyObject(obj);
+                if (_prefab != null)
+                {
+                    GameObject obj = GameObject.Instantiate(_prefab) as GameObject;
+                    obj.SetActive(false);
+                    yield return obj;
+                    GameObject.DestroyObject(obj);
+                }
             }
             if (loadCB != null)
                 loadCB(_prefab);

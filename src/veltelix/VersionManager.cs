@@ -211,6 +211,8 @@ namespace veltelix {
                     string s = "compressAssetHandler,uri=" + cachePath + subPath + ",Len=" + (bs != null ? bs.Length : -1) + ",err=" + e;
                     Console.Error.Write(s);
                     Logger.Error(s);
+                    // Counted all the same: the file stays out of the local version for the next run.
+                    addCount();
                 }
             };
             int thread = 8;
@@ -362,7 +364,7 @@ namespace veltelix {
                     res = comm["comPrefabs"].LoadAsset(Path.GetFileNameWithoutExtension(subPath)) as T;
                     break;
                 case AssetType.prefab:
-                    AssetBundle aa = createFromFile(subPath);
+                    AssetBundle aa = AssetBundle.LoadFromFile(AssetConst.localStreamURI + subPath + ".unity3d");
                     res = getAssetFromFile<T>(aa);
                     break;
                 default:

@@ -100,13 +100,14 @@ namespace veltelix
 						response = (HttpWebResponse)request.GetResponse();
 				  }catch(WebException e)
 				  {
-				  		// Any HTTP error status is taken as an already complete file and reported
-				  		// through cb(true) right away.
-				  		if (e.Status == WebExceptionStatus.ProtocolError){
+				  		// A 416 answer to a resume means the file is already complete, which is reported
+				  		// through cb(true) right away; any other HTTP error status is an error.
+				  		if (e.Status == WebExceptionStatus.ProtocolError && (int)((HttpWebResponse)e.Response).StatusCode == 416){
 						    Logger.Info("WebLoader.FPointDown,加载已完成的文件--"+uri+":"+downloadedLength);
+							  Action<bool> done = cb;
 							  Clear();
 								isDone = true;
-							  if (cb != null) cb(true);
+							  if (done != null) done(true);
 						}else{
 				    		err("--"+e.Status+"--", e, true);
 				    }
@@ -126,10 +127,13 @@ namespace veltelix
 								   && (int)response.StatusCode !=200 || countLength<0)
 						   {
 							     //错误的时候直接删除
+							     fs.Close();
 							     if (File.Exists(saveFile)) File.Delete(saveFile);
 							     err("--ContentLength="+countLength+",fileLen="+downloadedLength, null, true);
 							     return;
 						   }						   
+						   // A 200 answer carries the whole file, which replaces the bytes kept before.
+						   if ((int)response.StatusCode == 200) { downloadedLength = 0; fs.SetLength(0); }
 						   responesStream = response.GetResponseStream();
 						   // OpenWrite starts at position 0, so seeking from Current lands after
 						   // the existing bytes.
@@ -154,19 +158,23 @@ namespace veltelix
 						      errorDelay = 0;
 						      if (cb != null) 
 						      {
+									    // Handed over: the restart through loadAssets gives it back.
+									    Action<bool> retry = cb;
+									    cb = null;
 									    error = null;
 									    //重新开始断点续传
-									    cb(false); 
+									    retry(false); 
 						      }
 				    }
 						return;
 				  }
 				  if (isDone)
 				  {
+				  		Action<bool> done = cb;
 				  		Clear();
-				  		if (cb != null)
+				  		if (done != null)
 				  		{
-				  				cb(true);
+				  				done(true);
 				  		}
 				  		return;
 				  }	
@@ -200,6 +208,11 @@ namespace veltelix
 					    {
 							  //可能会发生异常的地方
 						      fs.Write(bufferBytes, 0, length);
+					    }else
+					    {
+						      // The server closed the connection before the whole file came.
+						      err("--read--", null);
+						      return;
 					    }							 
 						  // Taken from the file length, so it includes the resumed bytes.
 						  currentLength = fs.Length;
@@ -209,15 +222,17 @@ namespace veltelix
 			}
 			
 			/// <summary>
-			/// Every error closes all streams and sets isDone; report only chooses Error over Info
-			/// logging.
+			/// Every error closes all streams and sets isDone, and keeps cb for step's retry; report
+			/// only chooses Error over Info logging.
 			/// </summary>
 			private void err(string str, Exception e, bool report = false)
 			{
 				  error = "WebLoader.err,"+(request != null ? request.RequestUri : null)+str+e + ":" + (e==null? string.Empty : e.Message); 
 					if (!report) Logger.Info(error);
 					else Logger.Error(error);
+					Action<bool> retry = cb;
 					Clear();
+					cb = retry;
 					isDone = true;
 			}
 			
