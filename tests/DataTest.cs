@@ -20,6 +20,7 @@ public class DataTest
             table.insert(result, c:toString(c:GetRange(1, 5)))
             local dup = veltelix.ConfigObject.New():initConfig('id~v\n1~x\n1~y\n', 'id', 126, 10, nil)
             table.insert(result, (pcall(dup.Count, dup)))
+            table.insert(result, veltelix.ConfigObject.New():initConfig('id~v\r\n1~x\r\n', 'id', 126, 10, nil):getFieldValue('v', '1'))
         "))
         {
             Assert.Equal(new object[]
@@ -28,7 +29,7 @@ public class DataTest
                 "List<string[]>=\t[id=1,name=a,min=0,max=9]\n\t[id=3,name=a,min=20,max=29]\n",
                 "31",
                 "List<string[]>=\t[id=2,name=b,min=10,max=19]\n\t[id=1,name=a,min=0,max=9]\n",
-                false,
+                false, "x",
             }, game.Lua("return table.unpack(result)"));
         }
     }
@@ -124,6 +125,9 @@ public class DataTest
             Assert.Equal("a b&c", Cookie.get("k", "d", false, 1000));
             Assert.Equal("d", Cookie.get("k", "d", false, 1001));
             Assert.Equal("a b&c", Cookie.get("k", "d", true, 1001));
+            Cookie.set("n", "old", 1000);
+            Cookie.set("n", "new");
+            Assert.Equal("new", Cookie.get("n", "d", false, 1001));
             Assert.True(Cookie.saveData("k", new byte[] { 0, 1 }));
             Assert.Null(Cookie.getData("k", false, 1001));
             Assert.Equal(new byte[] { 0, 1 }, Cookie.getData("k"));

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using veltelix;
 using Xunit;
@@ -121,6 +122,34 @@ public class SoundTest
             game.Lua("sm:Clear()");
             game.Frames(1);
             Assert.True(click.clip == null);
+        }
+    }
+
+    [Fact]
+    public void ClipsStillLoadingFromTheUpdateKeepOneEffectAndCacheEachClickUnderItsName()
+    {
+        using (GameHost game = Game())
+        {
+            foreach (string name in new[] { "hit", "other" })
+            {
+                File.WriteAllBytes(Directory.CreateDirectory(AssetConst.localCacheURI + "Sounds").FullName + "/" + name, GameHost.Wav(2f));
+                VersionManager.GetInstance().updateAsset.Add("Sounds/" + name);
+            }
+            game.Lua("sm:PlayEffect0('hit', nil, 1, note('hit')) sm:PlayEffect0('hit', nil, 1, note('hit'))");
+            Assert.True(game.RunUntil(() => game.Get("got.hit") != null));
+            game.Frames(1);
+            Assert.True(GameObject.Find("_effect_audio_hit") == null);
+
+            // The second click comes in the step where the first one's clip starts loading.
+            game.Lua("sm:playClickEffect('other') veltelix.Timer.invoke(function() sm:playClickEffect('click') end, 0.01, 1)");
+            AudioSource click = Source("_click_sound");
+            Assert.True(game.RunUntil(() => click.clip != null && click.clip.name == "other"));
+            foreach (string name in new[] { "click", "other" })
+            {
+                game.Lua("sm:playClickEffect('" + name + "')");
+                game.Frames(2);
+                Assert.Equal(name, click.clip.name);
+            }
         }
     }
 }

@@ -17,6 +17,7 @@ public class UtilityTest
         byte[] lzw = { 0x1f, 0x9d, 0x90, 0x61, 0xc4, 0x04, 0x04 };
         Assert.Equal("abab", StringUtil.DeCompressTextLZW(new MemoryStream(lzw)));
         Assert.Equal("25:01:01", DateUtil.GetTime(90061));
+        Assert.Equal(new[] { "1.15", "-1.15" }, new[] { StringUtil.ToFixed(1.15, 2), StringUtil.ToFixed(-1.15, 2) });
         Assert.True(BitUtil.getLogicStatus(BitUtil.setLogicStatus(0, 64, true), 64));
     }
 

@@ -51,6 +51,10 @@ namespace veltelix
             m_split = split;
             this.context = context;
             this.idFieldName = idFieldName;
+            // New text is parsed again on the next read.
+            _configList = null;
+            configMap = null;
+            lastSortInfo = null;
 
             return this;
         }
@@ -85,7 +89,7 @@ namespace veltelix
 
         protected virtual void analyFieldName(string row)
         {
-            this.fieldNames = row.Split(new char[] { m_split });
+            this.fieldNames = row.Trim().Split(new char[] { m_split });
             this.configRowLen = this.fieldNames.Length;
         }
 
@@ -296,6 +300,7 @@ namespace veltelix
             int index = this.getFieldIndex(fieldName);
             if (index == -1)
             {
+                lastSortInfo = null;
                 return false;
             }
 

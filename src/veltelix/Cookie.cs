@@ -31,6 +31,8 @@ namespace veltelix
         {
             // Values are URL-escaped before storing and unescaped in get.
             PlayerPrefs.SetString(key, WWW.EscapeURL(value, encod ?? Encoding.UTF8));
+            // A value stored without an expiry must not keep one set for an earlier value.
+            PlayerPrefs.DeleteKey(key + TIME);
             PlayerPrefs.Save();
 
             if (expireTime > 0)

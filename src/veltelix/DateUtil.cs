@@ -66,22 +66,20 @@ namespace veltelix
             {
                 ac(day, "天");
             }
-            // Hours, minutes and seconds use strict greater-than, so exactly 3600000 ms shows as
-            // 60分.
-            if (len > 0 && time > hour)
+            if (len > 0 && time >= hour)
             {
                 ac(hour, "时");
             }
-            if (len > 0 && time > minute)
+            if (len > 0 && time >= minute)
             {
                 ac(minute, "分");
             }
-            if (len > 0 && time > second)
+            if (len > 0 && time >= second)
             {
                 ac(second, "秒");
             }
 
-            // Anything below two seconds gives "0秒".
+            // Anything below one second gives "0秒".
             if (s.Length < 1)
             {
                 s.Append("0秒");

@@ -260,6 +260,7 @@ namespace veltelix
                 AudioSource source = obj.AddComponent<AudioSource>();
                 source.clip = ac;
                 source.loop = false;
+                source.volume = volume;
                 source.Play();
                 effects.Add(name, source);
                 // Fires once after the clip's length in seconds; the callback runs before
@@ -284,11 +285,18 @@ namespace veltelix
 			}
 			AssetManager.GetInstance().getAssetAsync<AudioClip>(AssetType.sound, realName, delegate (AudioClip ac)
 			{
+				// Another request for this effect may have landed while this one loaded; it blocks
+				// this one as the check above does.
+				if (effects.ContainsKey(name))
+				{
+					return;
+				}
 				GameObject obj = new GameObject("_effect_audio_" + name.Replace("/", "_"));
 				obj.transform.position = pos != null ? pos.position : Vector3.zero;
 				AudioSource source = obj.AddComponent<AudioSource>();
 				source.clip = ac;
 				source.loop = false;
+				source.volume = volume;
 				source.Play();
 				effects.Add(name, source);
 				Timer.invoke(delegate
@@ -396,13 +404,14 @@ namespace veltelix
             }
             else
             {
-                AssetManager.GetInstance().getAssetAsync<AudioClip>(AssetType.sound, clickname, delegate(AudioClip ac)
+                // The name is kept for the callback, since a later click changes clickname while
+                // the clip loads; a second load of the same name replaces the cached clip.
+                string name = clickname;
+                AssetManager.GetInstance().getAssetAsync<AudioClip>(AssetType.sound, name, delegate(AudioClip ac)
                 {
                     clickSound.clip = ac;
                     clickSound.Play();
-                    // If two loads of the same uncached name overlap, the second Add throws
-                    // because the key already exists.
-                    clickAudios.Add(clickname, ac);
+                    clickAudios[name] = ac;
                 });
             }
 

@@ -156,16 +156,17 @@ namespace veltelix
         {
             // Cuts digits toward zero instead of rounding. Examples with s = 2: 3.14159 gives
             // "3.14", -3.149 gives "-3.14", and 2.5 gives "2.5" since trailing zeros are not
-            // padded.
+            // padded. The fraction is cut in decimal, where 1.15 is exact, so it gives "1.15" and
+            // not "1.14"; NaN, infinity or a value past decimal's range (7.9e28) throws.
             double t = Math.Pow(10, s);
 
             if (d < 0)
             {
-                t = Math.Truncate(d) + Math.Ceiling((d - Math.Truncate(d)) * t) / t;
+                t = Math.Truncate(d) + Math.Ceiling((double)((decimal)d % 1 * (decimal)t)) / t;
             }
             else
             {
-                t = Math.Truncate(d) + Math.Floor((d - Math.Truncate(d)) * t) / t;
+                t = Math.Truncate(d) + Math.Floor((double)((decimal)d % 1 * (decimal)t)) / t;
             }
 
          
@@ -224,6 +225,7 @@ namespace veltelix
             s2.Close();
 
             s.Close();
+            t.Close();
 
             return null;
         }
