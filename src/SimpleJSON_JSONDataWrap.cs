@@ -20,33 +20,33 @@ public class SimpleJSON_JSONDataWrap
 			new LuaMethod("__tostring", new LuaCSFunction(SimpleJSON_JSONDataWrap.Lua_ToString)),
 			new LuaMethod("__eq", new LuaCSFunction(SimpleJSON_JSONDataWrap.Lua_Eq))
 		};
-		LuaField[] regs2 = new LuaField[]
+		LuaField[] fields = new LuaField[]
 		{
 			new LuaField("Value", new LuaCSFunction(SimpleJSON_JSONDataWrap.get_Value), new LuaCSFunction(SimpleJSON_JSONDataWrap.set_Value))
 		};
 		// Registering JSONNode as the base type lets scripts reach members inherited from JSONNode
 		// through a JSONData value.
-		LuaScriptMgr.RegisterLib(L, "SimpleJSON.JSONData", typeof(JSONData), regs, regs2, typeof(JSONNode));
+		LuaScriptMgr.RegisterLib(L, "SimpleJSON.JSONData", typeof(JSONData), regs, fields, typeof(JSONNode));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _CreateSimpleJSON_JSONData(IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
+		int count = LuaDLL.lua_gettop(L);
 		// The number form is tested before the string form, so a numeric Lua argument builds
 		// numeric data. Any other count or type raises a Lua error.
-		if (num == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(double)))
+		if (count == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(double)))
 		{
 			double d = LuaScriptMgr.GetNumber(L, 1);
 			JSONData o = new JSONData(d);
 			LuaScriptMgr.PushObject(L, o);
 			return 1;
 		}
-		if (num == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(string)))
+		if (count == 1 && LuaScriptMgr.CheckTypes(L, 1, typeof(string)))
 		{
 			string aData = LuaScriptMgr.GetString(L, 1);
-			JSONData o2 = new JSONData(aData);
-			LuaScriptMgr.PushObject(L, o2);
+			JSONData o = new JSONData(aData);
+			LuaScriptMgr.PushObject(L, o);
 			return 1;
 		}
 		// luaL_error does not return, so the trailing return is never reached.
@@ -125,8 +125,8 @@ public class SimpleJSON_JSONDataWrap
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int ToString(IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
 			JSONData jsondata = (JSONData)LuaScriptMgr.GetNetObjectSelf(L, 1, "SimpleJSON.JSONData");
 			string o = jsondata.ToString();
@@ -134,12 +134,12 @@ public class SimpleJSON_JSONDataWrap
 			return 1;
 		}
 		// With two arguments, the second is passed to ToString as a prefix string.
-		if (num == 2)
+		if (count == 2)
 		{
-			JSONData jsondata2 = (JSONData)LuaScriptMgr.GetNetObjectSelf(L, 1, "SimpleJSON.JSONData");
+			JSONData jsondata = (JSONData)LuaScriptMgr.GetNetObjectSelf(L, 1, "SimpleJSON.JSONData");
 			string aPrefix = LuaScriptMgr.GetLuaString(L, 2);
-			string o2 = jsondata2.ToString(aPrefix);
-			LuaScriptMgr.Push(L, o2);
+			string o = jsondata.ToString(aPrefix);
+			LuaScriptMgr.Push(L, o);
 			return 1;
 		}
 		LuaDLL.luaL_error(L, "invalid arguments to method: SimpleJSON.JSONData.ToString");
@@ -165,8 +165,8 @@ public class SimpleJSON_JSONDataWrap
 		object varObject = LuaScriptMgr.GetVarObject(L, 2);
 		// The left side is typed as JSONNode, so this comparison uses JSONNode's equality
 		// operator, not plain reference equality.
-		bool flag = jsonnode == varObject;
-		LuaScriptMgr.Push(L, flag);
+		bool o = jsonnode == varObject;
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 
