@@ -63,8 +63,8 @@ public class Umeng_AnalyticsWrap
 	{
 		int result;
 		// New accepts only zero arguments; any argument at all is rejected rather than ignored.
-		int num = LuaInterface.LuaDLL.lua_gettop(L);
-		if (num == 0)
+		int count = LuaInterface.LuaDLL.lua_gettop(L);
+		if (count == 0)
 		{
 			Umeng.Analytics o = new Umeng.Analytics();
 			LuaScriptMgr.PushObject(L, o);
@@ -105,9 +105,9 @@ public class Umeng_AnalyticsWrap
 	private static int StartWithAppKeyAndChannelId(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		string luaString = LuaScriptMgr.GetLuaString(L, 1);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 2);
-		Umeng.Analytics.StartWithAppKeyAndChannelId(luaString, luaString2);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+		Umeng.Analytics.StartWithAppKeyAndChannelId(arg0, arg1);
 		return 0;
 	}
 
@@ -115,8 +115,8 @@ public class Umeng_AnalyticsWrap
 	private static int SetLogEnabled(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		bool boolean = LuaScriptMgr.GetBoolean(L, 1);
-		Umeng.Analytics.SetLogEnabled(boolean);
+		bool arg0 = LuaScriptMgr.GetBoolean(L, 1);
+		Umeng.Analytics.SetLogEnabled(arg0);
 		return 0;
 	}
 
@@ -127,41 +127,41 @@ public class Umeng_AnalyticsWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int Event(System.IntPtr L)
 	{
-		int num = LuaInterface.LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaInterface.LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
 			// With one argument no type check is made; GetLuaString converts whatever value is
 			// there.
-			string luaString = LuaScriptMgr.GetLuaString(L, 1);
-			Umeng.Analytics.Event(luaString);
+			string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+			Umeng.Analytics.Event(arg0);
 		}
-		else if (num == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(System.Collections.Generic.Dictionary<string, string>)))
+		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(System.Collections.Generic.Dictionary<string, string>)))
 		{
-			string @string = LuaScriptMgr.GetString(L, 1);
-			System.Collections.Generic.Dictionary<string, string> dictionary = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetLuaObject(L, 2);
-			Umeng.Analytics.Event(@string, dictionary);
+			string arg0 = LuaScriptMgr.GetString(L, 1);
+			System.Collections.Generic.Dictionary<string, string> arg1 = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetLuaObject(L, 2);
+			Umeng.Analytics.Event(arg0, arg1);
 		}
-		else if (num == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(string)))
+		else if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(string)))
 		{
-			string string2 = LuaScriptMgr.GetString(L, 1);
-			string string3 = LuaScriptMgr.GetString(L, 2);
-			Umeng.Analytics.Event(string2, string3);
+			string arg0 = LuaScriptMgr.GetString(L, 1);
+			string arg1 = LuaScriptMgr.GetString(L, 2);
+			Umeng.Analytics.Event(arg0, arg1);
 		}
-		else if (num == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string[]), typeof(int), typeof(string)))
+		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string[]), typeof(int), typeof(string)))
 		{
-			string[] arrayString = LuaScriptMgr.GetArrayString(L, 1);
+			string[] arg0 = LuaScriptMgr.GetArrayString(L, 1);
 			// The Lua number is a double and the cast truncates toward zero, so 2.9 becomes 2 and
 			// -2.9 becomes -2.
-			int num2 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 2);
-			string string4 = LuaScriptMgr.GetString(L, 3);
-			Umeng.Analytics.Event(arrayString, num2, string4);
+			int arg1 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 2);
+			string arg2 = LuaScriptMgr.GetString(L, 3);
+			Umeng.Analytics.Event(arg0, arg1, arg2);
 		}
-		else if (num == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(System.Collections.Generic.Dictionary<string, string>), typeof(int)))
+		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(System.Collections.Generic.Dictionary<string, string>), typeof(int)))
 		{
-			string string5 = LuaScriptMgr.GetString(L, 1);
-			System.Collections.Generic.Dictionary<string, string> dictionary2 = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetLuaObject(L, 2);
-			int num3 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 3);
-			Umeng.Analytics.Event(string5, dictionary2, num3);
+			string arg0 = LuaScriptMgr.GetString(L, 1);
+			System.Collections.Generic.Dictionary<string, string> arg1 = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetLuaObject(L, 2);
+			int arg2 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 3);
+			Umeng.Analytics.Event(arg0, arg1, arg2);
 		}
 		else
 		{
@@ -173,17 +173,17 @@ public class Umeng_AnalyticsWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int EventBegin(System.IntPtr L)
 	{
-		int num = LuaInterface.LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaInterface.LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
-			string luaString = LuaScriptMgr.GetLuaString(L, 1);
-			Umeng.Analytics.EventBegin(luaString);
+			string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+			Umeng.Analytics.EventBegin(arg0);
 		}
-		else if (num == 2)
+		else if (count == 2)
 		{
-			string luaString2 = LuaScriptMgr.GetLuaString(L, 1);
-			string luaString3 = LuaScriptMgr.GetLuaString(L, 2);
-			Umeng.Analytics.EventBegin(luaString2, luaString3);
+			string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+			string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+			Umeng.Analytics.EventBegin(arg0, arg1);
 		}
 		else
 		{
@@ -195,17 +195,17 @@ public class Umeng_AnalyticsWrap
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int EventEnd(System.IntPtr L)
 	{
-		int num = LuaInterface.LuaDLL.lua_gettop(L);
-		if (num == 1)
+		int count = LuaInterface.LuaDLL.lua_gettop(L);
+		if (count == 1)
 		{
-			string luaString = LuaScriptMgr.GetLuaString(L, 1);
-			Umeng.Analytics.EventEnd(luaString);
+			string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+			Umeng.Analytics.EventEnd(arg0);
 		}
-		else if (num == 2)
+		else if (count == 2)
 		{
-			string luaString2 = LuaScriptMgr.GetLuaString(L, 1);
-			string luaString3 = LuaScriptMgr.GetLuaString(L, 2);
-			Umeng.Analytics.EventEnd(luaString2, luaString3);
+			string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+			string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+			Umeng.Analytics.EventEnd(arg0, arg1);
 		}
 		else
 		{
@@ -218,10 +218,10 @@ public class Umeng_AnalyticsWrap
 	private static int EventBeginWithPrimarykeyAndAttributes(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 3);
-		string luaString = LuaScriptMgr.GetLuaString(L, 1);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 2);
-		System.Collections.Generic.Dictionary<string, string> dictionary = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Collections.Generic.Dictionary<string, string>));
-		Umeng.Analytics.EventBeginWithPrimarykeyAndAttributes(luaString, luaString2, dictionary);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+		System.Collections.Generic.Dictionary<string, string> arg2 = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Collections.Generic.Dictionary<string, string>));
+		Umeng.Analytics.EventBeginWithPrimarykeyAndAttributes(arg0, arg1, arg2);
 		return 0;
 	}
 
@@ -229,37 +229,37 @@ public class Umeng_AnalyticsWrap
 	private static int EventEndWithPrimarykey(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
-		string luaString = LuaScriptMgr.GetLuaString(L, 1);
-		string luaString2 = LuaScriptMgr.GetLuaString(L, 2);
-		Umeng.Analytics.EventEndWithPrimarykey(luaString, luaString2);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		string arg1 = LuaScriptMgr.GetLuaString(L, 2);
+		Umeng.Analytics.EventEndWithPrimarykey(arg0, arg1);
 		return 0;
 	}
 
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int EventDuration(System.IntPtr L)
 	{
-		int num = LuaInterface.LuaDLL.lua_gettop(L);
+		int count = LuaInterface.LuaDLL.lua_gettop(L);
 		// Two arguments skip the type check. The second is read with GetNumber and truncated to
 		// int, so 1500.7 becomes 1500.
-		if (num == 2)
+		if (count == 2)
 		{
-			string luaString = LuaScriptMgr.GetLuaString(L, 1);
-			int num2 = (int)LuaScriptMgr.GetNumber(L, 2);
-			Umeng.Analytics.EventDuration(luaString, num2);
+			string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+			int arg1 = (int)LuaScriptMgr.GetNumber(L, 2);
+			Umeng.Analytics.EventDuration(arg0, arg1);
 		}
-		else if (num == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(System.Collections.Generic.Dictionary<string, string>), typeof(int)))
+		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(System.Collections.Generic.Dictionary<string, string>), typeof(int)))
 		{
-			string @string = LuaScriptMgr.GetString(L, 1);
-			System.Collections.Generic.Dictionary<string, string> dictionary = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetLuaObject(L, 2);
-			int num3 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 3);
-			Umeng.Analytics.EventDuration(@string, dictionary, num3);
+			string arg0 = LuaScriptMgr.GetString(L, 1);
+			System.Collections.Generic.Dictionary<string, string> arg1 = (System.Collections.Generic.Dictionary<string, string>)LuaScriptMgr.GetLuaObject(L, 2);
+			int arg2 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 3);
+			Umeng.Analytics.EventDuration(arg0, arg1, arg2);
 		}
-		else if (num == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(string), typeof(int)))
+		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(string), typeof(string), typeof(int)))
 		{
-			string string2 = LuaScriptMgr.GetString(L, 1);
-			string string3 = LuaScriptMgr.GetString(L, 2);
-			int num4 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 3);
-			Umeng.Analytics.EventDuration(string2, string3, num4);
+			string arg0 = LuaScriptMgr.GetString(L, 1);
+			string arg1 = LuaScriptMgr.GetString(L, 2);
+			int arg2 = (int)LuaInterface.LuaDLL.lua_tonumber(L, 3);
+			Umeng.Analytics.EventDuration(arg0, arg1, arg2);
 		}
 		else
 		{
@@ -272,8 +272,8 @@ public class Umeng_AnalyticsWrap
 	private static int PageBegin(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		string luaString = LuaScriptMgr.GetLuaString(L, 1);
-		Umeng.Analytics.PageBegin(luaString);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		Umeng.Analytics.PageBegin(arg0);
 		return 0;
 	}
 
@@ -281,8 +281,8 @@ public class Umeng_AnalyticsWrap
 	private static int PageEnd(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		string luaString = LuaScriptMgr.GetLuaString(L, 1);
-		Umeng.Analytics.PageEnd(luaString);
+		string arg0 = LuaScriptMgr.GetLuaString(L, 1);
+		Umeng.Analytics.PageEnd(arg0);
 		return 0;
 	}
 
@@ -291,8 +291,8 @@ public class Umeng_AnalyticsWrap
 	{
 		// Any argument is rejected; the device info string is the only value returned.
 		LuaScriptMgr.CheckArgsCount(L, 0);
-		string @string = Umeng.Analytics.GetDeviceInfo();
-		LuaScriptMgr.Push(L, @string);
+		string o = Umeng.Analytics.GetDeviceInfo();
+		LuaScriptMgr.Push(L, o);
 		return 1;
 	}
 
@@ -300,8 +300,8 @@ public class Umeng_AnalyticsWrap
 	private static int SetLogEncryptEnabled(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		bool boolean = LuaScriptMgr.GetBoolean(L, 1);
-		Umeng.Analytics.SetLogEncryptEnabled(boolean);
+		bool arg0 = LuaScriptMgr.GetBoolean(L, 1);
+		Umeng.Analytics.SetLogEncryptEnabled(arg0);
 		return 0;
 	}
 
@@ -310,8 +310,8 @@ public class Umeng_AnalyticsWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		// Truncated to int like the other numeric arguments, so 10.5 becomes 10.
-		int number = (int)LuaScriptMgr.GetNumber(L, 1);
-		Umeng.Analytics.SetLatency(number);
+		int arg0 = (int)LuaScriptMgr.GetNumber(L, 1);
+		Umeng.Analytics.SetLatency(arg0);
 		return 0;
 	}
 
@@ -321,8 +321,8 @@ public class Umeng_AnalyticsWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		// Cast to long rather than int, so a value past int range such as 3000000000 keeps its
 		// size. Doubles hold whole numbers exactly up to 2^53.
-		long number = (long)LuaScriptMgr.GetNumber(L, 1);
-		Umeng.Analytics.SetContinueSessionMillis(number);
+		long arg0 = (long)LuaScriptMgr.GetNumber(L, 1);
+		Umeng.Analytics.SetContinueSessionMillis(arg0);
 		return 0;
 	}
 
@@ -330,8 +330,8 @@ public class Umeng_AnalyticsWrap
 	private static int EnableActivityDurationTrack(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		bool boolean = LuaScriptMgr.GetBoolean(L, 1);
-		Umeng.Analytics.EnableActivityDurationTrack(boolean);
+		bool arg0 = LuaScriptMgr.GetBoolean(L, 1);
+		Umeng.Analytics.EnableActivityDurationTrack(arg0);
 		return 0;
 	}
 
@@ -339,8 +339,8 @@ public class Umeng_AnalyticsWrap
 	private static int SetCheckDevice(System.IntPtr L)
 	{
 		LuaScriptMgr.CheckArgsCount(L, 1);
-		bool boolean = LuaScriptMgr.GetBoolean(L, 1);
-		Umeng.Analytics.SetCheckDevice(boolean);
+		bool arg0 = LuaScriptMgr.GetBoolean(L, 1);
+		Umeng.Analytics.SetCheckDevice(arg0);
 		return 0;
 	}
 
@@ -382,8 +382,8 @@ public class Umeng_AnalyticsWrap
 		LuaScriptMgr.CheckArgsCount(L, 1);
 		// Argument 1 is the object itself, so Lua calls this as obj:Dispose(). GetNetObjectSelf is
 		// given the type name Umeng.Analytics to fetch it.
-		Umeng.Analytics analytics = (Umeng.Analytics)LuaScriptMgr.GetNetObjectSelf(L, 1, "Umeng.Analytics");
-		analytics.Dispose();
+		Umeng.Analytics obj = (Umeng.Analytics)LuaScriptMgr.GetNetObjectSelf(L, 1, "Umeng.Analytics");
+		obj.Dispose();
 		return 0;
 	}
 }
