@@ -10,26 +10,26 @@ public class veltelix_GameAssetBundlesUtilWrap
 
 	public static void Register(IntPtr L)
 	{
-		LuaMethod[] array = new LuaMethod[4]
+		LuaMethod[] regs = new LuaMethod[4]
 		{
 			new LuaMethod("AddSearchBundle", AddSearchBundle),
 			new LuaMethod("GetAssetBundle", GetAssetBundle),
 			new LuaMethod("New", _Createveltelix_GameAssetBundlesUtil),
 			new LuaMethod("GetClassType", GetClassType)
 		};
-		LuaField[] array2 = new LuaField[1]
+		LuaField[] fields = new LuaField[1]
 		{
 			new LuaField("Instance", get_Instance, null)
 		};
-		LuaScriptMgr.RegisterLib(L, "veltelix.GameAssetBundlesUtil", typeof(veltelix.GameAssetBundlesUtil), array, array2, typeof(object));
+		LuaScriptMgr.RegisterLib(L, "veltelix.GameAssetBundlesUtil", typeof(veltelix.GameAssetBundlesUtil), regs, fields, typeof(object));
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	private static int _Createveltelix_GameAssetBundlesUtil(IntPtr L)
 	{
-		int num = LuaDLL.lua_gettop(L);
+		int count = LuaDLL.lua_gettop(L);
 		// New takes no arguments; any argument raises a Lua error.
-		if (num == 0)
+		if (count == 0)
 		{
 			veltelix.GameAssetBundlesUtil o = new veltelix.GameAssetBundlesUtil();
 			LuaScriptMgr.PushObject(L, o);
@@ -61,9 +61,9 @@ public class veltelix_GameAssetBundlesUtilWrap
 		// and bundle.
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		veltelix.GameAssetBundlesUtil gameAssetBundlesUtil = (veltelix.GameAssetBundlesUtil)LuaScriptMgr.GetNetObjectSelf(L, 1, "veltelix.GameAssetBundlesUtil");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
+		string name = LuaScriptMgr.GetLuaString(L, 2);
 		UnityEngine.AssetBundle searchBundle = (UnityEngine.AssetBundle)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.AssetBundle));
-		gameAssetBundlesUtil.AddSearchBundle(luaString, searchBundle);
+		gameAssetBundlesUtil.AddSearchBundle(name, searchBundle);
 		return 0;
 	}
 
@@ -73,8 +73,8 @@ public class veltelix_GameAssetBundlesUtilWrap
 		// Two arguments: self and the package name.
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		veltelix.GameAssetBundlesUtil gameAssetBundlesUtil = (veltelix.GameAssetBundlesUtil)LuaScriptMgr.GetNetObjectSelf(L, 1, "veltelix.GameAssetBundlesUtil");
-		string luaString = LuaScriptMgr.GetLuaString(L, 2);
-		UnityEngine.AssetBundle assetBundle = gameAssetBundlesUtil.GetAssetBundle(luaString);
+		string packageName = LuaScriptMgr.GetLuaString(L, 2);
+		UnityEngine.AssetBundle assetBundle = gameAssetBundlesUtil.GetAssetBundle(packageName);
 		// The cast makes the call pick the UnityEngine.Object overload of Push rather than the
 		// generic object one.
 		LuaScriptMgr.Push(L, (UnityEngine.Object)assetBundle);
