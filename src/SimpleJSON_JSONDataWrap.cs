@@ -68,7 +68,7 @@ public class SimpleJSON_JSONDataWrap
 		JSONData jsondata = (JSONData)luaObject;
 		// A table without a bound object is reported as an unknown member and anything else as a
 		// nil index. Both raise a Lua error before Value is read.
-		if ((JSONNode)jsondata == (object)null)
+		if (jsondata == null)
 		{
 			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{
@@ -88,7 +88,7 @@ public class SimpleJSON_JSONDataWrap
 	{
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		JSONData jsondata = (JSONData)luaObject;
-		if ((JSONNode)jsondata == (object)null)
+		if (jsondata == null)
 		{
 			if (LuaDLL.lua_type(L, 1) == LuaTypes.LUA_TTABLE)
 			{

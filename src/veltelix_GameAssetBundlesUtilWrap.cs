@@ -75,9 +75,9 @@ public class veltelix_GameAssetBundlesUtilWrap
 		veltelix.GameAssetBundlesUtil gameAssetBundlesUtil = (veltelix.GameAssetBundlesUtil)LuaScriptMgr.GetNetObjectSelf(L, 1, "veltelix.GameAssetBundlesUtil");
 		string packageName = LuaScriptMgr.GetLuaString(L, 2);
 		UnityEngine.AssetBundle assetBundle = gameAssetBundlesUtil.GetAssetBundle(packageName);
-		// The cast makes the call pick the UnityEngine.Object overload of Push rather than the
+		// The call picks the UnityEngine.Object overload of Push rather than the
 		// generic object one.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)assetBundle);
+		LuaScriptMgr.Push(L, assetBundle);
 		return 1;
 	}
 }

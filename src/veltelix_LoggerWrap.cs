@@ -55,7 +55,7 @@ public class veltelix_LoggerWrap
 	static int get_level(IntPtr L)
 	{
 		// The level is boxed as Enum so Lua receives the enum value rather than a raw integer.
-		LuaScriptMgr.Push(L, (Enum)veltelix.Logger.level);
+		LuaScriptMgr.Push(L, veltelix.Logger.level);
 		return 1;
 	}
 

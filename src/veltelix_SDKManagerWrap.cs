@@ -64,9 +64,9 @@ public class veltelix_SDKManagerWrap
 		// error.
 		LuaScriptMgr.CheckArgsCount(L, 0);
 		veltelix.SDKManager obj = veltelix.SDKManager.GetInstance();
-		// The cast selects the UnityEngine.Object overload of Push, so Lua receives the object as
+		// Push selects its UnityEngine.Object overload, so Lua receives the object as
 		// a Unity object rather than as a plain managed object.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)obj);
+		LuaScriptMgr.Push(L, obj);
 		return 1;
 	}
 

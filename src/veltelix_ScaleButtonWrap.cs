@@ -42,11 +42,11 @@ public class veltelix_ScaleButtonWrap {
 		// Slot 1 must hold a ScaleButton or nil. Any other CLR object fails this cast before the
 		// null check runs.
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		// The cast to UnityEngine.Object makes this comparison use Unity's overloaded equality, so
+		// This comparison uses Unity's overloaded equality, so
 		// a destroyed button counts as null here as well as a missing one. A Lua table in slot 1
 		// means the member was looked up on the class table rather than on an instance, which is
 		// why the two messages differ.
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name target");
@@ -55,8 +55,8 @@ public class veltelix_ScaleButtonWrap {
 			}
 		}
 		// Reached only with a live button, because per the Lua C API luaL_error raises a Lua error
-		// and does not return. The cast picks the Push overload for Unity objects.
-		LuaScriptMgr.Push(L, (UnityEngine.Object)button.target);
+		// and does not return. Push picks its overload for Unity objects.
+		LuaScriptMgr.Push(L, button.target);
 		// Each getter leaves exactly one value on the stack and reports that count.
 		return 1;
 	}
@@ -64,7 +64,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_scale(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name scale");
@@ -79,7 +79,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_clickTarget(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickTarget");
@@ -87,14 +87,14 @@ public class veltelix_ScaleButtonWrap {
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index clickTarget on a nil value");
 			}
 		}
-		LuaScriptMgr.Push(L, (UnityEngine.Object)button.clickTarget);
+		LuaScriptMgr.Push(L, button.clickTarget);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_clickMethod(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickMethod");
@@ -109,7 +109,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_clickParam(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickParam");
@@ -124,7 +124,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_callBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name callBack");
@@ -132,15 +132,15 @@ public class veltelix_ScaleButtonWrap {
 				LuaInterface.LuaDLL.luaL_error(L, "attempt to index callBack on a nil value");
 			}
 		}
-		// The cast to Delegate picks the delegate overload of Push.
-		LuaScriptMgr.Push(L, (System.Delegate)button.callBack);
+		// Push picks its delegate overload.
+		LuaScriptMgr.Push(L, button.callBack);
 		return 1;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 	private static int get_clickCallBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickCallBack");
@@ -157,7 +157,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_downCallBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name downCallBack");
@@ -172,7 +172,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_upCallBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name upCallBack");
@@ -187,7 +187,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_sound(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name sound");
@@ -202,7 +202,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int get_isScale(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name isScale");
@@ -217,7 +217,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_target(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name target");
@@ -236,7 +236,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_scale(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name scale");
@@ -252,7 +252,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_clickTarget(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickTarget");
@@ -268,7 +268,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_clickMethod(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickMethod");
@@ -284,7 +284,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_clickParam(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickParam");
@@ -299,7 +299,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_callBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name callBack");
@@ -326,7 +326,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_clickCallBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name clickCallBack");
@@ -343,7 +343,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_downCallBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name downCallBack");
@@ -358,7 +358,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_upCallBack(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name upCallBack");
@@ -373,7 +373,7 @@ public class veltelix_ScaleButtonWrap {
 	private static int set_sound(System.IntPtr L) {
 		object luaObject = LuaScriptMgr.GetLuaObject(L, 1);
 		veltelix.ScaleButton button = (veltelix.ScaleButton)luaObject;
-		if ((UnityEngine.Object)button == (UnityEngine.Object)null) {
+		if (button == null) {
 			LuaInterface.LuaTypes luaType = LuaInterface.LuaDLL.lua_type(L, 1);
 			if (luaType == LuaInterface.LuaTypes.LUA_TTABLE) {
 				LuaInterface.LuaDLL.luaL_error(L, "unknown member name sound");
