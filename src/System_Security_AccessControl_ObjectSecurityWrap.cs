@@ -259,11 +259,11 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 		// fractional value such as 3.7 becomes 3.
 		int arg1 = (int)LuaScriptMgr.GetNumber(L, 3);
 		bool arg2 = LuaScriptMgr.GetBoolean(L, 4);
-		// Enum arguments arrive boxed from GetNetObject, so they are unboxed to int first and then
-		// cast to the enum; a direct cast of the boxed object to the enum type is avoided.
-		System.Security.AccessControl.InheritanceFlags arg3 = (System.Security.AccessControl.InheritanceFlags)(int)LuaScriptMgr.GetNetObject(L, 5, typeof(System.Security.AccessControl.InheritanceFlags));
-		System.Security.AccessControl.PropagationFlags arg4 = (System.Security.AccessControl.PropagationFlags)(int)LuaScriptMgr.GetNetObject(L, 6, typeof(System.Security.AccessControl.PropagationFlags));
-		System.Security.AccessControl.AccessControlType arg5 = (System.Security.AccessControl.AccessControlType)(int)LuaScriptMgr.GetNetObject(L, 7, typeof(System.Security.AccessControl.AccessControlType));
+		// Enum arguments arrive boxed from GetNetObject, so each cast unboxes the value as its enum
+		// type.
+		System.Security.AccessControl.InheritanceFlags arg3 = (System.Security.AccessControl.InheritanceFlags)LuaScriptMgr.GetNetObject(L, 5, typeof(System.Security.AccessControl.InheritanceFlags));
+		System.Security.AccessControl.PropagationFlags arg4 = (System.Security.AccessControl.PropagationFlags)LuaScriptMgr.GetNetObject(L, 6, typeof(System.Security.AccessControl.PropagationFlags));
+		System.Security.AccessControl.AccessControlType arg5 = (System.Security.AccessControl.AccessControlType)LuaScriptMgr.GetNetObject(L, 7, typeof(System.Security.AccessControl.AccessControlType));
 		System.Security.AccessControl.AccessRule o = obj.AccessRuleFactory(arg0, arg1, arg2, arg3, arg4, arg5);
 		LuaScriptMgr.PushObject(L, o);
 		return 1;
@@ -279,9 +279,9 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 		System.Security.Principal.IdentityReference arg0 = (System.Security.Principal.IdentityReference)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.Principal.IdentityReference));
 		int arg1 = (int)LuaScriptMgr.GetNumber(L, 3);
 		bool arg2 = LuaScriptMgr.GetBoolean(L, 4);
-		System.Security.AccessControl.InheritanceFlags arg3 = (System.Security.AccessControl.InheritanceFlags)(int)LuaScriptMgr.GetNetObject(L, 5, typeof(System.Security.AccessControl.InheritanceFlags));
-		System.Security.AccessControl.PropagationFlags arg4 = (System.Security.AccessControl.PropagationFlags)(int)LuaScriptMgr.GetNetObject(L, 6, typeof(System.Security.AccessControl.PropagationFlags));
-		System.Security.AccessControl.AuditFlags arg5 = (System.Security.AccessControl.AuditFlags)(int)LuaScriptMgr.GetNetObject(L, 7, typeof(System.Security.AccessControl.AuditFlags));
+		System.Security.AccessControl.InheritanceFlags arg3 = (System.Security.AccessControl.InheritanceFlags)LuaScriptMgr.GetNetObject(L, 5, typeof(System.Security.AccessControl.InheritanceFlags));
+		System.Security.AccessControl.PropagationFlags arg4 = (System.Security.AccessControl.PropagationFlags)LuaScriptMgr.GetNetObject(L, 6, typeof(System.Security.AccessControl.PropagationFlags));
+		System.Security.AccessControl.AuditFlags arg5 = (System.Security.AccessControl.AuditFlags)LuaScriptMgr.GetNetObject(L, 7, typeof(System.Security.AccessControl.AuditFlags));
 		System.Security.AccessControl.AuditRule o = obj.AuditRuleFactory(arg0, arg1, arg2, arg3, arg4, arg5);
 		LuaScriptMgr.PushObject(L, o);
 		return 1;
@@ -332,7 +332,7 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 		System.Security.AccessControl.ObjectSecurity obj = (System.Security.AccessControl.ObjectSecurity)LuaScriptMgr.GetNetObjectSelf(L, 1, "System.Security.AccessControl.ObjectSecurity");
 		// The sections value chooses which parts of the descriptor appear in the returned SDDL
 		// string.
-		System.Security.AccessControl.AccessControlSections arg0 = (System.Security.AccessControl.AccessControlSections)(int)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.AccessControl.AccessControlSections));
+		System.Security.AccessControl.AccessControlSections arg0 = (System.Security.AccessControl.AccessControlSections)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.AccessControl.AccessControlSections));
 		string o = obj.GetSecurityDescriptorSddlForm(arg0);
 		LuaScriptMgr.Push(L, o);
 		return 1;
@@ -353,7 +353,7 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		System.Security.AccessControl.ObjectSecurity obj = (System.Security.AccessControl.ObjectSecurity)LuaScriptMgr.GetNetObjectSelf(L, 1, "System.Security.AccessControl.ObjectSecurity");
-		System.Security.AccessControl.AccessControlModification arg0 = (System.Security.AccessControl.AccessControlModification)(int)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.AccessControl.AccessControlModification));
+		System.Security.AccessControl.AccessControlModification arg0 = (System.Security.AccessControl.AccessControlModification)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.AccessControl.AccessControlModification));
 		System.Security.AccessControl.AccessRule arg1 = (System.Security.AccessControl.AccessRule)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Security.AccessControl.AccessRule));
 		bool arg2;
 		// The out parameter cannot travel through Lua, so it is returned as a second result after
@@ -371,7 +371,7 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		System.Security.AccessControl.ObjectSecurity obj = (System.Security.AccessControl.ObjectSecurity)LuaScriptMgr.GetNetObjectSelf(L, 1, "System.Security.AccessControl.ObjectSecurity");
-		System.Security.AccessControl.AccessControlModification arg0 = (System.Security.AccessControl.AccessControlModification)(int)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.AccessControl.AccessControlModification));
+		System.Security.AccessControl.AccessControlModification arg0 = (System.Security.AccessControl.AccessControlModification)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Security.AccessControl.AccessControlModification));
 		System.Security.AccessControl.AuditRule arg1 = (System.Security.AccessControl.AuditRule)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Security.AccessControl.AuditRule));
 		bool arg2;
 		// Same pattern as ModifyAccessRule: the out flag becomes the second Lua return value.
@@ -467,7 +467,7 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 		{
 			System.Security.AccessControl.ObjectSecurity obj = (System.Security.AccessControl.ObjectSecurity)LuaScriptMgr.GetNetObjectSelf(L, 1, "System.Security.AccessControl.ObjectSecurity");
 			byte[] arg0 = LuaScriptMgr.GetArrayNumber<byte>(L, 2);
-			System.Security.AccessControl.AccessControlSections arg1 = (System.Security.AccessControl.AccessControlSections)(int)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Security.AccessControl.AccessControlSections));
+			System.Security.AccessControl.AccessControlSections arg1 = (System.Security.AccessControl.AccessControlSections)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Security.AccessControl.AccessControlSections));
 			obj.SetSecurityDescriptorBinaryForm(arg0, arg1);
 			return 0;
 		}
@@ -495,7 +495,7 @@ public class System_Security_AccessControl_ObjectSecurityWrap
 		{
 			System.Security.AccessControl.ObjectSecurity obj = (System.Security.AccessControl.ObjectSecurity)LuaScriptMgr.GetNetObjectSelf(L, 1, "System.Security.AccessControl.ObjectSecurity");
 			string arg0 = LuaScriptMgr.GetLuaString(L, 2);
-			System.Security.AccessControl.AccessControlSections arg1 = (System.Security.AccessControl.AccessControlSections)(int)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Security.AccessControl.AccessControlSections));
+			System.Security.AccessControl.AccessControlSections arg1 = (System.Security.AccessControl.AccessControlSections)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Security.AccessControl.AccessControlSections));
 			obj.SetSecurityDescriptorSddlForm(arg0, arg1);
 			return 0;
 		}

@@ -207,10 +207,10 @@ public class veltelix_AssetManagerWrap
 		string arg0 = LuaScriptMgr.GetLuaString(L, 2);
 		string arg1 = LuaScriptMgr.GetLuaString(L, 3);
 		// Lua has no char type, so each separator arrives as a character code and is narrowed
-		// through ushort. For example, 44 becomes ','. Values outside 0 to 65535 wrap in the
-		// ushort cast.
-		char arg2 = (char)(ushort)LuaScriptMgr.GetNumber(L, 4);
-		char arg3 = (char)(ushort)LuaScriptMgr.GetNumber(L, 5);
+		// to char. For example, 44 becomes ','. Values outside 0 to 65535 wrap in the
+		// cast.
+		char arg2 = (char)LuaScriptMgr.GetNumber(L, 4);
+		char arg3 = (char)LuaScriptMgr.GetNumber(L, 5);
 		veltelix.ConfigObject o = obj.loadConfig(arg0, arg1, arg2, arg3);
 		LuaScriptMgr.PushObject(L, o);
 		return 1;
@@ -304,10 +304,9 @@ public class veltelix_AssetManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		veltelix.AssetManager obj = (veltelix.AssetManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "veltelix.AssetManager");
-		// The enum arrives as a boxed object and is unboxed to int before the enum cast. The cast
-		// order matters: casting the boxed value straight to the enum only works if the box
-		// already holds that enum type.
-		veltelix.AssetGetType arg0 = (veltelix.AssetGetType)(int)LuaScriptMgr.GetNetObject(L, 2, typeof(veltelix.AssetGetType));
+		// The enum arrives as a boxed object that holds the enum type itself, so the cast unboxes
+		// it directly.
+		veltelix.AssetGetType arg0 = (veltelix.AssetGetType)LuaScriptMgr.GetNetObject(L, 2, typeof(veltelix.AssetGetType));
 		string arg1 = LuaScriptMgr.GetLuaString(L, 3);
 		// The Lua function is kept by the manager for the later callback, so the wrapper pushes
 		// nothing and returns 0.
@@ -321,8 +320,8 @@ public class veltelix_AssetManagerWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 4);
 		veltelix.AssetManager obj = (veltelix.AssetManager)LuaScriptMgr.GetUnityObjectSelf(L, 1, "veltelix.AssetManager");
-		// The enum is read the same way as in getGameAssetAsync: unboxed to int, then cast.
-		veltelix.AssetGetType arg0 = (veltelix.AssetGetType)(int)LuaScriptMgr.GetNetObject(L, 2, typeof(veltelix.AssetGetType));
+		// The enum is read the same way as in getGameAssetAsync.
+		veltelix.AssetGetType arg0 = (veltelix.AssetGetType)LuaScriptMgr.GetNetObject(L, 2, typeof(veltelix.AssetGetType));
 		string arg1 = LuaScriptMgr.GetLuaString(L, 3);
 		UnityEngine.Texture2D arg2 = (UnityEngine.Texture2D)LuaScriptMgr.GetUnityObject(L, 4, typeof(UnityEngine.Texture2D));
 		UnityEngine.Object o = obj.getGameAsset(arg0, arg1, arg2);

@@ -228,7 +228,7 @@ public class veltelix_ScaleButtonWrap {
 		// Lua's __newindex passes the object, the key and the value, so the assigned value sits at
 		// stack slot 3. The key in slot 2 is not read because each setter serves exactly one
 		// field.
-		button.target = (UnityEngine.GameObject)(object)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.GameObject));
+		button.target = (UnityEngine.GameObject)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.GameObject));
 		// Setters push nothing, so they report zero results.
 		return 0;
 	}
@@ -261,7 +261,7 @@ public class veltelix_ScaleButtonWrap {
 			}
 		}
 		// As with target, the value must be a GameObject taken from slot 3.
-		button.clickTarget = (UnityEngine.GameObject)(object)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.GameObject));
+		button.clickTarget = (UnityEngine.GameObject)LuaScriptMgr.GetUnityObject(L, 3, typeof(UnityEngine.GameObject));
 		return 0;
 	}
 	[LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
