@@ -108,18 +108,18 @@ public class Umeng_GAWrap
 		// binds here; reordering would change which Umeng.GA.Pay a numeric source reaches.
 		if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(double), typeof(int), typeof(double)))
 		{
-			double arg0 = (double)LuaDLL.lua_tonumber(L, 1);
+			double arg0 = LuaDLL.lua_tonumber(L, 1);
 			// The cast truncates toward zero, so a Lua value of 2.9 arrives as 2.
 			int arg1 = (int)LuaDLL.lua_tonumber(L, 2);
-			double arg2 = (double)LuaDLL.lua_tonumber(L, 3);
+			double arg2 = LuaDLL.lua_tonumber(L, 3);
 			Umeng.GA.Pay(arg0, arg1, arg2);
 			return 0;
 		}
 		else if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(double), typeof(Umeng.GA.PaySource), typeof(double)))
 		{
-			double arg0 = (double)LuaDLL.lua_tonumber(L, 1);
+			double arg0 = LuaDLL.lua_tonumber(L, 1);
 			Umeng.GA.PaySource arg1 = (Umeng.GA.PaySource)LuaScriptMgr.GetLuaObject(L, 2);
-			double arg2 = (double)LuaDLL.lua_tonumber(L, 3);
+			double arg2 = LuaDLL.lua_tonumber(L, 3);
 			Umeng.GA.Pay(arg0, arg1, arg2);
 			return 0;
 		}
