@@ -366,8 +366,7 @@ public class SimpleJSON_JSONNodeWrap
 
 		// When a field is assigned, Lua passes the node, the key and the value, so the new value
 		// is in slot 3 rather than slot 2.
-		string arg0 = LuaScriptMgr.GetString(L, 3);
-		obj.Value = arg0;
+		obj.Value = LuaScriptMgr.GetString(L, 3);
 		return 0;
 	}
 
@@ -392,8 +391,7 @@ public class SimpleJSON_JSONNodeWrap
 		}
 
 		// The cast truncates toward zero, so a Lua 3.9 is stored as 3 and -3.9 as -3.
-		int arg0 = (int)LuaScriptMgr.GetNumber(L, 3);
-		obj.AsInt = arg0;
+		obj.AsInt = (int)LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 
@@ -419,8 +417,7 @@ public class SimpleJSON_JSONNodeWrap
 
 		// The Lua number arrives as a double and is narrowed to float here. Digits beyond float
 		// precision are lost before the node sees them.
-		float arg0 = (float)LuaScriptMgr.GetNumber(L, 3);
-		obj.AsFloat = arg0;
+		obj.AsFloat = (float)LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 
@@ -444,8 +441,7 @@ public class SimpleJSON_JSONNodeWrap
 			}
 		}
 
-		double arg0 = LuaScriptMgr.GetNumber(L, 3);
-		obj.AsDouble = arg0;
+		obj.AsDouble = LuaScriptMgr.GetNumber(L, 3);
 		return 0;
 	}
 
@@ -470,8 +466,7 @@ public class SimpleJSON_JSONNodeWrap
 		}
 
 		// GetBoolean reads slot 3, which holds the assigned value, as a Lua boolean.
-		bool arg0 = LuaScriptMgr.GetBoolean(L, 3);
-		obj.AsBool = arg0;
+		obj.AsBool = LuaScriptMgr.GetBoolean(L, 3);
 		return 0;
 	}
 
