@@ -13,8 +13,7 @@ namespace veltelix
 		/// Loads an assembly from raw bytes.
 		/// </summary>
 		public static Assembly assetToAssembly(byte[] dll){
-		Assembly ass=Assembly.Load(dll);
-			return ass;
+			return Assembly.Load(dll);
 		}
 
 		/**
@@ -28,8 +27,7 @@ namespace veltelix
 
 		 	try{
 				// Returns null when the type name is not found in the assembly.
-				Type type = assembly.GetType(className);
-				return type;
+				return assembly.GetType(className);
 		 	}catch(Exception e){
 				Logger.Error(e);
 			}

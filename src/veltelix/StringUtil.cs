@@ -268,9 +268,7 @@ namespace veltelix
 
                     // The encoding must match the one used by CompressedTextBzip2; both default to
                     // UTF-8.
-                    string result = code.GetString(mmo.ToArray(), 0, (int)mmo.Length);
-
-                    return result;
+                    return code.GetString(mmo.ToArray(), 0, (int)mmo.Length);
 
                 }
             }
