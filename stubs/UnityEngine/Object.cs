@@ -436,7 +436,7 @@ namespace UnityEngine
 
 		public Transform()
 		{
-			localScale = new Vector3(1f, 1f, 1f);
+			localScale = Vector3.one;
 		}
 
 		public Vector3 position
