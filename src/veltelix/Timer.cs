@@ -49,7 +49,7 @@ public class Timer
 
             // The delay counts from the first step() after registration, not from the invoke()
             // call.
-            if (lastInvoke == (float)0)
+            if (lastInvoke == 0f)
                 lastInvoke = now;
 
             // Example: delay 0.5, num 3 fires about 0.5, 1.0 and 1.5 s after that first step, then
