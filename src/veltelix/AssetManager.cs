@@ -427,11 +427,11 @@ namespace veltelix
 
         public T loadFromResources<T>(string path) where T : Object
         {
-            return (T)(object)Loader.loadFromResources(path, typeof(T));
+            return (T)Loader.loadFromResources(path, typeof(T));
         }
         public T[] loadAllFromResources<T>(string path) where T : Object
         {
-            return (T[])(object)Loader.loadAllFromResources(path, typeof(T));
+            return (T[])Loader.loadAllFromResources(path, typeof(T));
         }
         /// <summary>
         /// Progress of the batch started by the last loadModule. Returns 0 when none is running,
@@ -485,7 +485,7 @@ namespace veltelix
                 bl = null;
                 // Add throws if name is already present, for example when two loadModule calls for
                 // the same module were started before either finished.
-                modulesAsset.Add(name, (Dictionary<string, AssetBundle>)handlerMap);
+                modulesAsset.Add(name, handlerMap);
                 GameObject go = null;
                 if (param.hasScene)
                 {
