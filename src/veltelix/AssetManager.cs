@@ -210,8 +210,7 @@ namespace veltelix
 
         public GameObject getMainScene(string moduleName)
         {
-            var go = GameObject.Find(AssetConst.getMainName(moduleName));
-            return go;
+            return GameObject.Find(AssetConst.getMainName(moduleName));
         }
 
         /// <summary>

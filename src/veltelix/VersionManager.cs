@@ -284,8 +284,7 @@ namespace veltelix {
         }
 
         public AssetBundle createFromFile(string subpath) {
-            string txt = AssetConst.localCacheURI + subpath + ".unity3d";
-			return AssetBundle.LoadFromFile(txt);
+			return AssetBundle.LoadFromFile(AssetConst.localCacheURI + subpath + ".unity3d");
 		}
         public T GetUpdateAssets<T>(string subPath, AssetType type, Texture2D tf = null) where T : UnityEngine.Object {
             T res = null;
