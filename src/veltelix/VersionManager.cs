@@ -311,7 +311,7 @@ namespace veltelix {
                 return false;
             }
             T res = null;
-            string cc = AssetConst.www_localCacheURI + subPath + ".unity3d";
+            string url = AssetConst.www_localCacheURI + subPath + ".unity3d";
             switch (type) {
                 case AssetType.texture:
                     Texture2D tt = getCacheTexture(subPath);
@@ -320,7 +320,7 @@ namespace veltelix {
                     }
                     break;
                 case AssetType.sound:
-                    cc = AssetConst.www_localCacheURI + subPath;
+                    url = AssetConst.www_localCacheURI + subPath;
                     break;
                 default:
                     break;
@@ -329,7 +329,7 @@ namespace veltelix {
                 cb(res);
                 return true;
             }
-            LoadManager.GetInstance().LoadWWW(cc, (an) => {
+            LoadManager.GetInstance().LoadWWW(url, (an) => {
                 if (an.isSucceed) {
                     res = getAssetFromFile<T>(an.www.assetBundle);
                 }
@@ -363,8 +363,8 @@ namespace veltelix {
                     res = comm["comPrefabs"].LoadAsset(Path.GetFileNameWithoutExtension(subPath)) as T;
                     break;
                 case AssetType.prefab:
-                    AssetBundle aa = AssetBundle.LoadFromFile(AssetConst.localStreamURI + subPath + ".unity3d");
-                    res = getAssetFromFile<T>(aa);
+                    AssetBundle bundle = AssetBundle.LoadFromFile(AssetConst.localStreamURI + subPath + ".unity3d");
+                    res = getAssetFromFile<T>(bundle);
                     break;
                 default:
                     break;
@@ -380,8 +380,8 @@ namespace veltelix {
                     cb(res);
                     break;
                 case AssetType.prefab:
-                    string cc = AssetConst.www_localStreamURI + subPath + ".unity3d";
-                    LoadManager.GetInstance().LoadWWW(cc, (an) => {
+                    string url = AssetConst.www_localStreamURI + subPath + ".unity3d";
+                    LoadManager.GetInstance().LoadWWW(url, (an) => {
                         if (an.isSucceed) {
                             res = getAssetFromFile<T>(an.www.assetBundle);
                         }
@@ -527,11 +527,11 @@ namespace veltelix {
             string prefiex = localVersion.ContainsKey("comFileList")?AssetConst.www_localCacheURI:AssetConst.www_localStreamURI;
             string altasUrl = prefiex + "comFileList";
             LoadManager.GetInstance().LoadWWW(altasUrl, (aned) => {
-                string sss = aned.www.text;
+                string text = aned.www.text;
                 aned.Dispose();
                 ObjectPool.ReturnInstance(aned);
-                sss = getComFileList(sss);
-                comFileNames = sss.Split(',');
+                text = getComFileList(text);
+                comFileNames = text.Split(',');
                 cb.Call();
                 cb = null;
             });
@@ -549,9 +549,9 @@ namespace veltelix {
                     if (an.isSucceed) {
                         string name = an.name.Remove(an.name.IndexOf("."));
                         if (!configUpdateMap.ContainsKey(name)) {
-                            TextAsset test = an.www.assetBundle.mainAsset as TextAsset;
-                            if (test != null) {
-                                configUpdateMap.Add(name, test.text);
+                            TextAsset textAsset = an.www.assetBundle.mainAsset as TextAsset;
+                            if (textAsset != null) {
+                                configUpdateMap.Add(name, textAsset.text);
                             }
                         }
                         an.Dispose();
@@ -571,9 +571,9 @@ namespace veltelix {
                         Dictionary<string, string> lup = an.name.IndexOf("lua") == 0?luaUpdateMap:langUpdateMap;
                         string name = an.name.Remove(an.name.IndexOf("."));
                         if (!lup.ContainsKey(name)) {
-                            TextAsset test = an.www.assetBundle.mainAsset as TextAsset;
-                            if (test != null) {
-                                lup.Add(name, test.text);
+                            TextAsset textAsset = an.www.assetBundle.mainAsset as TextAsset;
+                            if (textAsset != null) {
+                                lup.Add(name, textAsset.text);
                             }
                         }
                         an.Dispose();
@@ -676,14 +676,14 @@ namespace veltelix {
             string prefixx = null;
             List<AssetNode> ans = new List<AssetNode>();
             for (int i = comFileNames.Length - 1; i >= 0; i--) {
-                string aaa = comFileNames[i];
-                if (string.IsNullOrEmpty(aaa) || aaa.Length < 2) continue;
-                if (localVersion.ContainsKey(aaa)) {
+                string fileName = comFileNames[i];
+                if (string.IsNullOrEmpty(fileName) || fileName.Length < 2) continue;
+                if (localVersion.ContainsKey(fileName)) {
                     prefixx = prefixCache;
                 } else {
                     prefixx = prefix;
                 }
-                AssetNode an = getAssetNode(prefixx + aaa, Path.GetFileNameWithoutExtension(aaa));
+                AssetNode an = getAssetNode(prefixx + fileName, Path.GetFileNameWithoutExtension(fileName));
                 ans.Add(an);
             }
             return ans;
@@ -695,9 +695,9 @@ namespace veltelix {
             foreach (KeyValuePair<string, string> kv in localVersion) {
                 if (AssetConst.isComAsset(kv.Key))
                     continue;
-                int iii = kv.Key.IndexOf(".");
-                string ddd = iii > 0 ? kv.Key.Remove(iii) : kv.Key;
-                updateAsset.Add(ddd);
+                int dot = kv.Key.IndexOf(".");
+                string subPath = dot > 0 ? kv.Key.Remove(dot) : kv.Key;
+                updateAsset.Add(subPath);
             }
             return ans;
         }
@@ -761,15 +761,15 @@ namespace veltelix {
             langUpdateMap.Clear();
             luaUpdateMap.Clear();
             updateAsset.Clear();
-            foreach (AssetBundle aa in comm.Values) {
-                if (aa) {
-                    aa.Unload(true);
+            foreach (AssetBundle bundle in comm.Values) {
+                if (bundle) {
+                    bundle.Unload(true);
                 }
             }
             comm.Clear();
-            foreach (AssetBundle aa in update.Values) {
-                if (aa) {
-                    aa.Unload(true);
+            foreach (AssetBundle bundle in update.Values) {
+                if (bundle) {
+                    bundle.Unload(true);
                 }
             }
             update.Clear();
