@@ -196,7 +196,7 @@ namespace veltelix
 					}
 					// The client's current state is stamped on the session; anything other than
 					// NORMAL sends it to the error callbacks.
-					sd.initMsg(dataArr, (uint)dataArr.Length, (int)state);
+					sd.initMsg(dataArr, (uint)dataArr.Length, state);
 					lock (responeList) responeList.Add(sd);
 			}				
 		
