@@ -49,8 +49,8 @@ namespace veltelix
 						if (rs.Count < 1) return;
 						// A snapshot of the keys, because finished requests are removed inside the
 						// loop.
-						ICollection<WWW> aits = new List<WWW>(rs.Keys);
-						foreach (WWW request in aits)
+						ICollection<WWW> requests = new List<WWW>(rs.Keys);
+						foreach (WWW request in requests)
 						{
 								if (request.isDone)
 								{
