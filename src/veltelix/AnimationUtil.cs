@@ -113,7 +113,7 @@ public class AnimationUtil : MonoBehaviour
             // The indexer gives null when no clip has resetName, so those Animations are skipped.
             if (item[resetName])
             {
-                item[resetName].time = (float)0;
+                item[resetName].time = 0f;
 
             }
 
